@@ -120,21 +120,19 @@ namespace RenreRel
             string Resgistro = ReadRegistry(Registry.CurrentUser, @"Software\WorkBench\MelbeVik 2005\Generico",
                                             "Autorizacao MELBEVIK 2005", "");
 
-            if (Resgistro != "erro!")
+            // A missing value is an empty key (erro 9001).
+            ChaveCnv = ChaveDesmascarar2(Resgistro == "erro!" ? "" : Resgistro, 2);
+            AutorizacaoLocal = ChaveExplodir(ChaveCnv);
+            if (AutorizacaoLocal.erro != 0)
             {
-                ChaveCnv = ChaveDesmascarar2(Resgistro, 2);
-                AutorizacaoLocal = ChaveExplodir(ChaveCnv);
-                if (AutorizacaoLocal.erro != 0)
-                {
-                    Autorizacao.erro = AutorizacaoLocal.erro + 50;
-                    return AutorizacaoLocal;
-                }
+                Autorizacao.erro = AutorizacaoLocal.erro + 50;
+                return Autorizacao;
+            }
 
-                if (AutorizacaoLocal.NumeroHd != GetNumeroHd())
-                {
-                    Autorizacao.erro = 9151;
-                    return AutorizacaoLocal;
-                }
+            if (AutorizacaoLocal.NumeroHd != GetNumeroHd())
+            {
+                Autorizacao.erro = 9151;
+                return Autorizacao;
             }
             return AutorizacaoLocal;
         }

@@ -1,0 +1,75 @@
+-- usuarios.mdb: users, groups, levels, applications and the actions tree (004 BLLControleUsuarioAplicacao).
+CREATE TABLE Usuarios (
+  idUsuario INTEGER PRIMARY KEY AUTOINCREMENT,
+  Usuario TEXT COLLATE NOCASE,
+  Login TEXT COLLATE NOCASE,
+  Senha TEXT,
+  Prefixo TEXT COLLATE NOCASE,
+  Observacoes TEXT COLLATE NOCASE,
+  Ativo BIT
+);
+CREATE TABLE Niveis (
+  idNivel INTEGER PRIMARY KEY AUTOINCREMENT,
+  Nivel TEXT COLLATE NOCASE,
+  Descricao TEXT COLLATE NOCASE,
+  Observacoes TEXT COLLATE NOCASE
+);
+CREATE TABLE Grupos (
+  idGrupo INTEGER PRIMARY KEY AUTOINCREMENT,
+  idNivel INT,
+  Grupo TEXT COLLATE NOCASE,
+  Observacoes TEXT COLLATE NOCASE,
+  Ativo BIT
+);
+CREATE TABLE GruposUsuarios (
+  idGrupoUsuario INTEGER PRIMARY KEY AUTOINCREMENT,
+  idUsuario INT,
+  idGrupo INT
+);
+CREATE TABLE TiposAcoes (
+  idTipoAcao INTEGER PRIMARY KEY AUTOINCREMENT,
+  TipoAcao TEXT COLLATE NOCASE,
+  Observacoes TEXT COLLATE NOCASE,
+  Ordem INT
+);
+CREATE TABLE Aplicacoes (
+  idAplicacao INTEGER PRIMARY KEY AUTOINCREMENT,
+  AplicacaoPT TEXT COLLATE NOCASE,
+  AplicacaoEN TEXT COLLATE NOCASE,
+  AplicacaoES TEXT COLLATE NOCASE,
+  Executavel TEXT COLLATE NOCASE,
+  Parametros TEXT COLLATE NOCASE,
+  Observacoes TEXT COLLATE NOCASE,
+  Ativa BIT,
+  Principal BIT,
+  Chave TEXT COLLATE NOCASE,
+  ArquivosPrograma TEXT COLLATE NOCASE
+);
+CREATE TABLE Acoes (
+  idAcao INTEGER PRIMARY KEY AUTOINCREMENT,
+  idAcaoPai INT,
+  idTipoAcao INT,
+  idAplicacao INT,
+  AcaoPT TEXT COLLATE NOCASE,
+  AcaoEN TEXT COLLATE NOCASE,
+  AcaoES TEXT COLLATE NOCASE,
+  Chave TEXT COLLATE NOCASE,
+  LinhaComando TEXT COLLATE NOCASE,
+  DiretorioInicial TEXT COLLATE NOCASE,
+  Parametros TEXT COLLATE NOCASE,
+  ObservacoesPT TEXT COLLATE NOCASE,
+  ObservacoesEN TEXT COLLATE NOCASE,
+  ObservacoesES TEXT COLLATE NOCASE,
+  Exibir BIT
+);
+CREATE TABLE AcoesGrupos (
+  idAcaoGrupo INTEGER PRIMARY KEY AUTOINCREMENT,
+  idAcao INT,
+  idGrupo INT
+);
+CREATE TABLE AcoesUsuarios (
+  idAcaoUsuario INTEGER PRIMARY KEY AUTOINCREMENT,
+  idAcao INT,
+  idUsuario INT,
+  Permitir BIT
+);
