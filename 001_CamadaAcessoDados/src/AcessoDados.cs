@@ -101,14 +101,16 @@ namespace CamadaAcessoDados
             }
         }
         /// <summary>
-        /// Does not open the connection; the caller must call AbreConexao first and keep it open
-        /// until the returned reader is finished.
+        /// Opens the connection when the caller has not; it stays open until the returned reader
+        /// is finished.
         /// </summary>
         public OleDbDataReader ExecutarDataReader(string sql)
         {
             OleDbDataReader retorno;
             try
             {
+                if (sqlConn.State == ConnectionState.Closed)
+                    AbreConexao();
                 sqlCmd = sqlConn.CreateCommand();
                 sqlCmd.CommandText = sql;
                 retorno = sqlCmd.ExecuteReader();

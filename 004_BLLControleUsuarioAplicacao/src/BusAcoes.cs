@@ -392,8 +392,6 @@ namespace BLLControleUsuarioAplicacao
 
 				rd = bd.ExecutarDataReader(sql);
 
-				// obteveRetorno is set whether or not a row was found, so it does not tell the two
-				// cases apart.
 				if (rd.HasRows == true)
 				{
 					rd.Read();
@@ -417,10 +415,12 @@ namespace BLLControleUsuarioAplicacao
 
 					if (rd["idAcaoPai"] != System.DBNull.Value)
 						IdAcaoPai = Convert.ToInt32(rd["idAcaoPai"]);
+					else
+						IdAcaoPai = null;
 				}
 				else
 				{
-					obteveRetorno = true;
+					obteveRetorno = false;
 				}
 				bd.FechaConexao();
 			}
@@ -474,10 +474,12 @@ namespace BLLControleUsuarioAplicacao
 
 					if (rd["idAcaoPai"] != System.DBNull.Value)
 						IdAcaoPai = Convert.ToInt32(rd["idAcaoPai"]);
+					else
+						IdAcaoPai = null;
 				}
 				else
 				{
-					obteveRetorno = true;
+					obteveRetorno = false;
 				}
 				bd.FechaConexao();
 			}

@@ -279,7 +279,7 @@ namespace BLLControleUsuarioAplicacao
 				}
 				else
 				{
-					obteveRetorno=true;
+					obteveRetorno=false;
 				}
 			}
 			catch(Exception ex)

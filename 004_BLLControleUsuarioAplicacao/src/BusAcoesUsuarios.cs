@@ -197,8 +197,7 @@ namespace BLLControleUsuarioAplicacao
 			try
 			{
 				dr=bd.ExecutarDataReader(sql);
-				// ObteveRetorno becomes true in both branches, so it means the query ran, not that
-				// a row exists. With no row, the properties keep whatever values they had before.
+				// With no row, the properties keep whatever values they had before.
 				if (dr.HasRows)
 				{
 					dr.Read();
@@ -210,7 +209,7 @@ namespace BLLControleUsuarioAplicacao
 				}
 				else
 				{
-					obteveRetorno=true;
+					obteveRetorno=false;
 				}
 			}
 			catch(Exception ex)
@@ -247,10 +246,10 @@ namespace BLLControleUsuarioAplicacao
 		{
 			DataSet ds=new DataSet();
 			bd=new AcessoDados(caminho);
-			// The inner joins drop any permission whose action, application or action type has no
-			// matching row. The left join keeps actions without a parent, and for those AcaoPai is
-			// null.
-			String sql="select AcoesUsuarios.idAcaoUsuario, Acoes.idAcao, Aplicacoes.AplicacaoPT, TiposAcoes.TipoAcao, AcoesPai.AcaoPT AS AcaoPai, Acoes.AcaoPT, AcoesUsuarios.Permitir from (((AcoesUsuarios INNER JOIN Acoes ON Acoes.idAcao = AcoesUsuarios.idAcao) INNER JOIN Aplicacoes ON Aplicacoes.idAplicacao = Acoes.idAplicacao) INNER JOIN TiposAcoes ON TiposAcoes.idTipoAcao = Acoes.idTipoAcao) LEFT OUTER JOIN Acoes AS AcoesPai ON AcoesPai.idAcao = Acoes.idAcaoPai order by  Acoes.idAcao, Aplicacoes.AplicacaoPT, TiposAcoes.TipoAcao, AcoesPai.AcaoPT,  AcoesUsuarios.Permitir";
+			// The user's permissions. The inner joins drop any permission whose action, application
+			// or action type has no matching row. The left join keeps actions without a parent, and
+			// for those AcaoPai is null.
+			String sql="select AcoesUsuarios.idAcaoUsuario, Acoes.idAcao, Aplicacoes.AplicacaoPT, TiposAcoes.TipoAcao, AcoesPai.AcaoPT AS AcaoPai, Acoes.AcaoPT, AcoesUsuarios.Permitir from (((AcoesUsuarios INNER JOIN Acoes ON Acoes.idAcao = AcoesUsuarios.idAcao) INNER JOIN Aplicacoes ON Aplicacoes.idAplicacao = Acoes.idAplicacao) INNER JOIN TiposAcoes ON TiposAcoes.idTipoAcao = Acoes.idTipoAcao) LEFT OUTER JOIN Acoes AS AcoesPai ON AcoesPai.idAcao = Acoes.idAcaoPai where AcoesUsuarios.idUsuario = "+IdUsuario+" order by  Acoes.idAcao, Aplicacoes.AplicacaoPT, TiposAcoes.TipoAcao, AcoesPai.AcaoPT,  AcoesUsuarios.Permitir";
 			try
 			{
 				ds=bd.RetornaDataSet(sql);

@@ -290,7 +290,7 @@ namespace BLLControleUsuarioAplicacao
 				}
 				else
 				{
-					obteveRetorno=true;
+					obteveRetorno=false;
 				}
 				
 			}
@@ -334,7 +334,7 @@ namespace BLLControleUsuarioAplicacao
 				}
 				else
 				{
-					obteveRetorno=true;
+					obteveRetorno=false;
 				}
 				bd.FechaConexao();
 			}

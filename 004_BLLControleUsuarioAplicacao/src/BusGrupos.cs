@@ -187,9 +187,7 @@ namespace BLLControleUsuarioAplicacao
 				}
 				else
 				{
-					// True here as well, so ObteveRetorno does not tell whether the group was
-					// found.
-					obteveRetorno=true;
+					obteveRetorno=false;
 				}
 			}
 			catch(Exception ex)

@@ -37,6 +37,11 @@ namespace System.Data.OleDb
 
         public string ConnectionString { get; set; }
 
+        public ConnectionState State
+        {
+            get { return Inner == null ? ConnectionState.Closed : ConnectionState.Open; }
+        }
+
         /// <summary>The Data Source of the connection string, with '\' turned into '/'.</summary>
         internal string Arquivo
         {
@@ -156,7 +161,7 @@ namespace System.Data.OleDb
                 throw new InvalidOperationException("The command requires an open and available Connection.");
             var cmd = new SqliteCommand(JetSql.Traduzir(CommandText), Connection.Inner);
             foreach (OleDbParameter p in Parameters)
-                cmd.Parameters.Add(new SqliteParameter(p.ParameterName, p.Value ?? DBNull.Value));
+                cmd.Parameters.Add(new SqliteParameter(p.ParameterName, JetSql.Valor(p.Value ?? DBNull.Value)));
             return cmd;
         }
 
@@ -297,7 +302,14 @@ namespace System.Data.OleDb
             {
                 using (var da = new SqliteDataAdapter(SelectCommand.Sqlite()))
                 using (new SqliteCommandBuilder(da))
+                {
+                    da.RowUpdating += (o, e) =>
+                    {
+                        foreach (SqliteParameter p in e.Command.Parameters)
+                            p.Value = JetSql.Valor(p.Value);
+                    };
                     return da.Update(ds, tabela);
+                }
             }
             finally
             {
@@ -339,6 +351,12 @@ namespace System.Data.OleDb
             SqliteFunction.RegisterFunction(typeof(IsNull));
         }
 
+        /// <summary>A value as Jet stores it: true is -1.</summary>
+        public static object Valor(object valor)
+        {
+            return valor is bool ? ((bool)valor ? -1 : 0) : valor;
+        }
+
         public static string Traduzir(string sql)
         {
             var literais = new List<string>();
@@ -355,6 +373,8 @@ namespace System.Data.OleDb
             Match top = Regex.Match(s, @"^\s*select\s+(distinct\s+)?top\s+(\d+)\s", RegexOptions.IgnoreCase);
             if (top.Success)
                 s = "select " + top.Groups[1].Value + s.Substring(top.Length).TrimEnd().TrimEnd(';') + " limit " + top.Groups[2].Value;
+            // Jet's one-argument IsNull; in SQLite isnull is an operator.
+            s = Regex.Replace(s, @"\bisnull\s*\(", "jet_isnull(", RegexOptions.IgnoreCase);
             s = Regex.Replace(s, @"\btrue\b", "-1", RegexOptions.IgnoreCase);
             s = Regex.Replace(s, @"\bfalse\b", "0", RegexOptions.IgnoreCase);
             // '+' joins strings when a literal or a string function stands beside it.
@@ -424,7 +444,7 @@ namespace System.Data.OleDb
         }
 
         /// <summary>Jet's one-argument IsNull, true as -1.</summary>
-        [SqliteFunction(Name = "isnull", Arguments = 1, FuncType = FunctionType.Scalar)]
+        [SqliteFunction(Name = "jet_isnull", Arguments = 1, FuncType = FunctionType.Scalar)]
         private class IsNull : SqliteFunction
         {
             public override object Invoke(object[] args)
