@@ -12,7 +12,7 @@ namespace Tests
     /// <summary>004: users, permissions, actions tree, on usuarios.mdb and comum.mdb made from the schema.</summary>
     public class UsuariosTests
     {
-        private readonly string dados;
+        private string dados;
 
         public UsuariosTests()
         {
@@ -174,6 +174,101 @@ namespace Tests
             var semApp = new BusAplicacoes { IdAplicacao = app.IdAplicacao };
             semApp.Pesquisar();
             Assert.False(semApp.ObteveRetorno);
+        }
+            [Fact]
+        public void ArvoreDeAcoesEMenuDoNavegador()
+        {
+            Aplicacao();
+            Sql("usuarios.mdb", "update TiposAcoes set Ordem = idTipoAcao");
+            int menu = NovaAcao(1, "mnuArquivo");
+            int abrir = NovaAcao(3, "mnuAbrir", menu);
+            int oculto = NovaAcao(3, "mnuOculto", menu, false);
+            int form = NovaAcao(2, "frmAbrir.Salvar", abrir);
+
+            var raiz = new BusAcoes { IdAcao = menu };
+            raiz.Pesquisar();
+            Assert.Equal(menu, raiz.IdAcaoPai);
+            Assert.Equal(2, raiz.PesquisarFilhos());
+            var filho = new BusAcoes { Chave = "mnuAbrir" };
+            filho.PesquisarPorChave();
+            Assert.Equal(menu, filho.IdAcaoPai);
+            filho.AcaoPT = "Abrir...";
+            filho.Alterar();
+            Assert.Equal("Abrir...", new BusAcoes { IdAcao = abrir }.DadosByChave().Tables[0].Rows[0]["AcaoPT"]);
+
+            Assert.Single(new BusAcoes().DadosArvore(0, 0).Tables[0].Rows);
+            Assert.Empty(new BusAcoes().DadosArvore(1, 1).Tables[0].Rows);
+            Assert.Equal(3, new BusAcoes().DadosArvore(2, 1).Tables[0].Rows.Count);
+            Assert.Equal(new object[] { menu, abrir, oculto }, new BusAcoes().DadosArvore(3, menu).Tables[0].Rows.Cast<DataRow>().Select(r => (object)System.Convert.ToInt32(r["idAcao"])));
+            DataTable grid = new BusAcoes().DadosGrid().Tables[0];
+            Assert.Equal("Abrir...", grid.Select("idAcao = " + form)[0]["AcaoPai"]);
+
+            int usuario = NovoUsuario("maria", "x");
+            BusPermissoes.IdUsuario = usuario;
+            new BusGrupos { IdNivel = 1, Grupo = "Projetistas", Observacoes = "", Ativo = true }.Inserir();
+            new BusAcoesGrupos { IdGrupo = 1 }.InserirGruposAcoes(new List<int> { menu, abrir, oculto, form });
+            new BusAcoesUsuarios { IdAcao = abrir, IdUsuario = usuario, Permitir = false }.Inserir();
+            Assert.Single(new BusAcoes().DadosArvoreNavegador(1, "1").Tables[0].Rows);
+            DataTable menuUsuario = new BusAcoes { IdAplicacao = 1 }.DadosArvoreNavegador(2, "'1'").Tables[0];
+            Assert.Equal(new object[] { menu }, menuUsuario.Rows.Cast<DataRow>().Select(r => (object)System.Convert.ToInt32(r["idAcao"])));
+            Assert.Equal("Arquitetura3D.exe", menuUsuario.Rows[0]["Executavel"]);
+
+            new BusAcoes { IdAcao = form }.Excluir();
+            var excluida = new BusAcoes { IdAcao = form };
+            excluida.Pesquisar();
+            Assert.False(excluida.ObteveRetorno);
+        }
+
+        [Fact]
+        public void GruposDoUsuarioEUsuariosDoGrupo()
+        {
+            int ana = NovoUsuario("ana", "x"), bia = NovoUsuario("bia", "x");
+            new BusGruposUsuarios { IdUsuario = ana }.InserirGruposUsuario(new List<int> { 1, 2 });
+            new BusGruposUsuarios { IdGrupo = 3 }.InserirUsuariosGrupo(new List<int> { ana, bia });
+            Assert.Equal(new List<int> { 1, 2, 3 }, new BusGruposUsuarios { IdUsuario = ana }.PesquisarGrupoPorUsuario());
+            Assert.Equal(2, new BusGruposUsuarios { IdGrupo = 3 }.DadosPorGrupo().Tables[0].Rows.Count);
+            new BusGruposUsuarios { IdUsuario = ana }.InserirGruposUsuario(new List<int> { 2 });
+            Assert.Equal(new List<int> { 2 }, new BusGruposUsuarios { IdUsuario = ana }.PesquisarGrupoPorUsuario());
+
+            Aplicacao();
+            int a1 = NovaAcao(3, "a1"), a2 = NovaAcao(3, "a2");
+            new BusAcoesGrupos { IdGrupo = 2 }.InserirGruposAcoes(new List<int> { a1, a2 });
+            new BusAcoesGrupos { IdGrupo = 3 }.InserirGruposAcoes(new List<int> { a2 });
+            Assert.Equal(2, new BusAcoesGrupos { IdGrupo = 2 }.DadosPorGrupo().Tables[0].Rows.Count);
+            Assert.Single(new BusAcoesGrupos().DadosPorGrupoUsuario(bia).Tables[0].Rows);
+
+            new BusAcoesUsuarios { IdAcao = a1, IdUsuario = bia, Permitir = false }.Inserir();
+            new BusAcoesUsuarios { IdAcao = a2, IdUsuario = ana, Permitir = true }.Inserir();
+            DataTable daBia = new BusAcoesUsuarios { IdUsuario = bia }.DadosGridUsuario().Tables[0];
+            Assert.Single(daBia.Rows);
+            Assert.Equal(false, daBia.Rows[0]["Permitir"]);
+            var direito = new BusAcoesUsuarios { IdAcaoUsuario = System.Convert.ToInt32(daBia.Rows[0]["idAcaoUsuario"]) };
+            direito.Pesquisar();
+            Assert.True(direito.ObteveRetorno);
+            Assert.Equal(a1, direito.IdAcao);
+            direito.Excluir(new List<int> { direito.IdAcaoUsuario });
+            Assert.Empty(new BusAcoesUsuarios { IdUsuario = bia }.DadosGridUsuario().Tables[0].Rows);
+        }
+
+        [Fact]
+        public void AcoesExportadasSaoImportadasEmOutroBanco()
+        {
+            Aplicacao();
+            int menu = NovaAcao(1, "mnuArquivo");
+            int abrir = NovaAcao(3, "mnuAbrir", menu);
+            string arquivo = dados.TrimEnd('\\') + "/acoes.xml";
+            new BusAcoes().DadosExportar(menu + "," + abrir).WriteXml(arquivo);
+
+            BusPermissoes.DiretorioDados = dados = Bancos.Pasta();
+            Aplicacao();
+            Assert.Equal("2|2", new BusAcoes().ImportarAcoes(arquivo));
+            var importada = new BusAcoes { Chave = "mnuAbrir" };
+            importada.PesquisarPorChave();
+            var pai = new BusAcoes { Chave = "mnuArquivo" };
+            pai.PesquisarPorChave();
+            Assert.Equal(pai.IdAcao, importada.IdAcaoPai);
+            Assert.Equal(pai.IdAcao, pai.IdAcaoPai);
+            Assert.Equal(2, new BusAcoes().Dados().Tables[0].Rows.Count);
         }
     }
 }
