@@ -263,9 +263,10 @@ namespace BLLConfiguradorSistema
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     NomeTabela = dt.Rows[i]["NomeTabela"].ToString();
-                    StringXML = dt.Rows[i]["StringXml"].ToString();
 
+                    // Pesquisar loads the stored XML, so the sheet's XML is taken after it.
                     Pesquisar();
+                    StringXML = dt.Rows[i]["StringXml"].ToString();
                     if (ObteveRetorno)
                         AlterarByNomeTabela();
                     else

@@ -1,7 +1,8 @@
 // Stand-in for the Jet OLE DB provider (System.Data.OleDb), which Mono does not implement.
 // Only the members the project calls. Each class hands on to Mono.Data.Sqlite: a .mdb file here
 // is a SQLite database file. The Jet password and OLE DB Services are ignored; JetSql (below)
-// adapts, in one place, the Jet SQL the project writes and SQLite lacks.
+// adapts, in one place, the Jet SQL the project writes and SQLite lacks. The Excel provider reads
+// workbooks through the ExcelDataReader package.
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Globalization;
@@ -260,6 +261,8 @@ namespace System.Data.OleDb
         /// <summary>Like OLE DB, opens the connection when closed and leaves it as it found it.</summary>
         public int Fill(DataTable dt)
         {
+            if (SelectCommand.Connection.ConnectionString.IndexOf("Excel", StringComparison.OrdinalIgnoreCase) > -1)
+                return PreencherDaPlanilha(dt);
             bool abrir = SelectCommand.Connection.Inner == null;
             if (abrir)
                 SelectCommand.Connection.Open();
@@ -288,6 +291,34 @@ namespace System.Data.OleDb
                     SelectCommand.Connection.Close();
             }
             return linhas;
+        }
+
+        /// <summary>
+        /// The Excel provider: "SELECT * FROM [Folha$]" reads that sheet of the workbook through
+        /// ExcelDataReader, its first row naming the columns (HDR=YES).
+        /// </summary>
+        private int PreencherDaPlanilha(DataTable dt)
+        {
+            string folha = Regex.Match(SelectCommand.CommandText, @"\[(.*)\$\]").Groups[1].Value;
+            using (var arquivo = System.IO.File.OpenRead(SelectCommand.Connection.Arquivo))
+            using (var planilha = ExcelDataReader.ExcelReaderFactory.CreateReader(arquivo))
+            {
+                while (!string.Equals(planilha.Name, folha, StringComparison.OrdinalIgnoreCase))
+                    if (!planilha.NextResult())
+                        throw new InvalidOperationException("'" + folha + "$' is not a valid name.");
+                planilha.Read();
+                for (int i = 0; i < planilha.FieldCount; i++)
+                    dt.Columns.Add(Convert.ToString(planilha.GetValue(i)));
+                while (planilha.Read())
+                {
+                    DataRow linha = dt.NewRow();
+                    for (int i = 0; i < planilha.FieldCount; i++)
+                        linha[i] = planilha.GetValue(i) ?? DBNull.Value;
+                    dt.Rows.Add(linha);
+                }
+            }
+            dt.AcceptChanges();
+            return dt.Rows.Count;
         }
 
         /// <summary>Saves the table's changes with the commands an OleDbCommandBuilder made.</summary>
