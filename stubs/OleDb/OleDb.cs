@@ -216,7 +216,7 @@ namespace System.Data.OleDb
         public bool Read() { return inner.Read(); }
         public string GetName(int i) { return nomes[i]; }
         public Type GetFieldType(int i) { return inner.GetFieldType(i); }
-        public object this[int i] { get { return inner.GetValue(i); } }
+        public object this[int i] { get { return Valor(i); } }
 
         public object this[string nome]
         {
@@ -224,9 +224,17 @@ namespace System.Data.OleDb
             {
                 for (int i = 0; i < nomes.Length; i++)
                     if (string.Equals(nomes[i], nome, StringComparison.OrdinalIgnoreCase))
-                        return inner.GetValue(i);
+                        return Valor(i);
                 throw new IndexOutOfRangeException(nome);
             }
+        }
+
+        /// <summary>Jet reads a date written as text in the machine's culture, as the code writes them.</summary>
+        private object Valor(int i)
+        {
+            if (inner.GetFieldType(i) == typeof(DateTime) && !inner.IsDBNull(i))
+                return DateTime.Parse(inner.GetString(i), CultureInfo.CurrentCulture);
+            return inner.GetValue(i);
         }
 
         public void Close() { inner.Close(); }
@@ -371,7 +379,7 @@ namespace System.Data.OleDb
     {
         private static readonly Regex Literal = new Regex("'(?:[^']|'')*'|\"(?:[^\"]|\"\")*\"");
         private static readonly Regex Marca = new Regex("\u0001(\\d+)\u0001");
-        private const string FuncoesTexto = "(?:ucase|cstr|format|trim|mid|left|right)\\s*\\(";
+        private const string FuncoesTexto = @"\b(?:ucase|cstr|format|trim|mid|left|right)";
 
         public static void RegistrarFuncoes()
         {
@@ -408,13 +416,31 @@ namespace System.Data.OleDb
             s = Regex.Replace(s, @"\bisnull\s*\(", "jet_isnull(", RegexOptions.IgnoreCase);
             s = Regex.Replace(s, @"\btrue\b", "-1", RegexOptions.IgnoreCase);
             s = Regex.Replace(s, @"\bfalse\b", "0", RegexOptions.IgnoreCase);
-            // '+' joins strings when a literal or a string function stands beside it.
-            s = Regex.Replace(s, "(\u0001\\d+\u0001)\\s*\\+", "$1 ||");
-            s = Regex.Replace(s, "\\+(\\s*(?:\u0001\\d+\u0001|" + FuncoesTexto + "))", "||$1", RegexOptions.IgnoreCase);
+            for (int i = s.Length - 1; i >= 0; i--)
+                if (s[i] == '+' && JuntaTexto(s, i))
+                    s = s.Substring(0, i) + "||" + s.Substring(i + 1);
             if (Regex.IsMatch(s, @"^\s*(create|alter)\s+table\b", RegexOptions.IgnoreCase))
                 s = TraduzirTipos(s);
 
             return Marca.Replace(s, m => literais[int.Parse(m.Groups[1].Value)]);
+        }
+
+        /// <summary>'+' joins strings when a literal or a string function stands beside it.</summary>
+        private static bool JuntaTexto(string s, int mais)
+        {
+            int j = mais - 1;
+            while (j >= 0 && s[j] == ' ') j--;
+            if (j >= 0 && s[j] == ')')
+            {
+                for (int nivel = 0; j >= 0; j--)
+                    if (s[j] == ')') nivel++;
+                    else if (s[j] == '(' && --nivel == 0) break;
+                if (Regex.IsMatch(s.Substring(0, Math.Max(j, 0)), FuncoesTexto + @"\s*$", RegexOptions.IgnoreCase))
+                    return true;
+            }
+            else if (j >= 0 && s[j] == '\u0001')
+                return true;
+            return Regex.IsMatch(s.Substring(mais + 1), @"^\s*(\u0001|" + FuncoesTexto + @"\s*\()", RegexOptions.IgnoreCase);
         }
 
         /// <summary>Jet column types: COUNTER is an autonumber, text ignores case, OLEObject is a blob.</summary>

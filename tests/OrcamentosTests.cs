@@ -1,0 +1,110 @@
+using System;
+using System.Data;
+using System.Linq;
+using BLLControleUsuarioAplicacao;
+using CamadaAcessoDados;
+using CriarOrcamento;
+using ZALNONO.Orcamentos;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>005 Orcamentos: the budget register in mob_usuario.mdb and the file of one budget.</summary>
+    public class OrcamentosTests
+    {
+        private readonly string dados;
+        private readonly string orcamento;
+
+        public OrcamentosTests()
+        {
+            dados = Bancos.Pasta();
+            BusPermissoes.DiretorioDados = dados;
+            BusPermissoes.RetornaBancosSenhas();
+            orcamento = dados + "orcamento.mdb";
+        }
+
+        private void Sql(params string[] comandos)
+        {
+            foreach (string sql in comandos)
+                new AcessoDados(orcamento).ExecutarSQL(sql);
+        }
+
+        /// <summary>Adds one line (item 1 of group 10.01, cut A, cad id 7) as the special product screen does.</summary>
+        private void NovaLinha(string codigo, double qtde, int item = 1, string id = "7")
+        {
+            var grid = new BusOrcGrid(orcamento) { Acessorio = " " };
+            DataTable tabGrid = grid.DadosByChave().Tables[0];
+            tabGrid.TableName = "orcgrid";
+            DataTable tabDet = new BusOrcdet(orcamento) { Orcdet_grupo = 0 }.DadosByChave().Tables[0];
+            tabDet.TableName = "orcdet";
+            var ds = new DataSet();
+            ds.Tables.Add(tabGrid.Copy());
+            ds.Tables.Add(tabDet.Copy());
+
+            var criar = new BusCriarOrcamento { CaminhoOrcamento = orcamento };
+            var daDet = criar.OrcRetornarDados("orcdet");
+            var daGrid = criar.OrcRetornarDados("orcgrid");
+            ds = criar.CriarOrcGrid(ds, "10", item, "A", id, "Prateleira " + codigo, 0, qtde, codigo, "BR", "", "", "", "12.5", 300, 900, 400, true, "10",
+                "01", "", "DEPARTAMENTO", "SETOR", "UTILIZACAO", "", "", "", "", 0, "", "", "", false, false, false, 0, 0, 0, 2.5, "PRD",
+                "NADA", "", 12.5m, "", 0, 0, "BR", "", 0, "CAD");
+            criar.OrcSalvarDados(daDet, ds, "orcdet");
+            criar.OrcSalvarDados(daGrid, ds, "orcgrid");
+        }
+
+        [Fact]
+        public void RegistroDeOrcamentos()
+        {
+            BusPermissoes.PerfilPrefixo = "ARQ1";
+            var lst = new BusOrclst();
+            Assert.Equal("ARQ10000", lst.UltimoCodigo("ARQ1"));
+            new BusOrclst { Orclst_numero = "ARQ10001", Orclst_contato = "Ana", Orclst_loja = "Loja 1", Orclst_status = 1, Orclst_cadastro = new DateTime(2026, 3, 4) }.Inserir();
+            new BusOrclst { Orclst_numero = "ARQ10002", Orclst_contato = "Bia" }.Inserir();
+            new BusOrclst { Orclst_numero = "OUT10001", Orclst_contato = "Caio" }.Inserir();
+            Assert.Equal("ARQ10002", lst.UltimoCodigo("ARQ1"));
+
+            var achado = new BusOrclst { Orclst_numero = "arq10001" };
+            achado.Pesquisar();
+            Assert.True(achado.ObteveRetorno);
+            Assert.Equal("Loja 1", achado.Orclst_loja);
+            Assert.Equal(new DateTime(2026, 3, 4), achado.Orclst_cadastro);
+            Assert.Equal(3, lst.DadosGrid().Tables[0].Rows.Count);
+            Assert.Equal(2, lst.DadosGridPorPrefixo().Tables[0].Rows.Count);
+
+            achado.Orclst_loja = "Loja 2";
+            achado.Alterar();
+            achado.Orclst_revisao = "B";
+            achado.Orclst_caminho_dwg = "c:\\desenhos\\arq.dwg";
+            achado.AlterarRevisao();
+            DataRow linha = new BusOrclst { Orclst_numero = "ARQ10001" }.DadosByNumero().Tables[0].Rows[0];
+            Assert.Equal("Loja 2", linha["orclst_loja"]);
+            Assert.Equal("B", linha["orclst_revisao"]);
+
+            achado.Excluir();
+            var excluido = new BusOrclst { Orclst_numero = "ARQ10001" };
+            excluido.Pesquisar();
+            Assert.False(excluido.ObteveRetorno);
+        }
+
+        [Fact]
+        public void LinhasDeUmItemSaoCriadasNoOrcdetENoOrcgrid()
+        {
+            NovaLinha("P100", 3);
+
+            DataRow det = new BusOrcdet(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(10, Convert.ToInt32(det["orcdet_grupo"]));
+            Assert.Equal("01", det["orcdet_subgrupo"]);
+            Assert.Equal("7", det["orcdet_nr_seq_crt"]);
+            Assert.Equal(3.0, Convert.ToDouble(det["orcdet_qtde"]));
+            Assert.Equal(12.5m, Convert.ToDecimal(det["OrcDetPrecoLista"]));
+            DataRow grid = new BusOrcGrid(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal("Prateleira P100", grid["acessorio"]);
+            Assert.Equal("10", grid["n_grupo"]);
+            Assert.Equal("CAD", grid["controleCad"]);
+            Assert.Equal(true, grid["flag_imprimir"]);
+
+            new BusOrcdet(orcamento).CopiarOrcamento("9");
+            Assert.Equal(2, new BusOrcdet(orcamento).Dados().Tables[0].Rows.Count);
+            Assert.Equal(new[] { "7", "90" }, new BusOrcGrid(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Select(r => r["id_cad"].ToString()).OrderBy(x => x));
+        }
+    }
+}
