@@ -106,5 +106,46 @@ namespace Tests
             Assert.Equal(2, new BusOrcdet(orcamento).Dados().Tables[0].Rows.Count);
             Assert.Equal(new[] { "7", "90" }, new BusOrcGrid(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Select(r => r["id_cad"].ToString()).OrderBy(x => x));
         }
+            [Fact]
+        public void VisoesEEdicoesDasLinhasMantemOrcdetEOrcgridJuntos()
+        {
+            Sql("insert into PRDGRP(Grupo, Subgrupo, Descricao, Proposta_texto_item, Base) values(10, '00', 'Gôndolas', '', 'ixtelix')",
+                "insert into PRDGRP(Grupo, Subgrupo, Descricao, Proposta_texto_item, Base) values(10, '01', 'Gôndola simples', 'Texto', 'ixtelix')",
+                "insert into ORCITM(orcitm_grupo, orcitm_subgrupo, orcitm_item, orcitm_valor_total) values(10, '01', 1, 150)",
+                "insert into ORCMAT(orcmat_codigo, orcmat_descricao, OrcMatCorPesquisa, orcmat_qtde, orcmat_preco, orcmat_preco_lista, ORCMAT_PRDUNIDADE) values('P100', 'Prateleira', 'BR', 4, 10, 12.5, 'pc')",
+                "insert into ORCMAT(orcmat_codigo, orcmat_descricao, OrcMatCorPesquisa, orcmat_qtde, orcmat_preco, orcmat_preco_lista) values('P200', 'Montante', 'BR', 2, 20, 0)");
+            NovaLinha("P100", 3);
+            NovaLinha("P200", 2);
+            NovaLinha("P100", 1, 2, "8");
+            var det = new BusOrcdet(orcamento);
+
+            Assert.Equal(new[] { "10.01.1", "10.01.2" }, det.DadosChave().Tables[0].Rows.Cast<DataRow>().Select(r => r["chave"].ToString()));
+            DataRow item = det.DadosGrid().Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal("Gôndola simples", item["Descricao"]);
+            Assert.Equal(150m, Convert.ToDecimal(item["orcitm_valor_total"]));
+            Assert.Contains("3pc", det.DadosDetalhesGrid().Tables[0].Rows.Cast<DataRow>().Select(r => r["qtde"].ToString()));
+            Assert.Equal(70m, Convert.ToDecimal(det.DadosCorteResumo().Tables[0].Select("orcdet_item = 1")[0]["Total"]));
+            Assert.Equal("Gôndolas", det.DadosGrupos().Tables[0].Rows[0]["Descricao"]);
+            Assert.Equal(3, det.DadosMateriaisItens().Tables[0].Rows.Count);
+            Assert.Equal(new[] { "P200" }, new BusOrcGrid(orcamento).DadosSemPreco().Tables[0].Rows.Cast<DataRow>().Select(r => r["codigo"].ToString()));
+
+            det.TrocarCodigo("P200", "P300", "BR");
+            det.TrocarCor("P100", "BR", "PT");
+            Assert.Equal(new[] { "P100/PT", "P100/PT", "P300/BR" }, Linhas("orcdet_codigo", "orcdet_cor", new BusOrcdet(orcamento).Dados()));
+            Assert.Equal(new[] { "P100/PT", "P100/PT", "P300/BR" }, Linhas("codigo", "cor", new BusOrcGrid(orcamento).Dados()));
+
+            det.CopiarItem("10", "01", 1, 5);
+            Assert.Equal(2, new BusOrcdet(orcamento).Dados().Tables[0].Select("orcdet_item = 5").Length);
+            Assert.Equal(2, new BusOrcGrid(orcamento).Dados().Tables[0].Select("item = 5").Length);
+            det.ExcluirCorte("10", "01", 1, "A", "7");
+            det.ExcluirItem("10", "01", 2);
+            Assert.Equal(new[] { 5, 5 }, new BusOrcdet(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["orcdet_item"])));
+            Assert.Equal(new[] { 5, 5 }, new BusOrcGrid(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["item"])));
+        }
+
+        private static string[] Linhas(string codigo, string cor, DataSet ds)
+        {
+            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => r[codigo] + "/" + r[cor]).OrderBy(x => x).ToArray();
+        }
     }
 }

@@ -80,7 +80,7 @@ namespace CriarOrcamento
             grid["comprimento"] = comprimento;
             grid["profundidade"] = profundidade;
             grid["flag_imprimir"] = flagImprimir;
-            grid["n_grupo"] = grupo;
+            grid["n_grupo"] = grupo.PadLeft(2, '0');
             grid["n_subgrupo"] = subgrupo;
             grid["descritivo"] = obs;
             grid["departamento"] = departamento;

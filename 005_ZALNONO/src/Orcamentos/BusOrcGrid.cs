@@ -418,7 +418,7 @@ namespace ZALNONO.Orcamentos
 
             bd = new CamadaAcessoDados.AcessoDados(caminho);
 
-            string sql = "insert into ORCGRID(altura, codigo, comprimento, conjunto, controle, cor, corte, dep_alt, dep_compr, dep_prof, departamento, descritivo, flag_imprimir, grupo_descricao, id_cad, IDCJTO, item, lista, MATERIALEXTRA, n_grupo, n_subgrupo, onde_incluir, ORCGRID_CODIGO_ORI, ORCGRID_PRC_ALTURA, ORCGRID_PRC_COMPRIMENTO, ORCGRID_PRC_FORMULA, ORCGRID_PRC_LARGURA, orcgridbase, orcgridcorpesquisa, OrcGridPeso, OrcGridPrecoLista, OrcGridProdutoImagem, OrcGridTipoProduto, ori_alt, ori_compr, ori_prof, posicao_modulo, profundidade, qtde, setor, total, utilizacao, valor, valor_unitario, varusr, vizatras, vizfinal, vizinicial, orcgrid_counter, orcgrid_kcal, controleCad) values('" + this.Altura.ToString() + "','" + TrataAspas(this.Codigo) + "','" + this.Comprimento.ToString() + "','" + TrataAspas(this.Conjunto) + "','" + this.Controle.ToString() + "','" + TrataAspas(this.Cor) + "','" + TrataAspas(this.Corte) + "'," + this.Dep_alt + "," + this.Dep_compr + "," + this.Dep_prof + ",'" + TrataAspas(this.Departamento) + "','" + TrataAspas(this.Descritivo) + "'," + this.Flag_imprimir + ",'" + TrataAspas(this.Grupo_descricao) + "','" + TrataAspas(this.Id_cad) + "','" + this.IDCJTO.ToString() + "','" + this.Item.ToString() + "','" + TrataAspas(this.Lista) + "','" + this.MATERIALEXTRA.ToString() + "','" + TrataAspas(this.N_grupo) + "','" + TrataAspas(this.N_subgrupo) + "','" + TrataAspas(this.Onde_incluir) + "','" + TrataAspas(this.ORCGRID_CODIGO_ORI) + "','" + this.ORCGRID_PRC_ALTURA.ToString() + "','" + this.ORCGRID_PRC_COMPRIMENTO.ToString() + "','" + this.ORCGRID_PRC_FORMULA.ToString() + "','" + this.ORCGRID_PRC_LARGURA.ToString() + "','" + TrataAspas(this.Orcgridbase) + "','" + TrataAspas(this.Orcgridcorpesquisa) + "','" + this.OrcGridPeso.ToString() + "','" + this.OrcGridPrecoLista.ToString() + "','" + TrataAspas(this.OrcGridProdutoImagem) + "','" + TrataAspas(this.OrcGridTipoProduto) + "','" + this.Ori_alt.ToString() + "','" + this.Ori_compr.ToString() + "','" + this.Ori_prof.ToString() + "','" + TrataAspas(this.Posicao_modulo) + "','" + this.Profundidade.ToString() + "','" + this.Qtde.ToString() + "','" + TrataAspas(this.Setor) + "','" + TrataAspas(this.Total) + "','" + TrataAspas(this.Utilizacao) + "','" + this.Valor.ToString() + "','" + this.Valor_unitario.ToString() + "','" + TrataAspas(this.Varusr) + "','" + TrataAspas(this.Vizatras) + "','" + TrataAspas(this.Vizfinal) + "','" + TrataAspas(this.Vizinicial) + "','" + this.Orcgrid_counter.ToString() + "','" + this.Orcgrid_kcal.ToString() + "','" + TrataAspas(this.ControleCad) + "')";
+            string sql = "insert into ORCGRID(acessorio, altura, codigo, comprimento, conjunto, controle, cor, corte, dep_alt, dep_compr, dep_prof, departamento, descritivo, flag_imprimir, grupo_descricao, id_cad, IDCJTO, item, lista, MATERIALEXTRA, n_grupo, n_subgrupo, onde_incluir, ORCGRID_CODIGO_ORI, ORCGRID_PRC_ALTURA, ORCGRID_PRC_COMPRIMENTO, ORCGRID_PRC_FORMULA, ORCGRID_PRC_LARGURA, orcgridbase, orcgridcorpesquisa, OrcGridPeso, OrcGridPrecoLista, OrcGridProdutoImagem, OrcGridTipoProduto, ori_alt, ori_compr, ori_prof, posicao_modulo, profundidade, qtde, setor, total, utilizacao, valor, valor_unitario, varusr, vizatras, vizfinal, vizinicial, orcgrid_counter, orcgrid_kcal, controleCad) values('" + TrataAspas(this.Acessorio) + "','" + this.Altura.ToString() + "','" + TrataAspas(this.Codigo) + "','" + this.Comprimento.ToString() + "','" + TrataAspas(this.Conjunto) + "','" + this.Controle.ToString() + "','" + TrataAspas(this.Cor) + "','" + TrataAspas(this.Corte) + "'," + this.Dep_alt + "," + this.Dep_compr + "," + this.Dep_prof + ",'" + TrataAspas(this.Departamento) + "','" + TrataAspas(this.Descritivo) + "'," + this.Flag_imprimir + ",'" + TrataAspas(this.Grupo_descricao) + "','" + TrataAspas(this.Id_cad) + "','" + this.IDCJTO.ToString() + "','" + this.Item.ToString() + "','" + TrataAspas(this.Lista) + "','" + this.MATERIALEXTRA.ToString() + "','" + TrataAspas(this.N_grupo) + "','" + TrataAspas(this.N_subgrupo) + "','" + TrataAspas(this.Onde_incluir) + "','" + TrataAspas(this.ORCGRID_CODIGO_ORI) + "','" + this.ORCGRID_PRC_ALTURA.ToString() + "','" + this.ORCGRID_PRC_COMPRIMENTO.ToString() + "','" + this.ORCGRID_PRC_FORMULA.ToString() + "','" + this.ORCGRID_PRC_LARGURA.ToString() + "','" + TrataAspas(this.Orcgridbase) + "','" + TrataAspas(this.Orcgridcorpesquisa) + "','" + this.OrcGridPeso.ToString() + "','" + this.OrcGridPrecoLista.ToString() + "','" + TrataAspas(this.OrcGridProdutoImagem) + "','" + TrataAspas(this.OrcGridTipoProduto) + "','" + this.Ori_alt.ToString() + "','" + this.Ori_compr.ToString() + "','" + this.Ori_prof.ToString() + "','" + TrataAspas(this.Posicao_modulo) + "','" + this.Profundidade.ToString() + "','" + this.Qtde.ToString() + "','" + TrataAspas(this.Setor) + "','" + TrataAspas(this.Total) + "','" + TrataAspas(this.Utilizacao) + "','" + this.Valor.ToString() + "','" + this.Valor_unitario.ToString() + "','" + TrataAspas(this.Varusr) + "','" + TrataAspas(this.Vizatras) + "','" + TrataAspas(this.Vizfinal) + "','" + TrataAspas(this.Vizinicial) + "','" + this.Orcgrid_counter.ToString() + "','" + this.Orcgrid_kcal.ToString() + "','" + TrataAspas(this.ControleCad) + "')";
             try
             {
                 bd.ExecutarSQL(sql);
@@ -438,7 +438,7 @@ namespace ZALNONO.Orcamentos
 
             bd = new CamadaAcessoDados.AcessoDados(caminho);
 
-            string sql = "update ORCGRID set altura='" + Altura.ToString() + "',codigo='" + TrataAspas(Codigo) + "',comprimento='" + Comprimento.ToString() + "',conjunto='" + TrataAspas(Conjunto) + "',controle='" + Controle.ToString() + "',cor='" + TrataAspas(Cor) + "',corte='" + TrataAspas(Corte) + "',dep_alt=" + Dep_alt + ",dep_compr=" + Dep_compr + ",dep_prof=" + Dep_prof + ",departamento='" + TrataAspas(Departamento) + "',descritivo='" + TrataAspas(Descritivo) + "',flag_imprimir=" + Flag_imprimir + ",grupo_descricao='" + TrataAspas(Grupo_descricao) + "',id_cad='" + TrataAspas(Id_cad) + "',IDCJTO='" + IDCJTO.ToString() + "',item='" + Item.ToString() + "',lista='" + TrataAspas(Lista) + "',MATERIALEXTRA='" + MATERIALEXTRA.ToString() + "',n_grupo='" + TrataAspas(N_grupo) + "',n_subgrupo='" + TrataAspas(N_subgrupo) + "',onde_incluir='" + TrataAspas(Onde_incluir) + "',ORCGRID_CODIGO_ORI='" + TrataAspas(ORCGRID_CODIGO_ORI) + "',ORCGRID_PRC_ALTURA='" + ORCGRID_PRC_ALTURA.ToString() + "',ORCGRID_PRC_COMPRIMENTO='" + ORCGRID_PRC_COMPRIMENTO.ToString() + "',ORCGRID_PRC_FORMULA='" + ORCGRID_PRC_FORMULA.ToString() + "',ORCGRID_PRC_LARGURA='" + ORCGRID_PRC_LARGURA.ToString() + "',orcgridbase='" + TrataAspas(Orcgridbase) + "',orcgridcorpesquisa='" + TrataAspas(Orcgridcorpesquisa) + "',OrcGridPeso='" + OrcGridPeso.ToString() + "',OrcGridPrecoLista='" + OrcGridPrecoLista.ToString() + "',OrcGridProdutoImagem='" + TrataAspas(OrcGridProdutoImagem) + "',OrcGridTipoProduto='" + TrataAspas(OrcGridTipoProduto) + "',ori_alt='" + Ori_alt.ToString() + "',ori_compr='" + Ori_compr.ToString() + "',ori_prof='" + Ori_prof.ToString() + "',posicao_modulo='" + TrataAspas(Posicao_modulo) + "',profundidade='" + Profundidade.ToString() + "',qtde='" + Qtde.ToString() + "',setor='" + TrataAspas(Setor) + "',total='" + TrataAspas(Total) + "',utilizacao='" + TrataAspas(Utilizacao) + "',valor='" + Valor.ToString() + "',valor_unitario='" + Valor_unitario.ToString() + "',varusr='" + TrataAspas(Varusr) + "',vizatras='" + TrataAspas(Vizatras) + "',vizfinal='" + TrataAspas(Vizfinal) + "',vizinicial='" + TrataAspas(Vizinicial) + "',orcgrid_counter='" + Orcgrid_counter.ToString() + "',orcgrid_kcal='" + Orcgrid_kcal.ToString() + "',controleCad='" + TrataAspas(ControleCad) + "' where Acessorio=" + Acessorio;
+            string sql = "update ORCGRID set altura='" + Altura.ToString() + "',codigo='" + TrataAspas(Codigo) + "',comprimento='" + Comprimento.ToString() + "',conjunto='" + TrataAspas(Conjunto) + "',controle='" + Controle.ToString() + "',cor='" + TrataAspas(Cor) + "',corte='" + TrataAspas(Corte) + "',dep_alt=" + Dep_alt + ",dep_compr=" + Dep_compr + ",dep_prof=" + Dep_prof + ",departamento='" + TrataAspas(Departamento) + "',descritivo='" + TrataAspas(Descritivo) + "',flag_imprimir=" + Flag_imprimir + ",grupo_descricao='" + TrataAspas(Grupo_descricao) + "',id_cad='" + TrataAspas(Id_cad) + "',IDCJTO='" + IDCJTO.ToString() + "',item='" + Item.ToString() + "',lista='" + TrataAspas(Lista) + "',MATERIALEXTRA='" + MATERIALEXTRA.ToString() + "',n_grupo='" + TrataAspas(N_grupo) + "',n_subgrupo='" + TrataAspas(N_subgrupo) + "',onde_incluir='" + TrataAspas(Onde_incluir) + "',ORCGRID_CODIGO_ORI='" + TrataAspas(ORCGRID_CODIGO_ORI) + "',ORCGRID_PRC_ALTURA='" + ORCGRID_PRC_ALTURA.ToString() + "',ORCGRID_PRC_COMPRIMENTO='" + ORCGRID_PRC_COMPRIMENTO.ToString() + "',ORCGRID_PRC_FORMULA='" + ORCGRID_PRC_FORMULA.ToString() + "',ORCGRID_PRC_LARGURA='" + ORCGRID_PRC_LARGURA.ToString() + "',orcgridbase='" + TrataAspas(Orcgridbase) + "',orcgridcorpesquisa='" + TrataAspas(Orcgridcorpesquisa) + "',OrcGridPeso='" + OrcGridPeso.ToString() + "',OrcGridPrecoLista='" + OrcGridPrecoLista.ToString() + "',OrcGridProdutoImagem='" + TrataAspas(OrcGridProdutoImagem) + "',OrcGridTipoProduto='" + TrataAspas(OrcGridTipoProduto) + "',ori_alt='" + Ori_alt.ToString() + "',ori_compr='" + Ori_compr.ToString() + "',ori_prof='" + Ori_prof.ToString() + "',posicao_modulo='" + TrataAspas(Posicao_modulo) + "',profundidade='" + Profundidade.ToString() + "',qtde='" + Qtde.ToString() + "',setor='" + TrataAspas(Setor) + "',total='" + TrataAspas(Total) + "',utilizacao='" + TrataAspas(Utilizacao) + "',valor='" + Valor.ToString() + "',valor_unitario='" + Valor_unitario.ToString() + "',varusr='" + TrataAspas(Varusr) + "',vizatras='" + TrataAspas(Vizatras) + "',vizfinal='" + TrataAspas(Vizfinal) + "',vizinicial='" + TrataAspas(Vizinicial) + "',orcgrid_counter='" + Orcgrid_counter.ToString() + "',orcgrid_kcal='" + Orcgrid_kcal.ToString() + "',controleCad='" + TrataAspas(ControleCad) + "' where Acessorio='" + TrataAspas(Acessorio) + "'";
             try
             {
                 bd.ExecutarSQL(sql);
@@ -456,7 +456,7 @@ namespace ZALNONO.Orcamentos
 
             bd = new CamadaAcessoDados.AcessoDados(caminho);
 
-            string sql = "delete * from ORCGRID where Acessorio=" + this.Acessorio;
+            string sql = "delete * from ORCGRID where Acessorio='" + TrataAspas(this.Acessorio) + "'";
             try
             {
                 bd.ExecutarSQL(sql);
@@ -469,6 +469,10 @@ namespace ZALNONO.Orcamentos
 
         public void Excluir(string grupo, string subgrupo, int item, string corte, string codigo, string cor)
         {
+
+            // n_grupo is stored with two digits, as the copies write it.
+            if (grupo.Length < 2)
+                grupo = "0" + grupo;
             bd = new CamadaAcessoDados.AcessoDados(caminho);
 
             string sql = "DELETE FROM ORCGRID WHERE ITEM=" + item + " AND CORTE='" + TrataAspas(corte) + "' AND CODIGO='" + TrataAspas(codigo) + "' AND COR='" + TrataAspas(cor) + "' AND N_GRUPO='" + TrataAspas(grupo) + "' AND N_SUBGRUPO='" + TrataAspas(subgrupo) + "'";
@@ -487,6 +491,10 @@ namespace ZALNONO.Orcamentos
             if (grupo == String.Empty || subgrupo == String.Empty || item == 0)
                 throw new Exception("Informe a chave do registro a ser excluido.");
 
+            // n_grupo is stored with two digits, as the copies write it.
+            if (grupo.Length < 2)
+                grupo = "0" + grupo;
+
             bd = new CamadaAcessoDados.AcessoDados(caminho);
 
             string sql = "DELETE FROM ORCGRID WHERE N_GRUPO='" + TrataAspas(grupo) + "' AND N_SUBGRUPO='" + TrataAspas(subgrupo) + "' AND ITEM=" + item;
@@ -504,6 +512,10 @@ namespace ZALNONO.Orcamentos
         {
             if (grupo == String.Empty || subgrupo == String.Empty || item == 0)
                 throw new Exception("Informe a chave do registro a ser excluido.");
+
+            // n_grupo is stored with two digits, as the copies write it.
+            if (grupo.Length < 2)
+                grupo = "0" + grupo;
 
             bd = new CamadaAcessoDados.AcessoDados(caminho);
 
@@ -525,7 +537,7 @@ namespace ZALNONO.Orcamentos
 
             bd = new CamadaAcessoDados.AcessoDados(caminho);
 
-            string sql = "DELETE FROM ORCGRID WHERE N_GRUPO='" + grupo + "' AND N_SUBGRUPO='" + TrataAspas(subgrupo) + "' AND ITEM=" + item + " AND CORTE='" + TrataAspas(corte) + "' AND ID_CAD='" + TrataAspas(id) + "' and codigo='" + TrataAspas(codigo) + "' and cor = '" + TrataAspas(cor) + "' and materialextra=" + materialExtra;
+            string sql = "DELETE FROM ORCGRID WHERE N_GRUPO='" + grupo.ToString("00") + "' AND N_SUBGRUPO='" + TrataAspas(subgrupo) + "' AND ITEM=" + item + " AND CORTE='" + TrataAspas(corte) + "' AND ID_CAD='" + TrataAspas(id) + "' and codigo='" + TrataAspas(codigo) + "' and cor = '" + TrataAspas(cor) + "' and materialextra=" + materialExtra;
             try
             {
                 bd.ExecutarSQL(sql);
