@@ -147,5 +147,95 @@ namespace Tests
         {
             return ds.Tables[0].Rows.Cast<DataRow>().Select(r => r[codigo] + "/" + r[cor]).OrderBy(x => x).ToArray();
         }
+
+        [Fact]
+        public void CabecalhoDoOrcamentoEClienteNovo()
+        {
+            var cab = new BusOrcCab(orcamento);
+            cab.Pesquisar();
+            Assert.False(cab.ObteveRetorno);
+            Sql("insert into ORCCAB(BANDEIRA, orccab_loja, orccab_Status) values('ZEN', 'Loja 1', 1)");
+            cab.Pesquisar();
+            Assert.True(cab.ObteveRetorno);
+            Assert.Equal("Loja 1", cab.Orccab_loja);
+
+            cab.Orccab_loja = "Loja 9";
+            cab.ORCCAB_REFERENCIA = "Ref";
+            cab.AlterarProjeto();
+            cab.AlterarDados("orccab_total = 99");
+            Assert.Equal("Loja 9", new BusOrcCab(orcamento) { BANDEIRA = "ZEN" }.DadosByChave().Tables[0].Rows[0]["orccab_loja"]);
+
+            cab.Orccab_cliente_Codigo = null;
+            cab.Orccab_cliente_Nome = "Mercado Central";
+            cab.Orccab_cliente_end_cep = "01310-100";
+            cab.Orccab_municipio = "São Paulo";
+            cab.AlterarCliente();
+            Assert.Equal(1, cab.Orccab_cliente_Codigo);
+            var pescab = new ZALNONO.MobUsuario.BusPescab();
+            Assert.Equal(1, pescab.UltimoCodigo());
+            DataRow lido = new BusOrcCab(orcamento).Dados().Tables[0].Rows[0];
+            Assert.Equal("Mercado Central", lido["orccab_cliente_Nome"]);
+            Assert.Equal(99m, Convert.ToDecimal(lido["orccab_total"]));
+            Assert.Single(new ZALNONO.BusPescli(dados).Dados().Tables[0].Rows);
+        }
+
+        [Fact]
+        public void LogEHistoricoDoOrcamento()
+        {
+            var data = new DateTime(2026, 5, 6, 7, 8, 9);
+            new BusOrclog(orcamento) { Orclog_data = data, Orclog_time = data, Orclog_usuario = "ana", Orclog_linha = "incluiu item" }.Inserir();
+            new BusOrclog(orcamento) { Orclog_data = data.AddDays(1), Orclog_time = data, Orclog_usuario = "bia", Orclog_linha = "trocou cor" }.Inserir();
+            var log = new BusOrclog(orcamento) { Orclog_data = data };
+            log.Pesquisar();
+            Assert.True(log.ObteveRetorno);
+            Assert.Equal("ana", log.Orclog_usuario);
+            log.Orclog_linha = "incluiu dois itens";
+            log.Alterar();
+            Assert.Equal(new[] { "incluiu dois itens", "trocou cor" }, new BusOrclog(orcamento).DadosGrid().Tables[0].Rows.Cast<DataRow>().Select(r => r["orclog_linha"].ToString()));
+            log.Excluir();
+            Assert.Single(new BusOrclog(orcamento).Dados().Tables[0].Rows);
+
+            new BusOrchist(orcamento) { Orchist_historico = "Revisão A" }.Inserir();
+            var hist = new BusOrchist(orcamento) { Orchist_historico = "Revisão A" };
+            hist.Pesquisar();
+            Assert.True(hist.ObteveRetorno);
+            hist.Alterar();
+            hist.Excluir();
+            hist.Pesquisar();
+            Assert.False(hist.ObteveRetorno);
+        }
+
+        [Fact]
+        public void ProcessoCartaETrocaDeCodigoDesfeita()
+        {
+            var criar = new BusCriarOrcamento { Caminho = orcamento };
+            Assert.Equal(0, criar.RetornarProcesso("destino"));
+            new BusProcesso(orcamento) { ProcessoOrigem = "111", ProcessoDestino = "222" }.Inserir();
+            Assert.Equal(222, criar.RetornarProcesso("destino"));
+            var processo = new BusProcesso(orcamento) { ProcessoDestino = "333" };
+            processo.AtualizarDados("destino");
+            Assert.Equal(333, criar.RetornarProcesso("destino"));
+            processo.ProcessoDestino = "999";
+            processo.PesquisarPorProcessoDestino();
+            Assert.False(processo.ObteveRetorno);
+
+            new BusCartasRTF(orcamento) { Carta = "Proposta", RTF = "{\\rtf1 Prezado cliente}" }.Inserir();
+            var carta = new BusCartasRTF(orcamento) { Carta = "Proposta" };
+            carta.Pesquisar();
+            Assert.Contains("Prezado", carta.RTF);
+            carta.RTFImagem = new byte[] { 1, 2, 3 };
+            carta.AlterarRTF();
+            Assert.Equal(new byte[] { 1, 2, 3 }, (byte[])new BusCartasRTF(orcamento) { IdCartaRTF = carta.IdCartaRTF }.DadosByChave().Tables[0].Rows[0]["RTFImagem"]);
+            carta.ExcluirPorCarta();
+            Assert.Empty(new BusCartasRTF(orcamento).Dados().Tables[0].Rows);
+
+            NovaLinha("P100", 3);
+            new BusOrcdet(orcamento).TrocarCodigo("P100", "P900", "BR");
+            new ZALNONO.Orcamentos.BusAcoes(orcamento) { DESCRICAO = "P100 -> P900", COMANDO1 = "-", COMANDO2 = "-", CANCELAR1 = "update ORCDET set orcdet_codigo = 'P100' where orcdet_codigo = 'P900'", CANCELAR2 = "update ORCGRID set codigo = 'P100' where codigo = 'P900'" }.Inserir();
+            new ZALNONO.Orcamentos.BusAcoes(orcamento) { SEQUENCIAL = 1 }.Excluir();
+            Assert.Equal("P100", new BusOrcdet(orcamento).Dados().Tables[0].Rows[0]["orcdet_codigo"]);
+            Assert.Equal("P100", new BusOrcGrid(orcamento).Dados().Tables[0].Rows[0]["codigo"]);
+            Assert.Empty(new ZALNONO.Orcamentos.BusAcoes(orcamento).Dados().Tables[0].Rows);
+        }
     }
 }

@@ -229,10 +229,16 @@ namespace System.Data.OleDb
             }
         }
 
-        /// <summary>Jet reads a date written as text in the machine's culture, as the code writes them.</summary>
+        /// <summary>
+        /// Jet reads a date written as text in the machine's culture, as the code writes them, and
+        /// a Yes/No column is never Null.
+        /// </summary>
         private object Valor(int i)
         {
-            if (inner.GetFieldType(i) == typeof(DateTime) && !inner.IsDBNull(i))
+            Type tipo = inner.GetFieldType(i);
+            if (tipo == typeof(bool) && inner.IsDBNull(i))
+                return false;
+            if (tipo == typeof(DateTime) && !inner.IsDBNull(i))
                 return DateTime.Parse(inner.GetString(i), CultureInfo.CurrentCulture);
             return inner.GetValue(i);
         }

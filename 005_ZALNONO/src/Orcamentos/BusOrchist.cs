@@ -98,7 +98,8 @@ public class BusOrchist: IDisposable, IBLLWBC
       bd = new AcessoDados(caminho);
 
       string strSql;
-      strSql =  "update orchist set where Orchist_historico=" + this.Orchist_historico;
+      // The text is both the only column and the key.
+      strSql =  "update orchist set Orchist_historico='" + Escapar(this.Orchist_historico) + "' where Orchist_historico='" + Escapar(this.Orchist_historico) + "'";
 
       try
       {
@@ -146,8 +147,7 @@ public class BusOrchist: IDisposable, IBLLWBC
       {
           bd.AbreConexao();
           rs = bd.ExecutarDataReader(strSql);
-          // Both branches set ObteveRetorno to true. On a match the same text is written back,
-          // since it was the search key.
+          // On a match the same text is written back, since it was the search key.
           if (rs.HasRows)
           {
               rs.Read();
@@ -156,7 +156,7 @@ public class BusOrchist: IDisposable, IBLLWBC
           }
           else
           {
-              obteveRetorno = true;
+              obteveRetorno = false;
           }
           bd.FechaConexao();
       }

@@ -119,7 +119,7 @@ namespace ZALNONO.Orcamentos
 			"',orclog_usuario='"+Escapar(this.Orclog_usuario)+
 			"',orclog_nr_seq='"+this.Orclog_nr_seq.ToString()+
 			"',orclog_linha='"+Escapar(this.Orclog_linha)+
-			"' where Orclog_data="+this.Orclog_data;
+			"' where Orclog_data='"+this.Orclog_data+"'";
 			try  { bd.ExecutarSQL(sql); }
 			catch (Exception erro){	throw new Exception(erro.ToString()); }
 
@@ -128,7 +128,7 @@ namespace ZALNONO.Orcamentos
 		public  void Excluir ()
 		{
 			bd = new AcessoDados(caminho);
-            string sql = "delete * from orclog where Orclog_data=" + Orclog_data;
+            string sql = "delete * from orclog where Orclog_data='" + Orclog_data + "'";
 			try
 			{
 				bd.ExecutarSQL(sql);
@@ -142,7 +142,7 @@ namespace ZALNONO.Orcamentos
 		public void Pesquisar ()
 		{			
 			bd = new AcessoDados(caminho);
-            string sql = "select * from orclog where Orclog_data=" + Orclog_data;
+            string sql = "select * from orclog where Orclog_data='" + Orclog_data + "'";
 			// Declared outside the try so it can be closed after it. The catch always rethrows, so
 			// odr is assigned whenever Close is reached.
 			OleDbDataReader odr;
@@ -209,7 +209,7 @@ namespace ZALNONO.Orcamentos
 		{
 			DataSet ds = new DataSet();
 			bd = new AcessoDados(caminho);
-			string sql = "select * from orclog where Orclog_data=" + Orclog_data;
+			string sql = "select * from orclog where Orclog_data='" + Orclog_data + "'";
 			try
 			{
 				ds = bd.RetornaDataSet(sql);

@@ -197,8 +197,7 @@ public class BusProcesso: IDisposable, IBLLWBC
           // The connection is opened explicitly here and closed after the row values are copied.
           bd.AbreConexao();
           rs = bd.ExecutarDataReader(strSql);
-          // Both branches set ObteveRetorno to true. When no row matches, the properties keep
-          // their previous values, including IdProcesso.
+          // When no row matches, the properties keep their previous values, including IdProcesso.
           if (rs.HasRows)
           {
               rs.Read();
@@ -209,7 +208,7 @@ public class BusProcesso: IDisposable, IBLLWBC
           }
           else
           {
-              obteveRetorno = true;
+              obteveRetorno = false;
           }
           bd.FechaConexao();
       }
@@ -246,7 +245,7 @@ public class BusProcesso: IDisposable, IBLLWBC
            }
            else
            {
-               obteveRetorno = true;
+               obteveRetorno = false;
            }
            bd.FechaConexao();
        }
@@ -282,7 +281,7 @@ public class BusProcesso: IDisposable, IBLLWBC
             }
             else
             {
-                obteveRetorno = true;
+                obteveRetorno = false;
             }
             bd.FechaConexao();
         }
