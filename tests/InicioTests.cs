@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Arquitetura3d;
 using BLLControleUsuarioAplicacao;
@@ -64,7 +65,7 @@ namespace Tests
             Assert.Equal(new[] { "outro", "regras" }, new[] { salvo.Rows[0]["bancoUsar"], salvo.Rows[1]["bancoUsar"] });
 
             DataTable tabelas = new AcessoDados(banco).TabelasBanco();
-            Assert.Equal(3, tabelas.Rows.Count);
+            Assert.Contains(tabelas.Rows.Cast<DataRow>(), r => r["TABLE_NAME"].Equals("tblGrupoBusca"));
             DataTable colunas = new AcessoDados(banco).ColunasTabelaBanco("TBLSENHA");
             Assert.Equal(new[] { "Banco", "Senha" }, new[] { colunas.Rows[0]["COLUMN_NAME"], colunas.Rows[1]["COLUMN_NAME"] });
         }

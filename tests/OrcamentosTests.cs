@@ -237,5 +237,89 @@ namespace Tests
             Assert.Equal("P100", new BusOrcGrid(orcamento).Dados().Tables[0].Rows[0]["codigo"]);
             Assert.Empty(new ZALNONO.Orcamentos.BusAcoes(orcamento).Dados().Tables[0].Rows);
         }
+            [Fact]
+        public void MateriaisFatoresECalculoDoOrcamento()
+        {
+            Sql("insert into PRDGRP(Grupo, Subgrupo, Descricao) values(10, '00', 'Gôndolas')");
+            var mat = new BusOrcMat(orcamento);
+            mat.Inserir("P100", "BR", "Prateleira", "BR");
+            mat.Inserir("P100", "BR", "Prateleira", "BR");
+            Assert.Single(mat.Dados().Tables[0].Rows);
+            mat.Pesquisar("P100", "BR");
+            Assert.True(mat.ObteveRetorno);
+            Sql("update ORCMAT set OrcMatGrupo = 10, orcmat_qtde = 4, orcmat_preco = 10, orcmat_preco_lista = 12");
+            DataRow total = mat.DadosDetalhesOrcamento().Tables[0].Rows[0];
+            Assert.Equal(40m, Convert.ToDecimal(total["precovenda"]));
+            Assert.Equal(48m, Convert.ToDecimal(total["precolista"]));
+
+            new BusOrcFator(orcamento) { Fator = "A", DescricaoFator = "Varejo", Ativo = false }.Inserir();
+            new BusOrcFator(orcamento) { Fator = "B", DescricaoFator = "Atacado", Ativo = true }.Inserir();
+            new BusOrcFator(orcamento) { Fator = "A", Ativo = true }.AlterarFatorAtivo();
+            var ativo = new BusOrcFator(orcamento);
+            ativo.PesquisarFatorAtivo();
+            Assert.Equal("Varejo", ativo.DescricaoFator);
+            Assert.Contains("A - Varejo", new BusOrcFator(orcamento).DadosGrid().Tables[0].Rows.Cast<DataRow>().Select(r => r["Descricao"].ToString()));
+            new BusOrcFatorGrupo(orcamento) { Grupo = 10, FatorChave = "A", Fator = 1.5m, Formula = "" }.AtualizarFator();
+            new BusOrcFatorGrupo(orcamento) { Grupo = 10, FatorChave = "A", Fator = 2.5m, Formula = "" }.AtualizarFator();
+            DataRow fator = new BusOrcFatorGrupo(orcamento).DadosAtivo().Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(2.5m, Convert.ToDecimal(fator["fator"]));
+
+            new AcessoDados(dados + "comum.mdb").ExecutarSQL("insert into tblOpcao(OpcaoChave, OpcaoValor1) values('ORCAMENTOVALORESFINAIS', 'Frete|Mão de obra|')");
+            DataTable valores = new BusOrcVarCalculo(orcamento).CarregarValoresAdicionais().Tables[0];
+            Assert.Equal(new[] { "#Frete#", "#Mãodeobra#" }, valores.Rows.Cast<DataRow>().Select(r => r["ChaveImpressao"].ToString()));
+            var frete = new BusOrcVarCalculo(orcamento) { Chave = "Frete" };
+            frete.PesquisarPorChave();
+            frete.Valor = 80;
+            frete.AlterarValor();
+            Assert.Equal(2, new BusOrcVarCalculo(orcamento).DadosAdicionais().Tables[0].Rows.Count);
+            Assert.Equal(80m, Convert.ToDecimal(new BusOrcVarCalculo(orcamento).CarregarValoresAdicionais().Tables[0].Select("Chave = 'Frete'")[0]["Valor"]));
+
+            new BusOrccal(orcamento) { Orccal_grupo = 10, Orccal_nr_vezes = 2, Orccal_tipo_calculo = "M", Orccal_valor = 3 }.Inserir();
+            var cal = new BusOrccal(orcamento) { Orccal_fator = 1 };
+            cal.Pesquisar();
+            Assert.Equal(2, cal.Orccal_nr_vezes);
+            new BusOrcprc(orcamento) { VBase = "IX", Lista_precos = "L1" }.Inserir();
+            var prc = new BusOrcprc(orcamento) { VBase = "ix" };
+            prc.Pesquisar();
+            Assert.Equal("L1", prc.Lista_precos);
+            new BusVarusr(orcamento) { Varusrcodigo = "ALT", Varusrvalor = "2000", RECALCULAR = true }.Inserir();
+            var varusr = new BusVarusr(orcamento) { Varusrcodigo = "ALT" };
+            varusr.Pesquisar();
+            Assert.True(varusr.RECALCULAR);
+            Assert.Equal("2000", varusr.Varusrvalor);
+        }
+
+        /// <summary>A group of products with every field its validation asks for.</summary>
+        private BusPrdgrpO NovoGrupo(string subgrupo, string descricao)
+        {
+            return new BusPrdgrpO(orcamento)
+            {
+                Grupo = 3, Subgrupo = subgrupo, Descricao = descricao, BancoUsar = "ixtelix", NomeBase = "IX", Data_preco_cor = new DateTime(2026, 1, 2),
+                GRUPO_CHECK = 1, GrupoBusca = "PRODUTOS", Proposta_descricao = "d", Proposta_grupo = 1, Proposta_imagem = "i", Proposta_ordem = 1,
+                Proposta_texto_base = "b", Proposta_texto_item = "t", RTFCAMINHO = "r", RTFCAMPOSESPECIAIS = "e", RTFCAMPOSNORMAIS = "n", RTFOPCAO = 1,
+                Tipo_cad = "c", Tipo_produto = "p", VARUSR = "v", PRDGRP_IMPRIMIR_PELO = "x", DSCFAT = "f", PRDGRP_OUTROS = "o", PRDGRPCMPMULT = 1
+            };
+        }
+
+        [Fact]
+        public void GruposDeProdutosDoOrcamento()
+        {
+            NovoGrupo("00", "Tubos").Inserir();
+            NovoGrupo("01", "Tubo redondo").Inserir();
+            DataRow combo = new BusPrdgrpO(orcamento).DadosCombo().Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal("3.01.ixtelix", combo["Identificador"]);
+            Assert.Equal("03.01 - Tubo redondo", combo["Nome"]);
+
+            var grupo = NovoGrupo("", "");
+            grupo.Agrupamento = "2";
+            grupo.Pesquisar();
+            Assert.True(grupo.ObteveRetorno);
+            Assert.Equal("Tubo redondo", grupo.Descricao);
+            grupo.Descricao = "Tubo oval";
+            grupo.Alterar();
+            Assert.Equal("Tubo oval", new BusPrdgrpO(orcamento) { Agrupamento = "2" }.DadosByChave().Tables[0].Rows[0]["Descricao"]);
+            grupo.Excluir();
+            Assert.Single(new BusPrdgrpO(orcamento).Dados().Tables[0].Rows);
+        }
     }
 }

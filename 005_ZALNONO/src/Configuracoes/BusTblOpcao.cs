@@ -245,7 +245,7 @@ namespace ZALNONO.Configuracoes
 		}
 		public string GetComumOpcaoChave(string sChave, string sPadrao, string sGrupo)
 		{
-		string sResult = "";
+		string sResult = sPadrao;
 			bd = new AcessoDados(caminho,senha);	
 
 			// Here the key is compared as a quoted text literal, unlike ChaveNumerica's numeric
@@ -259,8 +259,7 @@ namespace ZALNONO.Configuracoes
 				bd.AbreConexao();
 
 				dr = bd.ExecutarDataReader(query);
-				// With no matching row the result stays "", and sPadrao is returned only when the
-				// row's value is null.
+				// With no matching row, or a null value, sPadrao is returned.
 				if(dr.HasRows)
 				{
 					dr.Read();

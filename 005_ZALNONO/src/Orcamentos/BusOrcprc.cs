@@ -83,8 +83,7 @@ namespace ZALNONO.Orcamentos
             if (ValidaCamposObrigatorios())
                 throw new Exception("Há campos obrigatórios não preenchidos.");
             bd = new AcessoDados(caminho, senha);
-            // Base is not written here; lista_precos is the only column sent.
-            string sql = "insert into orcprc(lista_precos) values('"+EscapaTexto(Lista_precos)+"')";
+            string sql = "insert into orcprc(Base, lista_precos) values('"+EscapaTexto(VBase)+"','"+EscapaTexto(Lista_precos)+"')";
             try{
                 bd.ExecutarSQL(sql);
             }
