@@ -229,17 +229,11 @@ namespace System.Data.OleDb
             }
         }
 
-        /// <summary>
-        /// Jet reads a date written as text in the machine's culture, as the code writes them, and
-        /// a Yes/No column is never Null.
-        /// </summary>
+        /// <summary>A Yes/No column is never Null in Jet.</summary>
         private object Valor(int i)
         {
-            Type tipo = inner.GetFieldType(i);
-            if (tipo == typeof(bool) && inner.IsDBNull(i))
+            if (inner.GetFieldType(i) == typeof(bool) && inner.IsDBNull(i))
                 return false;
-            if (tipo == typeof(DateTime) && !inner.IsDBNull(i))
-                return DateTime.Parse(inner.GetString(i), CultureInfo.CurrentCulture);
             return inner.GetValue(i);
         }
 
@@ -410,6 +404,10 @@ namespace System.Data.OleDb
                 string v = m.Value;
                 if (v[0] == '"')
                     v = "'" + v.Substring(1, v.Length - 2).Replace("\"\"", "\"").Replace("'", "''") + "'";
+                // A date written as DateTime.ToString() does is a date to Jet: kept sortable.
+                DateTime data;
+                if (DateTime.TryParseExact(v.Substring(1, v.Length - 2), "G", CultureInfo.CurrentCulture, DateTimeStyles.None, out data))
+                    v = "'" + data.ToString("yyyy-MM-dd HH:mm:ss") + "'";
                 literais.Add(v);
                 return "\u0001" + (literais.Count - 1) + "\u0001";
             });
