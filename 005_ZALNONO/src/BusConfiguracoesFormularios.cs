@@ -305,10 +305,8 @@ namespace ZALNONO
             bd = new AcessoDados(caminho, senha);
             try
             {
-                // NomeFormulario is the primary key, so the table holds one row per form name
-                // regardless of IdUsuario; inserting a name that exists fails.
-                // idConfiguracaoFormulario is an autonumber.
-                sql = "CREATE TABLE ConfiguracoesFormularios ([idConfiguracaoFormulario] COUNTER, [NomeFormulario] TEXT(100) PRIMARY KEY, [Configuracoes] Memo, [IdUsuario] LONG);";
+                // Rows are per form and user; idConfiguracaoFormulario is an autonumber key.
+                sql = "CREATE TABLE ConfiguracoesFormularios ([idConfiguracaoFormulario] COUNTER PRIMARY KEY, [NomeFormulario] TEXT(100), [Configuracoes] Memo, [IdUsuario] LONG);";
                 bd.ExecutarSQL(sql);
             }
             catch (Exception e)

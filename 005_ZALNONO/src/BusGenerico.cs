@@ -112,8 +112,6 @@ namespace ZALNONO
                 {
                     obteveRetorno = false;
                 }
-
-                bd.FechaConexao();
             }
             catch (Exception erro)
             {

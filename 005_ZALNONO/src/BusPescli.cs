@@ -388,7 +388,7 @@ namespace ZALNONO
                     this.Pescli_et_bairro = drResult["pescli_et_bairro"].ToString();
                     this.Pescli_et_municipio = drResult["pescli_et_municipio"].ToString();
                     this.Pescli_et_uf = drResult["pescli_et_uf"].ToString();
-                    this.Pescli_et_cep = Convert.ToInt32(drResult["pescli_et_cep"]);
+                    if (drResult["pescli_et_cep"] != DBNull.Value) this.Pescli_et_cep = Convert.ToInt32(drResult["pescli_et_cep"]);
                     this.Pescli_cb_especie = drResult["pescli_cb_especie"].ToString();
                     this.Pescli_cb_endereco = drResult["pescli_cb_endereco"].ToString();
                     this.Pescli_cb_numero = drResult["pescli_cb_numero"].ToString();
@@ -396,8 +396,8 @@ namespace ZALNONO
                     this.Pescli_cb_bairro = drResult["pescli_cb_bairro"].ToString();
                     this.Pescli_cb_municipio = drResult["pescli_cb_municipio"].ToString();
                     this.Pescli_cb_uf = drResult["pescli_cb_uf"].ToString();
-                    this.Pescli_cb_cep = Convert.ToInt32(drResult["pescli_cb_cep"]);
-                    this.Pescli_comissao = Convert.ToDouble(drResult["pescli_comissao"]);
+                    if (drResult["pescli_cb_cep"] != DBNull.Value) this.Pescli_cb_cep = Convert.ToInt32(drResult["pescli_cb_cep"]);
+                    if (drResult["pescli_comissao"] != DBNull.Value) this.Pescli_comissao = Convert.ToDouble(drResult["pescli_comissao"]);
                     this.Pescli_categoria = drResult["pescli_categoria"].ToString();
                     this.Pescli_status = drResult["pescli_status"].ToString();
                 }

@@ -96,9 +96,9 @@ namespace ZALNONO
             // The bool is concatenated as True or False, which Access SQL reads as boolean
             // literals.
             string sql = "insert into pesorc(" +
-            "pesorc_desabilitado" +
+            "pesorc_codigo, pesorc_desabilitado" +
             ") values("+
-            this.Pesorc_desabilitado+")";		
+            this.Pesorc_codigo+","+this.Pesorc_desabilitado+")";		
 			try  { bd.ExecutarSQL(sql); }
 			catch (Exception erro){	throw new Exception(erro.ToString()); }
 		}

@@ -105,7 +105,7 @@ namespace ZALNONO
 			bd = new AcessoDados(caminho, senha);
 
 			//Monta o sql de insert
-			string sql = "insert into pesprj(pesprj_desabilitado) values(" + Pesprj_desabilitado + ")";
+			string sql = "insert into pesprj(pesprj_codigo, pesprj_desabilitado) values(" + Pesprj_codigo + "," + Pesprj_desabilitado + ")";
 
 			//Executa instrucao SQL...
 			try

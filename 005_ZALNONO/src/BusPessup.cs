@@ -120,8 +120,8 @@ namespace ZALNONO {
             // Pessup_codigo is not sent, so the database assigns the key. The booleans become
             // True/False through ToString. The percentage is formatted with the current culture
             // and quoted: 2.5 becomes '2,5' under a comma-decimal culture.
-            string sql = "insert into Pessup(pessup_comis_flag, pessup_comis_tipo, pessup_comis_percentual, pessup_desabilitado, PESSUP_CARGO) values("+
-                Pessup_comis_flag+",'"+EscapaTexto(Pessup_comis_tipo)+ "','" + Pessup_comis_percentual.ToString() + "'," + Pessup_desabilitado + ",'"+ EscapaTexto(PESSUP_CARGO) + "')";
+            string sql = "insert into Pessup(pessup_codigo, pessup_comis_flag, pessup_comis_tipo, pessup_comis_percentual, pessup_desabilitado, PESSUP_CARGO) values("+
+                Pessup_codigo+","+Pessup_comis_flag+",'"+EscapaTexto(Pessup_comis_tipo)+ "','" + Pessup_comis_percentual.ToString() + "'," + Pessup_desabilitado + ",'"+ EscapaTexto(PESSUP_CARGO) + "')";
             try{
                 bd.ExecutarSQL(sql);
             }

@@ -231,9 +231,9 @@ namespace ZALNONO
 			bd = new AcessoDados(caminho,senha);
 			//Comando a ser executado
             String cmdSQL = "insert into Pesvnd" +
-                            "(pesvnd_comis_flag, pesvnd_comis_tipo, pesvnd_comis_percentual, pesvnd_tipo, pesvnd_desabilitado, PESVND_CARGO, PESVND_IMAGEM) " +
+                            "(pesvnd_codigo, pesvnd_comis_flag, pesvnd_comis_tipo, pesvnd_comis_percentual, pesvnd_tipo, pesvnd_desabilitado, PESVND_CARGO, PESVND_IMAGEM) " +
                             "values(" +
-                            Pesvnd_comis_flag + ",'" + EscapaTexto(Pesvnd_comis_tipo) + "','" + Pesvnd_comis_percentual.ToString() + "','" + EscapaTexto(Pesvnd_tipo) + "'," + Pesvnd_desabilitado + ",'" + EscapaTexto(PESVND_CARGO) + "','" + EscapaTexto(PESVND_IMAGEM) + "')";
+                            Pesvnd_codigo + "," + Pesvnd_comis_flag + ",'" + EscapaTexto(Pesvnd_comis_tipo) + "','" + Pesvnd_comis_percentual.ToString() + "','" + EscapaTexto(Pesvnd_tipo) + "'," + Pesvnd_desabilitado + ",'" + EscapaTexto(PESVND_CARGO) + "','" + EscapaTexto(PESVND_IMAGEM) + "')";
 			try
 			{
 				// The booleans are concatenated as bool.ToString() text, and the percentage is

@@ -319,8 +319,7 @@ namespace ZALNONO
             // written with the current culture's ToString format. For example, 1.5 is written as
             // '1,5' under a culture that uses a comma decimal, so the database has to accept that
             // format.
-            string sql = "insert into prdgrp(Subgrupo, Descricao, Tipo_cad, Proposta_ordem, Proposta_grupo, Proposta_descricao, Proposta_imagem, Proposta_texto_item, Proposta_texto_base, Agrupamento, Imprimir_sempre, Preco_cor, Data_preco_cor, Tipo_produto, listar_dtc_produtos, BancoUsar, GrupoBusca, dividir_qtde_por_dois, base, suprimir_impressao_itens, VARUSR, RTFOPCAO, RTFCAMPOSNORMAIS, RTFCAMPOSESPECIAIS, RTFCAMINHO, GRUPO_CHECK, PRDGRPIMPRESSAOOPCOES, LIMITEVALOR, PRDGRP_IMPRIMIR_PELO, PRDGRP_IMP_COMP_QTDE, DSCFAT, PRDGRP_QTDE_MOD, PRDGRP_AGRUPAR_QTDE_MOD, TABELA_CORTE, TABELA_COMPR, PRDGRP_OUTROS, PRDGRPCMPMULT, imprimir_utilizacao) values('" +
-                                    EscapaTexto(this.Subgrupo) + "','" + EscapaTexto(this.Descricao) + "','" + EscapaTexto(this.Tipo_cad) + "','" + this.Proposta_ordem.ToString() + "','" + this.Proposta_grupo.ToString() + "','" + EscapaTexto(this.Proposta_descricao) + "','" + EscapaTexto(this.Proposta_imagem) + "','" + EscapaTexto(this.Proposta_texto_item) + "','" + EscapaTexto(this.Proposta_texto_base) + "','" + EscapaTexto(this.Agrupamento) + "'," + this.Imprimir_sempre + "," + this.Preco_cor + ",'" + this.Data_preco_cor.ToString() + "','" + EscapaTexto(this.Tipo_produto) + "'," + this.Listar_dtc_produtos + ",'" + EscapaTexto(this.BancoUsar) + "','" + EscapaTexto(this.GrupoBusca) + "'," + this.Dividir_qtde_por_dois + ",'" + EscapaTexto(this.RBase) + "'," + this.Suprimir_impressao_itens + ",'" + EscapaTexto(this.VARUSR) + "','" + this.RTFOPCAO.ToString() + "','" + EscapaTexto(this.RTFCAMPOSNORMAIS) + "','" + EscapaTexto(this.RTFCAMPOSESPECIAIS) + "','" + EscapaTexto(this.RTFCAMINHO) + "','" + this.GRUPO_CHECK.ToString() + "','" + EscapaTexto(this.PRDGRPIMPRESSAOOPCOES) + "','" + this.LIMITEVALOR.ToString() + "','" + EscapaTexto(this.PRDGRP_IMPRIMIR_PELO) + "'," + this.PRDGRP_IMP_COMP_QTDE + ",'" + EscapaTexto(this.DSCFAT) + "','" + this.PRDGRP_QTDE_MOD.ToString() + "','" + this.PRDGRP_AGRUPAR_QTDE_MOD.ToString() + "','" + EscapaTexto(this.TABELA_CORTE) + "','" + EscapaTexto(this.TABELA_COMPR) + "','" + EscapaTexto(this.PRDGRP_OUTROS) + "','" + this.PRDGRPCMPMULT.ToString() + "'," + this.Imprimir_utilizacao + ")";
+            string sql = "insert into prdgrp(Grupo, Subgrupo, Descricao, Tipo_cad, Proposta_ordem, Proposta_grupo, Proposta_descricao, Proposta_imagem, Proposta_texto_item, Proposta_texto_base, Agrupamento, Imprimir_sempre, Preco_cor, Data_preco_cor, Tipo_produto, listar_dtc_produtos, BancoUsar, GrupoBusca, dividir_qtde_por_dois, base, suprimir_impressao_itens, VARUSR, RTFOPCAO, RTFCAMPOSNORMAIS, RTFCAMPOSESPECIAIS, RTFCAMINHO, GRUPO_CHECK, PRDGRPIMPRESSAOOPCOES, LIMITEVALOR, PRDGRP_IMPRIMIR_PELO, PRDGRP_IMP_COMP_QTDE, DSCFAT, PRDGRP_QTDE_MOD, PRDGRP_AGRUPAR_QTDE_MOD, TABELA_CORTE, TABELA_COMPR, PRDGRP_OUTROS, PRDGRPCMPMULT, imprimir_utilizacao) values(" + this.Grupo + ",'" + EscapaTexto(this.Subgrupo) + "','" + EscapaTexto(this.Descricao) + "','" + EscapaTexto(this.Tipo_cad) + "','" + this.Proposta_ordem.ToString() + "','" + this.Proposta_grupo.ToString() + "','" + EscapaTexto(this.Proposta_descricao) + "','" + EscapaTexto(this.Proposta_imagem) + "','" + EscapaTexto(this.Proposta_texto_item) + "','" + EscapaTexto(this.Proposta_texto_base) + "','" + EscapaTexto(this.Agrupamento) + "'," + this.Imprimir_sempre + "," + this.Preco_cor + ",'" + this.Data_preco_cor.ToString() + "','" + EscapaTexto(this.Tipo_produto) + "'," + this.Listar_dtc_produtos + ",'" + EscapaTexto(this.BancoUsar) + "','" + EscapaTexto(this.GrupoBusca) + "'," + this.Dividir_qtde_por_dois + ",'" + EscapaTexto(this.RBase) + "'," + this.Suprimir_impressao_itens + ",'" + EscapaTexto(this.VARUSR) + "','" + this.RTFOPCAO.ToString() + "','" + EscapaTexto(this.RTFCAMPOSNORMAIS) + "','" + EscapaTexto(this.RTFCAMPOSESPECIAIS) + "','" + EscapaTexto(this.RTFCAMINHO) + "','" + this.GRUPO_CHECK.ToString() + "','" + EscapaTexto(this.PRDGRPIMPRESSAOOPCOES) + "','" + this.LIMITEVALOR.ToString() + "','" + EscapaTexto(this.PRDGRP_IMPRIMIR_PELO) + "'," + this.PRDGRP_IMP_COMP_QTDE + ",'" + EscapaTexto(this.DSCFAT) + "','" + this.PRDGRP_QTDE_MOD.ToString() + "','" + this.PRDGRP_AGRUPAR_QTDE_MOD.ToString() + "','" + EscapaTexto(this.TABELA_CORTE) + "','" + EscapaTexto(this.TABELA_COMPR) + "','" + EscapaTexto(this.PRDGRP_OUTROS) + "','" + this.PRDGRPCMPMULT.ToString() + "'," + this.Imprimir_utilizacao + ")";
 
             try
             {
@@ -342,9 +341,8 @@ namespace ZALNONO
             if (ValidaCamposObrigatorios()) throw new Exception("Há campos obrigatórios não preenchidos.");
 
             bd = new AcessoDados(caminho, senha);
-            // The where clause keys on Grupo alone, so every row with that Grupo receives these
-            // values, whatever its Subgrupo. Column formatting follows the same rules as Inserir.
-            string sql = "update prdgrp set Subgrupo='" + EscapaTexto(this.Subgrupo) + "',Descricao='" + EscapaTexto(this.Descricao) + "',Tipo_cad='" + EscapaTexto(this.Tipo_cad) + "',Proposta_ordem='" + this.Proposta_ordem.ToString() + "',Proposta_grupo='" + this.Proposta_grupo.ToString() + "',Proposta_descricao='" + EscapaTexto(this.Proposta_descricao) + "',Proposta_imagem='" + EscapaTexto(this.Proposta_imagem) + "',Proposta_texto_item='" + EscapaTexto(this.Proposta_texto_item) + "',Proposta_texto_base='" + EscapaTexto(this.Proposta_texto_base) + "',Agrupamento='" + EscapaTexto(this.Agrupamento) + "',Imprimir_sempre=" + this.Imprimir_sempre + ",Preco_cor=" + this.Preco_cor + ",Data_preco_cor='" + this.Data_preco_cor.ToString() + "',Tipo_produto='" + EscapaTexto(this.Tipo_produto) + "',listar_dtc_produtos=" + this.Listar_dtc_produtos + ",BancoUsar='" + EscapaTexto(this.BancoUsar) + "',GrupoBusca='" + EscapaTexto(this.GrupoBusca) + "',dividir_qtde_por_dois=" + this.Dividir_qtde_por_dois + ",base='" + EscapaTexto(this.RBase) + "',suprimir_impressao_itens=" + this.Suprimir_impressao_itens + ",VARUSR='" + EscapaTexto(this.VARUSR) + "',RTFOPCAO='" + this.RTFOPCAO.ToString() + "',RTFCAMPOSNORMAIS='" + EscapaTexto(this.RTFCAMPOSNORMAIS) + "',RTFCAMPOSESPECIAIS='" + EscapaTexto(this.RTFCAMPOSESPECIAIS) + "',RTFCAMINHO='" + EscapaTexto(this.RTFCAMINHO) + "',GRUPO_CHECK='" + this.GRUPO_CHECK.ToString() + "',PRDGRPIMPRESSAOOPCOES='" + EscapaTexto(this.PRDGRPIMPRESSAOOPCOES) + "',LIMITEVALOR='" + this.LIMITEVALOR.ToString() + "',PRDGRP_IMPRIMIR_PELO='" + EscapaTexto(this.PRDGRP_IMPRIMIR_PELO) + "',PRDGRP_IMP_COMP_QTDE=" + this.PRDGRP_IMP_COMP_QTDE + ",DSCFAT='" + EscapaTexto(this.DSCFAT) + "',PRDGRP_QTDE_MOD='" + this.PRDGRP_QTDE_MOD.ToString() + "',PRDGRP_AGRUPAR_QTDE_MOD='" + this.PRDGRP_AGRUPAR_QTDE_MOD.ToString() + "',TABELA_CORTE='" + EscapaTexto(this.TABELA_CORTE) + "',TABELA_COMPR='" + EscapaTexto(this.TABELA_COMPR) + "',PRDGRP_OUTROS='" + EscapaTexto(this.PRDGRP_OUTROS) + "',PRDGRPCMPMULT='" + this.PRDGRPCMPMULT.ToString() + "',imprimir_utilizacao=" + this.Imprimir_utilizacao + " where Grupo=" + this.Grupo;
+            // Column formatting follows the same rules as Inserir.
+            string sql = "update prdgrp set Subgrupo='" + EscapaTexto(this.Subgrupo) + "',Descricao='" + EscapaTexto(this.Descricao) + "',Tipo_cad='" + EscapaTexto(this.Tipo_cad) + "',Proposta_ordem='" + this.Proposta_ordem.ToString() + "',Proposta_grupo='" + this.Proposta_grupo.ToString() + "',Proposta_descricao='" + EscapaTexto(this.Proposta_descricao) + "',Proposta_imagem='" + EscapaTexto(this.Proposta_imagem) + "',Proposta_texto_item='" + EscapaTexto(this.Proposta_texto_item) + "',Proposta_texto_base='" + EscapaTexto(this.Proposta_texto_base) + "',Agrupamento='" + EscapaTexto(this.Agrupamento) + "',Imprimir_sempre=" + this.Imprimir_sempre + ",Preco_cor=" + this.Preco_cor + ",Data_preco_cor='" + this.Data_preco_cor.ToString() + "',Tipo_produto='" + EscapaTexto(this.Tipo_produto) + "',listar_dtc_produtos=" + this.Listar_dtc_produtos + ",BancoUsar='" + EscapaTexto(this.BancoUsar) + "',GrupoBusca='" + EscapaTexto(this.GrupoBusca) + "',dividir_qtde_por_dois=" + this.Dividir_qtde_por_dois + ",base='" + EscapaTexto(this.RBase) + "',suprimir_impressao_itens=" + this.Suprimir_impressao_itens + ",VARUSR='" + EscapaTexto(this.VARUSR) + "',RTFOPCAO='" + this.RTFOPCAO.ToString() + "',RTFCAMPOSNORMAIS='" + EscapaTexto(this.RTFCAMPOSNORMAIS) + "',RTFCAMPOSESPECIAIS='" + EscapaTexto(this.RTFCAMPOSESPECIAIS) + "',RTFCAMINHO='" + EscapaTexto(this.RTFCAMINHO) + "',GRUPO_CHECK='" + this.GRUPO_CHECK.ToString() + "',PRDGRPIMPRESSAOOPCOES='" + EscapaTexto(this.PRDGRPIMPRESSAOOPCOES) + "',LIMITEVALOR='" + this.LIMITEVALOR.ToString() + "',PRDGRP_IMPRIMIR_PELO='" + EscapaTexto(this.PRDGRP_IMPRIMIR_PELO) + "',PRDGRP_IMP_COMP_QTDE=" + this.PRDGRP_IMP_COMP_QTDE + ",DSCFAT='" + EscapaTexto(this.DSCFAT) + "',PRDGRP_QTDE_MOD='" + this.PRDGRP_QTDE_MOD.ToString() + "',PRDGRP_AGRUPAR_QTDE_MOD='" + this.PRDGRP_AGRUPAR_QTDE_MOD.ToString() + "',TABELA_CORTE='" + EscapaTexto(this.TABELA_CORTE) + "',TABELA_COMPR='" + EscapaTexto(this.TABELA_COMPR) + "',PRDGRP_OUTROS='" + EscapaTexto(this.PRDGRP_OUTROS) + "',PRDGRPCMPMULT='" + this.PRDGRPCMPMULT.ToString() + "',imprimir_utilizacao=" + this.Imprimir_utilizacao + " where Grupo=" + this.Grupo + " and Subgrupo='" + EscapaTexto(this.Subgrupo) + "'";
 
             try
             {
@@ -361,7 +359,7 @@ namespace ZALNONO
             bd = new AcessoDados(caminho, senha);
             // Every row whose Grupo matches is deleted, whatever its Subgrupo. Calling this on a
             // group therefore also removes any subgroup rows that share its Grupo.
-            string sql = "delete * from prdgrp where Grupo=" + this.Grupo;
+            string sql = "delete * from prdgrp where Grupo=" + this.Grupo + " and Subgrupo='" + EscapaTexto(this.Subgrupo) + "'";
 
             try
             {
@@ -377,7 +375,7 @@ namespace ZALNONO
             // Without a positive key, nothing is read and ObteveRetorno keeps its previous value.
             if (this.Grupo <= 0) throw new Exception("Informe a chave do registro a ser pesquisado.");
             bd = new AcessoDados(caminho, senha);
-            string sql = "select * from prdgrp where Grupo=" + this.Grupo;
+            string sql = "select * from prdgrp where Grupo=" + this.Grupo + " and Subgrupo='" + EscapaTexto(this.Subgrupo) + "'";
             OleDbDataReader r;
             try
             {
@@ -434,7 +432,7 @@ namespace ZALNONO
                         }
                         else
                         {
-                            obteveRetorno = true;
+                            obteveRetorno = false;
                         }
             }
             catch (Exception e)
@@ -501,7 +499,7 @@ namespace ZALNONO
             // The connection object is created before this check, but no query runs when the key
             // is not positive.
             if (this.Grupo <= 0) throw new Exception("Informe a chave do registro a ser pesquisado.");
-            string sql = "select * from prdgrp where Grupo=" + this.Grupo;
+            string sql = "select * from prdgrp where Grupo=" + this.Grupo + " and Subgrupo='" + EscapaTexto(this.Subgrupo) + "'";
             try
             {
                 ds = bd.RetornaDataSet(sql);

@@ -356,7 +356,7 @@ namespace ZALNONO.IxteLix
 			bd = new AcessoDados(caminho, senha);
 
 			//Monta o sql de insert
-			string sql = "insert into prdgrp(Subgrupo, Descricao, Tipo_cad, Proposta_ordem, Proposta_grupo, Proposta_descricao, Proposta_imagem, Proposta_texto_item, Proposta_texto_base, Agrupamento, Imprimir_sempre, Preco_cor, Data_preco_cor, Tipo_produto, listar_dtc_produtos, BancoUsar, GrupoBusca, dividir_qtde_por_dois, base, suprimir_impressao_itens, VARUSR, RTFOPCAO, RTFCAMPOSNORMAIS, RTFCAMPOSESPECIAIS, RTFCAMINHO, GRUPO_CHECK, PRDGRPIMPRESSAOOPCOES, LIMITEVALOR, PRDGRP_IMPRIMIR_PELO, PRDGRP_QTDE_MOD, PRDGRP_AGRUPAR_QTDE_MOD, PRDGRP_IMP_COMP_QTDE, DSCFAT, TABELA_CORTE, TABELA_COMPR, PRDGRP_OUTROS, PRDGRPCMPMULT, imprimir_utilizacao) values('" +
+			string sql = "insert into prdgrp(Grupo, Subgrupo, Descricao, Tipo_cad, Proposta_ordem, Proposta_grupo, Proposta_descricao, Proposta_imagem, Proposta_texto_item, Proposta_texto_base, Agrupamento, Imprimir_sempre, Preco_cor, Data_preco_cor, Tipo_produto, listar_dtc_produtos, BancoUsar, GrupoBusca, dividir_qtde_por_dois, base, suprimir_impressao_itens, VARUSR, RTFOPCAO, RTFCAMPOSNORMAIS, RTFCAMPOSESPECIAIS, RTFCAMINHO, GRUPO_CHECK, PRDGRPIMPRESSAOOPCOES, LIMITEVALOR, PRDGRP_IMPRIMIR_PELO, PRDGRP_QTDE_MOD, PRDGRP_AGRUPAR_QTDE_MOD, PRDGRP_IMP_COMP_QTDE, DSCFAT, TABELA_CORTE, TABELA_COMPR, PRDGRP_OUTROS, PRDGRPCMPMULT, imprimir_utilizacao) values(" + Grupo + ",'" +
 				EscaparTexto(Subgrupo) + "','" + 
 				EscaparTexto(Descricao) + "','" + 
 				EscaparTexto(Tipo_cad) + "','" + 
@@ -470,7 +470,7 @@ namespace ZALNONO.IxteLix
 				"PRDGRP_OUTROS='" + EscaparTexto(PRDGRP_OUTROS) + "'," + 
 				"PRDGRPCMPMULT='" + PRDGRPCMPMULT.ToString() + "'," + 
 				"imprimir_utilizacao=" + Imprimir_utilizacao + 
-				" where Grupo=" + Grupo;
+				" where Grupo=" + Grupo + " and Subgrupo='" + EscaparTexto(Subgrupo) + "'";
 
 			//Executa instrucao SQL...
 			try
@@ -498,7 +498,7 @@ namespace ZALNONO.IxteLix
 			bd = new AcessoDados(caminho, senha);
 
 			//Monta o sql de delete
-			string sql = "delete * from prdgrp where Grupo=" + Grupo;
+			string sql = "delete * from prdgrp where Grupo=" + Grupo + " and Subgrupo='" + EscaparTexto(Subgrupo) + "'";
 
 			//Executa instrucao SQL...
 			try
@@ -528,7 +528,7 @@ namespace ZALNONO.IxteLix
 
 			//Monta o sql e
 			//retorna um DataReader, contendo os dados requeridos
-			sql = "select * from prdgrp where Grupo=" + Grupo;
+			sql = "select * from prdgrp where Grupo=" + Grupo + " and Subgrupo='" + EscaparTexto(Subgrupo) + "'";
 			try
 			{
 				// This method opens and closes the connection itself around the reader; the other
@@ -587,9 +587,8 @@ namespace ZALNONO.IxteLix
 				}
 				else
 				{
-					// ObteveRetorno is also true when nothing matched, so it says the query ran,
-					// not that a row was found. The properties then keep their earlier values.
-					obteveRetorno = true;
+					// The properties then keep their earlier values.
+					obteveRetorno = false;
 				}
 				
 				bd.FechaConexao();
@@ -635,7 +634,7 @@ namespace ZALNONO.IxteLix
 			if (Grupo <= 0) 
 				throw new Exception("Informe a chave do registro a ser pesquisado.");
 
-			string sql = "select * from prdgrp where Grupo=" + Grupo;
+			string sql = "select * from prdgrp where Grupo=" + Grupo + " and Subgrupo='" + EscaparTexto(Subgrupo) + "'";
 			try
 			{
 				Ds = bd.RetornaDataSet(sql);
