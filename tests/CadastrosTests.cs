@@ -167,5 +167,108 @@ namespace Tests
             uf.Excluir();
             Assert.Empty(new BusTabUF().Dados().Tables[0].Rows);
         }
+            [Fact]
+        public void CatalogoDeProdutosAcabamentosEListasDePreco()
+        {
+            var especial = new BusPrdorc("ixtelix.mdb") { Produto = "ESP1", Descricao = "Balcão especial", Unidade = "pc", Cor_padrao = "BR", Situacao = "A", Altura = 950.5, Comprimento = 1200, Largura = 600, PrdOrcImagem = "", Preco = 1500 };
+            especial.InserirProdutoEspecial();
+            Sql("ixtelix.mdb", "insert into PrcPrd(Produto, Sigla_Cor, Preco) values('ESP1', 'BR', 1500)");
+            var produto = new BusPrdorc("ixtelix.mdb") { Produto = "esp1" };
+            produto.Pesquisar();
+            Assert.True(produto.ObteveRetorno);
+            Assert.Equal(950.5, produto.Altura);
+            Assert.Equal("Balcão especial", new BusPrdorc("ixtelix.mdb") { Produto = "ESP1" }.DadosByProduto().Tables[0].Rows[0]["Descricao"]);
+            DataRow comPreco = new BusPrdorc("ixtelix.mdb").DadosGrid().Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(1500.0, Convert.ToDouble(comPreco["Preco"]));
+
+            Preencher(new BusGenAcab("ixtelix.mdb") { Nome = "Branco", Sigla = "BR", Indice = 1 }).Inserir();
+            Preencher(new BusGenAcab("ixtelix.mdb") { Nome = "Preto", Sigla = "PT", Indice = 2 }).Inserir();
+            Assert.Equal(2, new BusGenAcab("ixtelix.mdb").Dados().Tables[0].Rows.Count);
+            Assert.Equal("Preto", new BusGenAcab("ixtelix.mdb") { Sigla = "PT" }.DadosBySigla().Tables[0].Rows[0]["nome"]);
+            var acabamento = new BusGenAcab("ixtelix.mdb") { Nome = "Branco" };
+            acabamento.Pesquisar();
+            Assert.Equal("BR", acabamento.Sigla);
+
+            Preencher(new BusPrccab("ixtelix.mdb") { Criacao = DateTime.Today, Utilizacao_ini = DateTime.Today.AddDays(-1), Utilizacao_fim = DateTime.Today.AddDays(30), Importacao = DateTime.Today, Observacao = "vigente" }).Inserir();
+            Preencher(new BusPrccab("ixtelix.mdb") { Criacao = DateTime.Today, Utilizacao_ini = DateTime.Today.AddYears(-2), Utilizacao_fim = DateTime.Today.AddYears(-1), Importacao = DateTime.Today, Observacao = "vencida" }).Inserir();
+            Assert.Equal("vigente", new BusPrccab("ixtelix.mdb").DadosListaPrecoValida().Tables[0].Rows.Cast<DataRow>().Single()["observacao"]);
+        }
+
+        [Fact]
+        public void TabelasComuns()
+        {
+            Preencher(new BusTblBase { NomeBase = "IX", BancoUsar = "ixtelix" }).Inserir();
+            var basePrd = new BusTblBase { NomeBase = "IX" };
+            basePrd.Pesquisar();
+            Assert.Equal("ixtelix", basePrd.BancoUsar);
+            Sql("comum.mdb", "insert into tblGrupoBusca(GrupoBusca, Base) values('PRODUTOS', 'IX')");
+            Assert.Equal("ixtelix.mdb", BusPermissoes.BancoUsar("PRODUTOS"));
+
+            Preencher(new BusTblOpcao { OpcaoChave = "ORCAMENTOVALORESFINAIS", OpcaoValor1 = "Frete" }).Inserir();
+            var opcao = new BusTblOpcao { OpcaoChave = "ORCAMENTOVALORESFINAIS" };
+            opcao.Pesquisar();
+            Assert.True(opcao.ObteveRetorno);
+            Assert.Equal("Frete", new BusTblOpcao().GetComumOpcaoChave("ORCAMENTOVALORESFINAIS", "", ""));
+            Assert.Equal("padrão", new BusTblOpcao().GetComumOpcaoChave("NAOEXISTE", "padrão", ""));
+
+            Preencher(new ZALNONO.Configuracoes.BusVarusr { Varusrdescricao = "Altura padrão", Varusrtipo = 1, VARUSRVALOR = 2000 }).Inserir();
+            var varusr = new ZALNONO.Configuracoes.BusVarusr { Varusrcodigo = "1" };
+            varusr.Pesquisar();
+            Assert.Equal(2000m, varusr.VARUSRVALOR);
+            var semVarusr = new ZALNONO.Configuracoes.BusVarusr { Varusrcodigo = "9" };
+            semVarusr.Pesquisar();
+            Assert.False(semVarusr.ObteveRetorno);
+
+            Preencher(new BusCfocfgcab { Perfil = "PADRAO", Idioma = "pt-BR" }).Inserir();
+            var cab = new BusCfocfgcab { Perfil = "padrao" };
+            cab.Pesquisar();
+            Assert.Equal("pt-BR", cab.Idioma);
+
+            Sql("comum.mdb", "insert into tab_cadastros(indice, descr_usu, tabela, tipo_usar) values(1, 'Clientes', 'Pescab', 'Pessoas')");
+            Assert.Equal("Clientes", new BusComumTabCadastros(dados.TrimEnd('\\')).DadosArvore().Rows[0]["descr_usu"]);
+            Sql("config.mdb", "insert into Config_Geral(Perfil_Config, Dir_dwg, prefixo_orcamento) values('LOJA', 'desenhos', 'ARQ1')");
+            var perfil = new BusConfigGeral(dados.TrimEnd('\\')) { PerfilConfig = "LOJA" };
+            perfil.Pesquisar();
+            Assert.Equal("ARQ1", perfil.Prefixo_orcamento);
+            Assert.Single(perfil.Dados().Tables[0].Rows);
+        }
+
+        [Fact]
+        public void ModeloDeImpressao()
+        {
+            Preencher(new BusCfoCfgGrupo(dados, "cfocfg.mdb") { Grupo = "PROPOSTA", PosX = 1, PosY = 1, Rot_Font = 1 }).Inserir();
+            new BusCfoCfgGrupo(dados, "cfocfg.mdb").Alterar("PROPOSTA", "idioma", "en-US");
+            var grupo = new BusCfoCfgGrupo(dados, "cfocfg.mdb") { Grupo = "PROPOSTA" };
+            grupo.Pesquisar();
+            Assert.Equal("en-US", grupo.Idioma);
+
+            Preencher(new BusCfoCfgSecao(dados, "cfocfg.mdb") { Grupo = "PROPOSTA", Secao = "CAPA", Ordem_impressao = 2 }).Inserir();
+            Preencher(new BusCfoCfgSecao(dados, "cfocfg.mdb") { Grupo = "PROPOSTA", Secao = "ITENS", Ordem_impressao = 1 }).Inserir();
+            new BusCfoCfgSecao(dados, "cfocfg.mdb").Alterar("PROPOSTA", "CAPA", "3");
+            Assert.Equal(new[] { "ITENS", "CAPA" }, new BusCfoCfgSecao(dados, "cfocfg.mdb").DadosImpressao().Tables[0].Rows.Cast<DataRow>().Select(r => r["secao"].ToString()));
+
+            new BusCfoCfgVariavel(dados, "cfocfg.mdb") { Grupo = "PROPOSTA", Secao = "CAPA", Item = "1", Variavel = "logo", Tipo = "T", Opcao = "-", VALOR = "logo.png" }.Inserir();
+            new BusCfoCfgVariavel(dados, "cfocfg.mdb") { Grupo = "PROPOSTA", Secao = "CAPA", Item = "2", Variavel = "carta", Tipo = "T", Opcao = "-", VALOR = "carta.rtf" }.Inserir();
+            var variavel = new BusCfoCfgVariavel(dados, "cfocfg.mdb") { Grupo = "PROPOSTA", Secao = "CAPA", Item = "1", Variavel = "logo", Tipo = "T", Opcao = "-", VALOR = "logo2.png" };
+            variavel.Alterar();
+            Assert.Equal(new[] { "logo2.png", "carta.rtf" }, new BusCfoCfgVariavel(dados, "cfocfg.mdb").DadosImpressao().Tables[0].Rows.Cast<DataRow>().Select(r => r["VALOR"].ToString()));
+            Assert.Equal("carta.rtf", new BusCfoCfgVariavel(dados, "cfocfg.mdb").DadosImpressaoRTF().Tables[0].Rows.Cast<DataRow>().Single()["VALOR"]);
+        }
+
+        [Fact]
+        public void UsuariosEGruposDeTeste()
+        {
+            string pasta = dados.TrimEnd('\\');
+            new ZALNONO.Usuarios.BusGrupoUsuarioTeste(pasta) { GrupoUsuario = "Testes" }.Inserir();
+            new ZALNONO.Usuarios.BusUsuarioTeste(pasta) { IdGrupoUsuario = 1, NomeUsuario = "Ana" }.Inserir();
+            var usuario = new ZALNONO.Usuarios.BusUsuarioTeste(pasta) { IdUsuario = 1 };
+            usuario.Pesquisar();
+            Assert.Equal("Ana", usuario.NomeUsuario);
+            var grupo = new ZALNONO.Usuarios.BusGrupoUsuarioTeste(pasta) { IdGrupoUsuario = 1 };
+            grupo.Pesquisar();
+            Assert.Equal("Testes", grupo.GrupoUsuario);
+            usuario.Excluir();
+            Assert.Empty(new ZALNONO.Usuarios.BusUsuarioTeste(pasta).Dados().Tables[0].Rows);
+        }
     }
 }

@@ -1,7 +1,8 @@
 -- comum.mdb: the search groups, the bases they point at, and the database passwords (BusPermissoes).
 CREATE TABLE tblBase (
   Base TEXT COLLATE NOCASE PRIMARY KEY,
-  bancoUsar TEXT COLLATE NOCASE
+  bancoUsar TEXT COLLATE NOCASE,
+  Exportador TEXT COLLATE NOCASE
 );
 CREATE TABLE tblGrupoBusca (
   GrupoBusca TEXT COLLATE NOCASE,

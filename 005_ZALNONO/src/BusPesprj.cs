@@ -210,9 +210,8 @@ namespace ZALNONO
 				}
 				else
 				{
-					// ObteveRetorno is also true when nothing matched, so it says the query ran,
-					// not that a row was found. The properties then keep their earlier values.
-					obteveRetorno = true;
+					// The properties then keep their earlier values.
+					obteveRetorno = false;
 				}
 				
 			}

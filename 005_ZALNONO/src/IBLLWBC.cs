@@ -14,7 +14,7 @@ namespace ZALNONO
 		DataSet Dados();
 		void Dispose();
 		/// <summary>
-		/// True once a lookup has run, even if nothing matched.
+		/// True when the last lookup found a row.
 		/// </summary>
 		bool ObteveRetorno{get;}
 	}

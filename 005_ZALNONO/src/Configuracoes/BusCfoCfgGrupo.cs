@@ -142,8 +142,8 @@ namespace ZALNONO.Configuracoes
             bd = new AcessoDados(caminho);
             // The numeric settings are written inside quotes as text, just like the string
             // columns.
-            string sql = "insert into CfoCfggrupo(logo_pagina, idioma, rtf_rodape, PosX, PosY, Rot_Font, Texto, Fonte) values('"+
-                EscapaTexto(Logo_pagina) + "','" + EscapaTexto(Idioma) +"','"+EscapaTexto(Rtf_rodape) + "','" + PosX.ToString() + "','" + PosY.ToString() + "','" + Rot_Font.ToString() + "','" + EscapaTexto(Texto) + "','" + EscapaTexto(Fonte) + "')";
+            string sql = "insert into CfoCfggrupo(grupo, logo_pagina, idioma, rtf_rodape, PosX, PosY, Rot_Font, Texto, Fonte) values('"+
+                EscapaTexto(Grupo) + "','" + EscapaTexto(Logo_pagina) + "','" + EscapaTexto(Idioma) +"','"+EscapaTexto(Rtf_rodape) + "','" + PosX.ToString() + "','" + PosY.ToString() + "','" + Rot_Font.ToString() + "','" + EscapaTexto(Texto) + "','" + EscapaTexto(Fonte) + "')";
             try{
                 bd.ExecutarSQL(sql);
             }

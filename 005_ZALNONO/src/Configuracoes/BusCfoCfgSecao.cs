@@ -119,8 +119,6 @@ namespace ZALNONO.Configuracoes
 				throw new Exception("Há campos obrigatórios não preenchidos.");
 
 			bd = new AcessoDados(caminho);            
-			// The match is on Grupo alone, so every row of that group gets these values, including
-			// secao.
 			string SQLString =			
 				"update cfocfgsecao set "+
 				"secao='"+TrataAspas(Secao)+"',"+
@@ -128,7 +126,7 @@ namespace ZALNONO.Configuracoes
 				"ordem_impressao='"+Ordem_impressao+"',"+
 				"texto_indice='"+TrataAspas(Texto_indice)+"'"+
 				" where "+
-				"Grupo='"+TrataAspas(Grupo)+"'";
+				"Grupo='"+TrataAspas(Grupo)+"' and secao='"+TrataAspas(Secao)+"'";
 
 			try
 			{                
@@ -142,9 +140,8 @@ namespace ZALNONO.Configuracoes
 
 		public void Alterar(string vGrupo, string vSecao, string vOrdem)
 		{
-			// The guard reads the object's own Grupo and Secao, but the row is picked by vGrupo
-			// and vSecao. A null field passes the guard.
-			if(this.grupo == string.Empty || this.secao == string.Empty)
+			// A null field passes the guard.
+			if(vGrupo == string.Empty || vSecao == string.Empty)
 				throw new Exception("Informe a chave do registro a ser alterado.");
 
 			bd = new AcessoDados(caminho);            

@@ -200,7 +200,7 @@ namespace ZALNONO.Configuracoes
 		public void Alterar()
 		{
 			//Verifica a chave primária do registro a ser alterado
-			if(this.Grupo != string.Empty)
+			if(this.Grupo == string.Empty)
 				throw new Exception("Informe a chave do registro a ser alterado.");
 
 			//Valida os campos obrigatórios
@@ -213,7 +213,7 @@ namespace ZALNONO.Configuracoes
 			//Monta o comando SQL para alterar na tabela CfoCfgVariavel
 			string SQLCommand = "update cfocfgvariavel set" +              
 			                    " secao='" + Aspas(this.Secao) + "',item='" + Aspas(this.Item) + "',variavel='" + Aspas(this.Variavel) + "',tipo='" + Aspas(this.Tipo) + "',opcao='" + Aspas(this.Opcao) + 
-			                    "',VALOR='" + Aspas(this.VALOR) + "' where Grupo='" + Aspas(this.Grupo) + "'";
+			                    "',VALOR='" + Aspas(this.VALOR) + "' where Grupo='" + Aspas(this.Grupo) + "' and secao='" + Aspas(this.Secao) + "' and item='" + Aspas(this.Item) + "' and variavel='" + Aspas(this.Variavel) + "'";
 			try
 			{
 				bd.ExecutarSQL(SQLCommand);
@@ -259,7 +259,7 @@ namespace ZALNONO.Configuracoes
 		public void Excluir()
 		{
 			//Verifica a chave primária do registro a ser excluido
-			if(this.Grupo != string.Empty)
+			if(this.Grupo == string.Empty)
 				throw new Exception("Informe a chave do registro a ser excluido.");
 
 			//Chamada ao metodo construtor do acesso a dados
@@ -284,7 +284,7 @@ namespace ZALNONO.Configuracoes
 		public void Pesquisar()
 		{
 			//Verifica a chave primária do registro a ser pesquisado
-			if(this.Grupo != string.Empty)
+			if(this.Grupo == string.Empty)
 				throw new Exception("Informe a chave do registro a ser pesquisado.");
 
 			//Chamada ao objeto de acesso a dados
@@ -324,7 +324,7 @@ namespace ZALNONO.Configuracoes
 				}
 				else
 				{
-					this.obteveRetorno = true;
+					this.obteveRetorno = false;
 				}
 				bd.FechaConexao();
 			}
@@ -431,7 +431,7 @@ namespace ZALNONO.Configuracoes
 			bd = new AcessoDados(caminho);			
 			
 			//Verifica a chave primária do registro a ser pesquisado
-			if(this.Grupo != string.Empty)
+			if(this.Grupo == string.Empty)
 				throw new Exception("Informe a chave do registro a ser pesquisado.");
 
 			//Monta o comando SQL para retornar os registros do Banco

@@ -162,8 +162,7 @@ public class BusCfocfgcab: IDisposable, IBLLWBC
       try
       {
          rs = bd.ExecutarDataReader(strSql);
-         // Both branches set ObteveRetorno to true. When no row matches, the properties keep the
-         // values the caller set.
+         // When no row matches, the properties keep the values the caller set.
          if (rs.HasRows)
          {
             rs.Read();
@@ -175,7 +174,7 @@ public class BusCfocfgcab: IDisposable, IBLLWBC
          }
          else
          {
-            obteveRetorno = true;
+            obteveRetorno = false;
          }
       }
       catch (Exception ex)

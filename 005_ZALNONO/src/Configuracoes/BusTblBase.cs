@@ -94,7 +94,7 @@ namespace ZALNONO.Configuracoes
 				throw new System.Exception("Há campos obrigatórios não preenchidos.");
 			
 			bd = new AcessoDados(caminho, senha);
-			string strSQL = "insert into tblBase(BancoUsar, Exportador) values('" + Escapar(BancoUsar) + "','" + Escapar(Exportador) + "')";
+			string strSQL = "insert into tblBase(Base, BancoUsar, Exportador) values('" + Escapar(NomeBase) + "','" + Escapar(BancoUsar) + "','" + Escapar(Exportador) + "')";
 			
 			try
 			{

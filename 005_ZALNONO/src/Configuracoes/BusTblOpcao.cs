@@ -106,9 +106,8 @@ namespace ZALNONO.Configuracoes
 			// Each call opens a new AcessoDados and replaces bd, so nothing carries over between
 			// calls.
 			bd = new AcessoDados(caminho,senha);
-			// OpcaoChave is never written here; whatever the property holds is ignored on insert.
-			string query = "insert into tblOpcao(OpcaoValor1, grupo, lista) "+
-								"values('"+Escapar(OpcaoValor1)+"','"+Escapar(Grupo)+"','"+Escapar(Lista)+"')";
+			string query = "insert into tblOpcao(OpcaoChave, OpcaoValor1, grupo, lista) "+
+								"values('"+Escapar(OpcaoChave)+"','"+Escapar(OpcaoValor1)+"','"+Escapar(Grupo)+"','"+Escapar(Lista)+"')";
 			try
 			{
 				bd.ExecutarSQL(query);
@@ -188,9 +187,8 @@ namespace ZALNONO.Configuracoes
 				}
 				else
 				{
-					// Set true even when no row matched; the properties then keep their previous
-					// values.
-					obteveRetorno = true;
+					// The properties then keep their previous values.
+					obteveRetorno = false;
 				}
 
 				bd.FechaConexao();
@@ -311,16 +309,13 @@ namespace ZALNONO.Configuracoes
 		}
 
 		/*
-		 * Método que retorna a chave do registro como literal numérico SQL
+		 * Método que retorna a chave do registro (texto) como literal SQL
 		 */
 		private string ChaveNumerica()
 		{
-			// Only keys that parse as a long reach the query, normalized, e.g. " 007" becomes "7".
-			long chave;
-			if(this.OpcaoChave == null ||
-				!long.TryParse(this.OpcaoChave.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out chave))
+			if(this.OpcaoChave == null)
 				throw new Exception("Chave do registro inválida.");
-			return chave.ToString(CultureInfo.InvariantCulture);
+			return "'" + Escapar(this.OpcaoChave) + "'";
 		}
 		#endregion
 	}

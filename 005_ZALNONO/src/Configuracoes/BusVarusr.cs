@@ -180,8 +180,7 @@ public class BusVarusr: IDisposable, IBLLWBC
       {
           bd.AbreConexao();
           rs = bd.ExecutarDataReader(strSql);
-          // Both branches set ObteveRetorno to true. When no row matches, the properties keep the
-          // values the caller set.
+          // When no row matches, the properties keep the values the caller set.
           if (rs.HasRows)
           {
               rs.Read();
@@ -197,7 +196,7 @@ public class BusVarusr: IDisposable, IBLLWBC
           }
           else
           {
-              obteveRetorno = true;
+              obteveRetorno = false;
           }
           bd.FechaConexao();
       }

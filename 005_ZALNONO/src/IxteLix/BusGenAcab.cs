@@ -114,9 +114,10 @@ namespace ZALNONO.IxteLix
 				throw new System.Exception("Há campos obrigatórios não preenchidos.");
 			
 			bd = new AcessoDados(caminho, senha);
-			// Nome is not among the inserted columns. TRAVAR_REPRESENTANTE concatenates as True or
-			// False, which Access SQL reads as a boolean. Indice goes in quoted, e.g. '5'.
-			string strSQL = "insert into gen_acab(sigla, indice, GenGrpPrecoCodigo, TRAVAR_REPRESENTANTE, cor_cad) values('";
+			// TRAVAR_REPRESENTANTE concatenates as True or False, which Access SQL reads as a
+			// boolean. Indice goes in quoted, e.g. '5'.
+			string strSQL = "insert into gen_acab(nome, sigla, indice, GenGrpPrecoCodigo, TRAVAR_REPRESENTANTE, cor_cad) values('";
+			strSQL += Escapar(Nome) + "','";
 			strSQL += Escapar(Sigla) + "','";
 			strSQL += Indice + "','";
 			strSQL += Escapar(GenGrpPrecoCodigo) + "',";

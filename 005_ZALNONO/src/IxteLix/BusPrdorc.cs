@@ -703,12 +703,9 @@ namespace ZALNONO.IxteLix
 					Familia = dr["Familia"].ToString();
 					Cor_padrao = dr["Cor_padrao"].ToString();
 					Situacao = dr["Situacao"].ToString();
-					// Dimensions are read through Convert.ToInt32, which rounds to the nearest
-					// whole number with ties to even, so a stored 2.5 comes back as 2 and 3.5 as
-					// 4; a later Alterar then writes the rounded value back.
-					if (dr["Altura"] != DBNull.Value) Altura = Convert.ToInt32(dr["Altura"]);
-					if (dr["Comprimento"] != DBNull.Value) Comprimento = Convert.ToInt32(dr["Comprimento"]);
-					if (dr["Largura"] != DBNull.Value) Largura = Convert.ToInt32(dr["Largura"]);
+					if (dr["Altura"] != DBNull.Value) Altura = Convert.ToDouble(dr["Altura"]);
+					if (dr["Comprimento"] != DBNull.Value) Comprimento = Convert.ToDouble(dr["Comprimento"]);
+					if (dr["Largura"] != DBNull.Value) Largura = Convert.ToDouble(dr["Largura"]);
 					PrdOrcImagem = dr["PrdOrcImagem"].ToString();
 					if (dr["Preco"] != DBNull.Value) Preco = Convert.ToDouble(dr["Preco"]);
 					PRDORCVARIAVEIS = dr["PRDORCVARIAVEIS"].ToString();
