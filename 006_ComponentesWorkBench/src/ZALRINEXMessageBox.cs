@@ -273,9 +273,9 @@ namespace ComponentesWorkBench
         private void btnOk_Click(object sender, EventArgs e)
         {
             btn = "1";
-            // Disposing the modal form closes it, so the ShowDialog call in ShowBox returns; msb
-            // is the box the last ShowBox created, and btn is set first so the caller reads "1".
-            msb.Dispose();
+            // Disposing the modal form closes it, so the ShowDialog call in ShowBox returns; btn
+            // is set first so the caller reads "1".
+            Dispose();
         }
 
         /// <summary>
@@ -353,7 +353,8 @@ namespace ComponentesWorkBench
 
             // Send is synchronous, so the dialog stops responding until the server accepts or
             // fails.
-            SmtpClient smtp = new SmtpClient("mail.app.example");
+            // The server comes from the configuration file's system.net/mailSettings.
+            SmtpClient smtp = new SmtpClient();
             try
             {
                 smtp.Send(Mensagem);

@@ -75,12 +75,12 @@ namespace ConfigIdioma
                 }
                 else
                 {
-                    //se a cultura informada for en-ES
-                    if (cultura == "en-ES")
+                    //se a cultura informada for es-ES
+                    if (cultura == "es-ES")
                     {
                         //informa a cultura no formato dois caracteres - dois caracteres
                         Thread.CurrentThread.CurrentCulture =
-                            new System.Globalization.CultureInfo("en-ES", true);
+                            new System.Globalization.CultureInfo("es-ES", true);
                     }
                 }
             }

@@ -22,6 +22,7 @@ namespace FuncoesUteis
       private string banco;
       private C1FlexGrid dgv;
       private string colunaSomenteLeitura = "";
+      private bool gradeSomenteLeitura;
       string chave = "<CHAVE_CIFRA>";
 
       /// <summary>
@@ -275,8 +276,9 @@ namespace FuncoesUteis
 
          dgv.Refresh();
 
-         if (readOnly)
-            dgv.BeforeEdit += new RowColEventHandler(dgv_BeforeEdit); 
+         gradeSomenteLeitura = readOnly;
+         dgv.BeforeEdit -= new RowColEventHandler(dgv_BeforeEdit);
+         dgv.BeforeEdit += new RowColEventHandler(dgv_BeforeEdit);
       }
 
       private void OrdemColuna(string coluna, int ordem)
@@ -287,7 +289,7 @@ namespace FuncoesUteis
 
       void dgv_BeforeEdit(object sender, RowColEventArgs e)
       {
-         e.Cancel = true;
+         e.Cancel = gradeSomenteLeitura || colunaSomenteLeitura.IndexOf("," + dgv.Columns[e.Col].Name + ",") > -1;
       }
 
       /// <summary>
@@ -531,7 +533,7 @@ namespace FuncoesUteis
                   case "System.Boolean":
                      switch (BusPermissoes.Linguagem)
                      {
-                        case "pt-BR": valor = valor == "True" ? "Verdadeiro" : "Falso"; break;
+                        case "pt-BR": valor = valor == "True" ? "Sim" : "Não"; break;
                      }
 
                      pg.Item.Add(descricaoAmigavel, valor, Convert.ToBoolean(restricao), categoria, descricao, true);
@@ -790,7 +792,7 @@ namespace FuncoesUteis
       public string[] RetornaConfiguracoesColuna(string coluna, DataSet dsTabelaXML, bool propertyGrid)
       {
          string[] retorno = new string[9];
-         string sufixo = "", nomeColuna = "";
+         string sufixo = "pt", nomeColuna = "";
          int indice;
 
          if (dsTabelaXML != null)
@@ -859,7 +861,7 @@ namespace FuncoesUteis
       public string[] RetornaConfiguracoesColunaNome(string coluna, DataSet dsTabelaXML, bool propertyGrid)
       {
          string[] retorno = new string[9];
-         string sufixo = "", nomeColuna = "";
+         string sufixo = "pt", nomeColuna = "";
          int indice;
 
          if (dsTabelaXML != null)

@@ -86,6 +86,18 @@ namespace System.Data.OleDb
             return new OleDbCommand("", this);
         }
 
+        /// <summary>The OLE DB type number of a declared column type (11 is a Yes/No column).</summary>
+        private static int TipoOleDb(string tipo)
+        {
+            if (tipo.StartsWith("BIT")) return 11;
+            if (tipo.StartsWith("INT")) return 3;
+            if (tipo.StartsWith("DATE")) return 7;
+            if (tipo.StartsWith("DOUBLE")) return 5;
+            if (tipo.StartsWith("CURRENCY")) return 6;
+            if (tipo.StartsWith("BLOB")) return 128;
+            return 130;
+        }
+
         public DataTable GetOleDbSchemaTable(Guid schema, object[] restrictions)
         {
             string nome = restrictions != null && restrictions.Length > 2 ? restrictions[2] as string : null;
@@ -109,13 +121,14 @@ namespace System.Data.OleDb
             }
             retorno.Columns.Add("COLUMN_NAME");
             retorno.Columns.Add("ORDINAL_POSITION", typeof(long));
+            retorno.Columns.Add("DATA_TYPE", typeof(int));
             foreach (string[] t in lista)
             {
-                var colunas = new SqliteCommand("select name, cid + 1 from pragma_table_info(@t)", Inner);
+                var colunas = new SqliteCommand("select name, cid + 1, upper(type) from pragma_table_info(@t)", Inner);
                 colunas.Parameters.AddWithValue("@t", t[0]);
                 using (var r = colunas.ExecuteReader())
                     while (r.Read())
-                        retorno.Rows.Add(t[0], r.GetString(0), r.GetInt64(1));
+                        retorno.Rows.Add(t[0], r.GetString(0), r.GetInt64(1), TipoOleDb(r.GetString(2)));
             }
             return retorno;
         }
