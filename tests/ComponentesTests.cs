@@ -24,16 +24,25 @@ namespace Tests
             return (T)o.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
+        /// <summary>Thrown by a step that must wait for the screen: the step runs again on the next tick.</summary>
+        internal class AindaNao : Exception { }
+
         /// <summary>Runs each step, in order, on the UI thread while the dialogs the test opened are up.</summary>
         internal static void Passos(List<string> falhas, params Action[] passos)
         {
-            int passo = 0;
+            int passo = 0, esperas = 0;
             var relogio = new System.Windows.Forms.Timer { Interval = 150 };
             relogio.Tick += (o, e) =>
             {
                 if (passo >= passos.Length) { relogio.Stop(); return; }
                 try { passos[passo++](); }
-                catch (Exception erro) { falhas.Add(erro.ToString()); foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose(); }
+                catch (AindaNao) when (++esperas < 100) { passo--; }
+                catch (Exception erro)
+                {
+                    relogio.Stop();
+                    falhas.Add(erro.ToString());
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+                }
             };
             relogio.Start();
         }

@@ -29,8 +29,13 @@ namespace Tests
                 new AcessoDados(orcamento).ExecutarSQL(sql);
         }
 
-        /// <summary>Adds one line (item 1 of group 10.01, cut A, cad id 7) as the special product screen does.</summary>
         private void NovaLinha(string codigo, double qtde, int item = 1, string id = "7")
+        {
+            NovaLinha(orcamento, codigo, qtde, item, id);
+        }
+
+        /// <summary>Adds one line (item 1 of group 10.01, cut A, cad id 7) as the special product screen does.</summary>
+        internal static void NovaLinha(string orcamento, string codigo, double qtde, int item = 1, string id = "7")
         {
             var grid = new BusOrcGrid(orcamento) { Acessorio = " " };
             DataTable tabGrid = grid.DadosByChave().Tables[0];

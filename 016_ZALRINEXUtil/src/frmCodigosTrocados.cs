@@ -38,6 +38,11 @@ namespace ZALRINEXUtil
 
         private void bgw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                ComponentesWorkBench.ZALRINEXMessageBox.ShowBox(new ConfigIdioma.ConfigIdioma().RetornaMensagem("frmBaseCadastro_msgErroAcao"), new ConfigIdioma.ConfigIdioma().RetornaMensagem("frmBaseCadastro_msgAtencao"), e.Error.ToString());
+                return;
+            }
             // Set before the grid is bound so the search handler may start filtering from now on.
             this.processo = true;
             // Runs on the UI thread once loading completes, so the grid is only bound here and
@@ -163,14 +168,13 @@ namespace ZALRINEXUtil
                     dbgDados.Splits[0].DisplayColumns["comando2"].Visible = false;
                     dbgDados.Splits[0].DisplayColumns["cancelar1"].Visible = false;
                     dbgDados.Splits[0].DisplayColumns["cancelar2"].Visible = false;
+
+                    System.Windows.Forms.MessageBox.Show(
+                       this.configIdioma.RetornaMensagem("frmBaseCadastro_msgSucessoAcao"),
+                       this.configIdioma.RetornaMensagem("frmBaseCadastro_msgAtencao"),
+                       MessageBoxButtons.OK,
+                       MessageBoxIcon.Information);
                 }
-                // This message also appears when the folder dialog is cancelled, since it sits
-                // outside the OK branch.
-                System.Windows.Forms.MessageBox.Show(
-                   this.configIdioma.RetornaMensagem("frmBaseCadastro_msgSucessoAcao"),
-                   this.configIdioma.RetornaMensagem("frmBaseCadastro_msgAtencao"),
-                   MessageBoxButtons.OK,
-                   MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
@@ -224,12 +228,12 @@ namespace ZALRINEXUtil
 
                     busAcoes = new ZALNONO.Orcamentos.BusAcoes(this.caminhoBD);
 
-                    // Single quotes are doubled in every text field before insertion.
-                    busAcoes.DESCRICAO = funcoes.TrocaValor(linha[1], "'", "''");
-                    busAcoes.COMANDO1 = funcoes.TrocaValor(linha[2], "'", "''");
-                    busAcoes.COMANDO2 = funcoes.TrocaValor(linha[3], "'", "''");
-                    busAcoes.CANCELAR1 = funcoes.TrocaValor(linha[4], "'", "''");
-                    busAcoes.CANCELAR2 = funcoes.TrocaValor(linha[5], "'", "''");
+                    // BusAcoes doubles the single quotes when it writes the row.
+                    busAcoes.DESCRICAO = linha[1];
+                    busAcoes.COMANDO1 = linha[2];
+                    busAcoes.COMANDO2 = linha[3];
+                    busAcoes.CANCELAR1 = linha[4];
+                    busAcoes.CANCELAR2 = linha[5];
 
                     busAcoes.Inserir();
                 }

@@ -165,6 +165,7 @@ namespace ZALRINEXUtil
         {
             cbBase.Visible = false;
             dbgDados.DataSource = dtProdutos;
+            MudarIdioma(BusPermissoes.Linguagem);
         }
 
         private void MudarIdioma(string idioma)

@@ -53,6 +53,11 @@ namespace ZALRINEXUtil
 
 		private void bgw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Error != null)
+			{
+				ComponentesWorkBench.ZALRINEXMessageBox.ShowBox(new ConfigIdioma.ConfigIdioma().RetornaMensagem("frmBaseCadastro_msgErroAcao"), new ConfigIdioma.ConfigIdioma().RetornaMensagem("frmBaseCadastro_msgAtencao"), e.Error.ToString());
+				return;
+			}
 			// Set before binding so TextChanged and RowColChange, which check this flag, only
 			// touch the grid once a table exists.
 			processo = true;
@@ -212,9 +217,7 @@ namespace ZALRINEXUtil
 				// cannot end the string literal early.
 				comandoFiltro = "orclst_numero Like '%" + textoFiltro + "%' OR orclst_cli_nome Like '%" + textoFiltro + "%'";
 
-				// Ten or more characters are only filtered when they form a valid date; otherwise
-				// the method returns and the previous filter stays in place, so a long name or
-				// number fragment does not narrow the list.
+				// Ten or more characters that form a valid date also match the register date.
 				if (txtPesquisa.Text.Length > 9)
 				{
 					if (funcoes.ValidaData(txtPesquisa.Text))
@@ -223,8 +226,6 @@ namespace ZALRINEXUtil
 						// supplies the format the filter expects.
 						comandoFiltro += " OR orclst_cadastro = #" + funcoes.FormataData(txtPesquisa.Text, 2) + "#";
 					}
-					else
-						return;
 				}
 
 				comandoFiltro += " OR orclst_revisao Like '%" + textoFiltro + "%'";

@@ -132,9 +132,8 @@ namespace ZALRINEXUtil
             // fewer than two characters after it, throws here, outside the try block.
             string sGrupo = cbGrupo.SelectedItem.ToString().Split('.')[0];
             string sMod = cbGrupo.SelectedItem.ToString().Split('.')[1].Substring(0, 2);
-            // Single quotes in the description are doubled before it is written. The code and
-            // colour are not doubled.
-            string sDescricao = this.funcoes.TrocaValor(txtDescricao.Text, "'", "''");
+            // The description goes into the DataSet as typed; BusOrcMat doubles its quotes for SQL.
+            string sDescricao = txtDescricao.Text;
             // txtQtde only accepts digit keys, but pasted text is not filtered, and a value too
             // large for an int makes this conversion throw before the try block.
             int iQtde = Convert.ToInt32(txtQtde.Text);
@@ -209,7 +208,7 @@ namespace ZALRINEXUtil
                 oDb = criOrc.OrcRetornarDados("orcgrid");
 
                 //criar o dataset da grid e orcdet                    
-                orcamento = criOrc.CriarOrcGrid(orcamento, sGrupo, 99, sCorte, "ESPECIAL", sDescricao, 0, iQtde, sCodigo,
+                orcamento = criOrc.CriarOrcGrid(orcamento, sGrupo, iItem, sCorte, "ESPECIAL", sDescricao, 0, iQtde, sCodigo,
                                                                     sCor, "", "", "", sPreco, iAltura, iComprimento, iProfundidade, bImprimir, sGrupo,
                                                                     sMod, "", "DEPARTAMENTO", "SETOR", "UTILIZACAO", "", "", "", "", 0, "", "", "", false, false, false,
                                                                      0, 0, 0, iPeso, tipoProd,
@@ -269,6 +268,11 @@ namespace ZALRINEXUtil
             if (txtQtde.Text == string.Empty)
             {
                 err.SetError(lbQtde, "Preencha a quantidade");
+                retorno = true;
+            }
+            if (!this.funcoes.ValidaInteiro(txtItem.Text))
+            {
+                err.SetError(lbItem, "Preencha o item");
                 retorno = true;
             }
             if (txtValor.Text == string.Empty)

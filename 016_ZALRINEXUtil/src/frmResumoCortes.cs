@@ -158,6 +158,9 @@ namespace ZALRINEXUtil
                 sCorte = ds.Tables[0].Rows[k]["orcdet_corte"].ToString();
                 sGrupo = ds.Tables[0].Rows[k]["orcdet_grupo"].ToString();
                 sSubGrupo = ds.Tables[0].Rows[k]["orcdet_subgrupo"].ToString();
+                // A cut already summed by an earlier row of the same key is not added again.
+                if (dt.Select("corte = '" + sCorte.Replace("'", "''") + "' AND grupo = '" + (sGrupo + "." + sSubGrupo).Replace("'", "''") + "'").Length > 0)
+                    continue;
 
                 for (i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
@@ -344,16 +347,14 @@ namespace ZALRINEXUtil
 
                     String sCaminho = folderBrowserDialog1.SelectedPath + @"\ResumoCortes_" + nomeBanco + ".xls";
                     dbgDados.ExportToExcel(sCaminho);
+                    MessageBox.Show(configIdioma.RetornaMensagem("frmBaseCadastro_msgSucessoAcao"), configIdioma.RetornaMensagem("frmBaseCadastro_msgAtencao"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
 
             }
             catch (Exception erro)
             {
                 ComponentesWorkBench.ZALRINEXMessageBox.ShowBox(configIdioma.RetornaMensagem("frmBaseCadastro_msgErroAcao"), configIdioma.RetornaMensagem("frmBaseCadastro_msgAtencao"), erro.ToString());
-                // Returning here keeps the success message from showing after an error.
-                return;
             }
-            MessageBox.Show(configIdioma.RetornaMensagem("frmBaseCadastro_msgSucessoAcao"), configIdioma.RetornaMensagem("frmBaseCadastro_msgAtencao"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
     }
 }

@@ -50,17 +50,27 @@ namespace C1.Win.C1TrueDBGrid
 
         public new C1DataColumnCollection Columns { get { return new C1DataColumnCollection(this); } }
 
+        /// <summary>A column by its field name, which the grid matches ignoring case.</summary>
+        internal DataGridViewColumn Coluna(string nome)
+        {
+            return base.Columns.Cast<DataGridViewColumn>().First(c => string.Equals(c.Name, nome, StringComparison.OrdinalIgnoreCase));
+        }
+
         public new LinhasSelecionadas SelectedRows { get { return new LinhasSelecionadas(this); } }
 
-        /// <summary>Index of the current row, -1 when there is none.</summary>
+        /// <summary>Index of the current row, -1 when there is none; moving it keeps the selection.</summary>
         public int Row
         {
             get { return CurrentCell == null ? -1 : CurrentCell.RowIndex; }
             set
             {
-                DataGridViewColumn coluna = base.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                var selecionadas = base.SelectedRows.Cast<DataGridViewRow>().ToList();
+                DataGridViewColumn coluna = base.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
                 if (coluna != null)
-                    CurrentCell = Rows[value].Cells[coluna.Index];
+                    CurrentCell = this[coluna.Index, value];
+                ClearSelection();
+                foreach (DataGridViewRow linha in selecionadas)
+                    linha.Selected = true;
             }
         }
 
@@ -83,7 +93,7 @@ namespace C1.Win.C1TrueDBGrid
         private readonly DataGridView grid;
         internal LinhasSelecionadas(DataGridView grid) { this.grid = grid; }
         public int Count { get { return grid.SelectedRows.Count; } }
-        public int this[int i] { get { return grid.SelectedRows[i].Index; } }
+        public int this[int i] { get { return grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(r => r).ElementAt(i); } }
     }
 
     public class PreviewInfo
@@ -118,14 +128,14 @@ namespace C1.Win.C1TrueDBGrid
     {
         private readonly C1TrueDBGrid grid;
         internal C1DataColumnCollection(C1TrueDBGrid grid) { this.grid = grid; }
-        public C1DataColumn this[string nome] { get { return new C1DataColumn(grid, ((DataGridView)grid).Columns[nome]); } }
+        public C1DataColumn this[string nome] { get { return new C1DataColumn(grid, grid.Coluna(nome)); } }
     }
 
     public class C1DisplayColumnCollection
     {
         private readonly C1TrueDBGrid grid;
         internal C1DisplayColumnCollection(C1TrueDBGrid grid) { this.grid = grid; }
-        public C1DisplayColumn this[string nome] { get { return new C1DisplayColumn(grid, ((DataGridView)grid).Columns[nome]); } }
+        public C1DisplayColumn this[string nome] { get { return new C1DisplayColumn(grid, grid.Coluna(nome)); } }
     }
 
     public class C1DataColumn

@@ -841,7 +841,7 @@ ControleCad = dr["controleCad"].ToString();
 
             bd = new CamadaAcessoDados.AcessoDados(caminho);
 
-            string sql = "SELECT orcgrid.codigo, orcmat.orcmat_descricao, orcgrid.cor, orcgrid.n_grupo, orcgrid.n_subgrupo, orcgrid.item, orcgrid.corte, orcgrid.id_cad, orcmat.orcmat_preco_lista FROM orcgrid LEFT JOIN orcmat ON (orcgrid.orcgridcorpesquisa = orcmat.OrcMatCorPesquisa) AND (orcgrid.codigo = orcmat.orcmat_codigo)WHERE (((orcmat.orcmat_preco_lista)=0 Or (orcmat.orcmat_preco_lista) Is Null)) OR (ORCMATSITUACAO = 'I')";
+            string sql = "SELECT orcgrid.codigo, orcmat.orcmat_descricao, orcgrid.cor, orcgrid.n_grupo, orcgrid.n_subgrupo, orcgrid.item, orcgrid.corte, orcgrid.id_cad, orcgrid.conjunto, orcmat.orcmat_preco_lista, orcgrid.MATERIALEXTRA, orcgrid.OrcGridTipoProduto, orcmat.ORCMATSITUACAO FROM orcgrid LEFT JOIN orcmat ON (orcgrid.orcgridcorpesquisa = orcmat.OrcMatCorPesquisa) AND (orcgrid.codigo = orcmat.orcmat_codigo)WHERE (((orcmat.orcmat_preco_lista)=0 Or (orcmat.orcmat_preco_lista) Is Null)) OR (ORCMATSITUACAO = 'I')";
             try
             {
                 ds = bd.RetornaDataSet(sql);
