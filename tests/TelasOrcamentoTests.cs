@@ -263,5 +263,38 @@ namespace Tests
             string[] salvo = File.ReadAllLines(Path.Combine(pasta, "CodigosTrocados_orcamento.txt")).Single().Split('|');
             Assert.Equal(new[] { "P300 -> P900", "-", "-" }, salvo.Skip(1).Take(3));
         }
+            [Fact]
+        public void JanelaPrincipalAbreOOrcamentoEAsTelas()
+        {
+            new BusOrclst { Orclst_numero = "orcamento", Orclst_cli_nome = "Mercado" }.Inserir();
+            string anterior = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(dados.TrimEnd('\\'));
+            try
+            {
+                var janela = new Arquitetura3d.frmArquitetura3D();
+                Passos(falhas,
+                    () => Clicar(janela, Campo<ToolStripMenuItem>(janela, "tsmiAbrirOrcamento")),
+                    () =>
+                    {
+                        var grade = Campo<C1.Win.C1TrueDBGrid.C1TrueDBGrid>(Aberto<frmOrcamentoConsulta>(), "dbgDados");
+                        if (grade.Rows.Count < 1) throw new AindaNao();
+                        grade.Row = 0;
+                        Campo<ToolStripButton>(Aberto<frmOrcamentoConsulta>(), "tsbSelecionar").PerformClick();
+                    },
+                    () =>
+                    {
+                        Assert.EndsWith("orcamento", janela.Text);
+                        Clicar(janela, Campo<ToolStripMenuItem>(janela, "tsmiResumoCortes"));
+                    },
+                    () => Aberto<frmResumoCortes>().Close(),
+                    () => janela.Close());
+                janela.ShowDialog();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = anterior;
+            }
+            Assert.Empty(falhas);
+        }
     }
 }
