@@ -6,7 +6,7 @@ namespace Arquitetura3d
     partial class frmArquitetura3D
     {
         private IContainer components = null;
-        private Panel pnlDesenho;
+        private VectorDraw.Professional.Control.vdCanvas cnvDesenho;
         private MenuStrip msPrincipal;
         private ToolStripMenuItem tsmiOrcamento;
         private ToolStripMenuItem tsmiAbrirOrcamento;
@@ -29,7 +29,7 @@ namespace Arquitetura3d
 
         private void InitializeComponent()
         {
-            this.pnlDesenho = new System.Windows.Forms.Panel();
+            this.cnvDesenho = new VectorDraw.Professional.Control.vdCanvas();
             this.msPrincipal = new System.Windows.Forms.MenuStrip();
             this.tsmiOrcamento = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiAbrirOrcamento = new System.Windows.Forms.ToolStripMenuItem();
@@ -41,12 +41,11 @@ namespace Arquitetura3d
             this.msPrincipal.SuspendLayout();
             this.SuspendLayout();
             // 
-            // pnlDesenho
+            // cnvDesenho
             // 
-            this.pnlDesenho.BackColor = System.Drawing.Color.Black;
-            this.pnlDesenho.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pnlDesenho.Name = "pnlDesenho";
-            this.pnlDesenho.TabIndex = 0;
+            this.cnvDesenho.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.cnvDesenho.Name = "cnvDesenho";
+            this.cnvDesenho.TabIndex = 0;
             // 
             // msPrincipal
             // 
@@ -113,7 +112,7 @@ namespace Arquitetura3d
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1024, 700);
-            this.Controls.Add(this.pnlDesenho);
+            this.Controls.Add(this.cnvDesenho);
             this.Controls.Add(this.msPrincipal);
             this.MainMenuStrip = this.msPrincipal;
             this.Name = "frmArquitetura3D";

@@ -2,23 +2,24 @@ using System;
 using System.Configuration;
 using System.Windows.Forms;
 using BLLControleUsuarioAplicacao;
+using GenericoAlterar;
+using VectorDraw.Professional.vdObjects;
 using ZALRINEXUtil;
 
 namespace Arquitetura3d
 {
     /// <summary>
-    /// Janela principal: le as pastas do App.config, carrega as senhas dos bancos e mostra a area de desenho.
+    /// Janela principal: le as pastas do App.config, carrega as senhas dos bancos e mostra o desenho ativo.
     /// </summary>
     public partial class frmArquitetura3D : Form
     {
-        //pasta dos arquivos de orcamento e numero do orcamento aberto
-        private string caminhoOrcamento = "";
-        private string numeroOrcamento = "";
-
         public frmArquitetura3D()
         {
             InitializeComponent();
             IniciarConfiguracoes();
+            VariaveisGlobais.DesenhoAtivo = new vdDocument();
+            VariaveisGlobais.IniciarCad(VariaveisGlobais.DesenhoAtivo);
+            cnvDesenho.Document = VariaveisGlobais.DesenhoAtivo;
         }
 
         /// <summary>
@@ -28,7 +29,16 @@ namespace Arquitetura3d
         {
             BusPermissoes.DiretorioDados = ConfigurationManager.AppSettings["DiretorioDados"];
             BusPermissoes.DiretorioAplicacao = ConfigurationManager.AppSettings["DiretorioAplicacao"];
-            caminhoOrcamento = ConfigurationManager.AppSettings["CaminhoOrcamento"];
+            VariaveisGlobais.Wcaminho = ConfigurationManager.AppSettings["Wcaminho"];
+            VariaveisGlobais.CaminhoOrcamento = ConfigurationManager.AppSettings["CaminhoOrcamento"];
+            VariaveisGlobais.DwgPadrao = ConfigurationManager.AppSettings["DwgPadrao"];
+            VariaveisGlobais.WbancoEscritorio = ConfigurationManager.AppSettings["WbancoEscritorio"];
+            VariaveisGlobais.WbancoExpositor = ConfigurationManager.AppSettings["WbancoExpositor"];
+            VariaveisGlobais.WbancoMobilias = ConfigurationManager.AppSettings["WbancoMobilias"];
+            VariaveisGlobais.WbancoGondolas = ConfigurationManager.AppSettings["WbancoGondolas"];
+            VariaveisGlobais.WbancoTubulacao = ConfigurationManager.AppSettings["WbancoTubulacao"];
+            VariaveisGlobais.WbancoMaquinas = ConfigurationManager.AppSettings["WbancoMaquinas"];
+            VariaveisGlobais.WbancoCamaras = ConfigurationManager.AppSettings["WbancoCamaras"];
             BusPermissoes.RetornaBancosSenhas();
         }
 
@@ -37,7 +47,7 @@ namespace Arquitetura3d
         /// </summary>
         private string BancoOrcamento
         {
-            get { return caminhoOrcamento + numeroOrcamento + ".mdb"; }
+            get { return VariaveisGlobais.CaminhoOrcamento + VariaveisGlobais.NumeroOrcamento + ".mdb"; }
         }
 
         private void tsmiAbrirOrcamento_Click(object sender, EventArgs e)
@@ -45,8 +55,8 @@ namespace Arquitetura3d
             string numero = new frmOrcamentoConsulta().ShowPesquisa(this);
             if (numero == string.Empty)
                 return;
-            numeroOrcamento = numero;
-            Text = "Arquitetura 3D - " + numeroOrcamento;
+            VariaveisGlobais.NumeroOrcamento = numero;
+            Text = "Arquitetura 3D - " + numero;
             foreach (ToolStripItem item in tsmiOrcamento.DropDownItems)
                 item.Enabled = true;
         }
