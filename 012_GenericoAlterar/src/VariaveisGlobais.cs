@@ -201,7 +201,9 @@ namespace GenericoAlterar
                             if (wLeg.Block.Name.ToLower() == DadosProjeto.Projeto.LegendaFormato.ToLower())
                             {
                                 gPoint wponto = new gPoint {
-                                    x = wLeg.InsertionPoint.x + deltaX
+                                    x = wLeg.InsertionPoint.x + deltaX,
+                                    y = wLeg.InsertionPoint.y,
+                                    z = wLeg.InsertionPoint.z
                                 };
                                 DesenhoAtivo.CommandAction.CmdMove(wLeg, wLeg.InsertionPoint, wponto);
                                 DesenhoAtivo.Redraw(true);
@@ -436,7 +438,7 @@ namespace GenericoAlterar
             double deltaValor = ValorMaior - ValorMenor;
             double deltaParametro = ParametroMaior - ParametroMenor;
             double multiplicador = deltaValor / deltaParametro;
-            return (multiplicador * ParametroResultado);
+            return ValorMenor + (multiplicador * (ParametroResultado - ParametroMenor));
         }
         /// <summary>
         /// Replaces NumeroAntigo with NumeroNovo in the XProperty at index Posicao of every insert
@@ -540,7 +542,7 @@ namespace GenericoAlterar
                                 // part up to the next '|' is replaced, so the result is
                                 // "POR¨BR¨7|LAT¨AZ¨5".
                                 string[] dados = Regex.Split(texto, TrocaAcabamentos[0]);
-                                if (dados.Length > 0)
+                                if (dados.Length > 1)
                                 {
                                     string[] daunico = dados[1].Split(new char[] { '|' });
                                     texto = dados[0] + Trocar[i] + dados[1].Substring(daunico[0].Length);
@@ -1428,7 +1430,7 @@ namespace GenericoAlterar
             {
                 anguloDireita = -1.5707963267948966;
             }
-            else if (pontoInicial.GetAngle(PontoFrente) == (3.1415926535897931 + pontoInicial.GetAngle(PontoFrente)))
+            else if (pontoInicial.GetAngle(PontoFrente) == (3.1415926535897931 + pontoInicial.GetAngle(PontodireitaAgora)))
             {
                 anguloDireita = -1.5707963267948966;
             }
@@ -1497,7 +1499,7 @@ namespace GenericoAlterar
             }
             if (Ang_dir < 0.0)
             {
-                Ang_dir += 3.1415926535897931;
+                Ang_dir += 6.283185307179586;
             }
             anguloF = Ang_dir - Ang_fre;
             string texto = string.Format("{0:N}", anguloF);

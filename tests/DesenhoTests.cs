@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BLLControleUsuarioAplicacao;
+using GenericoAlterar;
+using VectorDraw.Geometry;
+using VectorDraw.Professional.Constants;
+using VectorDraw.Professional.vdFigures;
+using VectorDraw.Professional.vdObjects;
+using VectorDraw.Professional.vdPrimaries;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>012: the CAD helpers on a document set as the program sets it.</summary>
+    public class DesenhoTests
+    {
+        private readonly vdDocument doc = new vdDocument();
+
+        public DesenhoTests()
+        {
+            VariaveisGlobais.DesenhoAtivo = doc;
+            VariaveisGlobais.IniciarCad(doc);
+        }
+
+        [Fact]
+        public void InserirDesenhoComoBloco()
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pasta);
+            File.WriteAllText(Path.Combine(pasta, "balcao.vdf"), "");
+            var cor = new vdColor { ColorIndex = 3 };
+            vdInsert insert = VariaveisGlobais.InserirDesenho(pasta + "\\balcao", doc, new gPoint(100, 50), false, false, true, 1.5, false, "mobil_3d", cor, 2, 3, 1);
+            Assert.Equal("balcao", insert.Block.Name);
+            Assert.Equal(100, insert.InsertionPoint.x);
+            Assert.Equal(1.5, insert.Rotation);
+            Assert.Equal(-2, insert.Xscale);
+            Assert.Equal("mobil_3d", insert.Layer.Name);
+            Assert.Same(cor, insert.PenColor);
+            Assert.Contains(insert, doc.ActiveLayOut.Entities);
+        }
+
+        [Fact]
+        public void PrimitivasComDadosEstendidos()
+        {
+            VariaveisGlobais.Wusuario = "ana";
+            vdLine linha = VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(10, 0), "paredes", new[] { "a", null });
+            Assert.Equal(new object[] { "a", "", VariaveisGlobais.VersaoGondolas }, linha.XProperties.Take(3).Select(p => p.PropValue));
+            Assert.Equal("ana", linha.XProperties.Last().PropValue);
+            vdText texto = VariaveisGlobais.InserirTexto(doc, "Caixa 1", new gPoint(5, 5), "textos", 0, 2.5, null, VdConstHorJust.VdTextHorLeft, VdConstVerJust.VdTextVerBottom);
+            Assert.Equal(2.5, texto.Height);
+            vdPolyline poli = VariaveisGlobais.InserirPolilinha(doc, new gPoints { new gPoint(0, 0, 7), new gPoint(3, 4, 7) }, "p", null);
+            Assert.Equal(5, poli.Length());
+            Assert.Equal(0, poli.VertexList[1].z);
+            Assert.Equal(2, VariaveisGlobais.GerarPolyline(doc, new gPoints { new gPoint(0, 0), new gPoint(1, 1) }, "p", 5, 0.5, null).VertexList.Count);
+            Assert.Equal(4, VariaveisGlobais.InserirCirculo(doc, new gPoint(0, 0), 4, "c", null).Radius);
+            vd3DFace face = VariaveisGlobais.Gerar3Dface(doc, new gPoints { new gPoint(0, 0), new gPoint(1, 0), new gPoint(1, 1), new gPoint(0, 1) }, "mobil_3d", 80, null);
+            Assert.Equal(1, face.VertexList[2].y);
+            Assert.Equal(6, doc.ActiveLayOut.Entities.Count);
+
+            var sel = VariaveisGlobais.BuscarObjetosPonto(new gPoint(10, 0), doc, "paredes", "vdLine", 1.0);
+            Assert.Same(linha, sel.Cast<vdFigure>().Single());
+            Assert.Empty(VariaveisGlobais.BuscarObjetosPonto(new gPoint(50, 50), doc, "paredes", "vdLine", 1.0).Cast<vdFigure>());
+        }
+
+        [Fact]
+        public void DadosDoProjetoNoDesenho()
+        {
+            Assert.Equal(new[] { "SEMDOC" }, VariaveisGlobais.RetornaDadosprojeto(null));
+            var config = new vdLayout { Name = "Config" };
+            doc.LayOuts.AddItem(config);
+            config.Entities.AddItem(new vdMText { TextString = "Loja Centro|São Paulo|2026", Layer = new vdLayer { Name = "zalrinex_dados_projeto" } });
+            Assert.Equal(new[] { "Loja Centro", "São Paulo", "2026" }, VariaveisGlobais.RetornaDadosprojeto(doc));
+        }
+
+        [Fact]
+        public void FiltrosDeTeclasEInterpolacao()
+        {
+            Assert.Equal(15, VariaveisGlobais.Interpolar(10, 20, 100, 200, 150));
+            var letra = new KeyPressEventArgs('a');
+            VariaveisGlobais.AceitarSomenteNumeros(null, letra);
+            Assert.True(letra.Handled);
+            var digito = new KeyPressEventArgs('7');
+            VariaveisGlobais.AceitarSomenteNumeros(null, digito);
+            Assert.False(digito.Handled);
+            var ponto = new KeyPressEventArgs('.');
+            VariaveisGlobais.AceitarNumerosPonto(null, ponto);
+            Assert.False(ponto.Handled);
+            Assert.False(VariaveisGlobais.RetornarSentidoAngulo(-Math.PI / 2, Math.PI));
+        }
+
+        [Fact]
+        public void LinhaDoOrcamentoAPartirDoDesenho()
+        {
+            string dados = Bancos.Pasta();
+            BusPermissoes.DiretorioDados = dados;
+            string orcamento = dados + "orcamento.mdb";
+            var grid = new ZALNONO.Orcamentos.BusOrcGrid(orcamento) { Acessorio = " " }.DadosByChave().Tables[0];
+            grid.TableName = "orcgrid";
+            var det = new ZALNONO.Orcamentos.BusOrcdet(orcamento) { Orcdet_grupo = 0 }.DadosByChave().Tables[0];
+            det.TableName = "orcdet";
+            var ds = new DataSet();
+            ds.Tables.Add(grid.Copy());
+            ds.Tables.Add(det.Copy());
+            var produtos = new DataTable();
+            produtos.Columns.Add("produto");
+            produtos.Columns.Add("descricao");
+            produtos.Columns.Add("cor_padrao");
+            produtos.Rows.Add("G100", "Gôndola", "BR");
+            new VariaveisGlobais().RecebeDadosOrcamento(new CriarOrcamento.BusCriarOrcamento(), ds, 3, "A", "77", 2, "G100", "PAD", 900, 1800, 400, "10", "01", "Mercearia", "S1", "U1", false, false, 0, 0, 0, false, "", "", "CAD", produtos.DefaultView, "");
+            DataRow linha = ds.Tables["orcgrid"].Rows.Cast<DataRow>().Single();
+            Assert.Equal("Gôndola", linha["acessorio"]);
+            Assert.Equal("BR", linha["cor"]);
+            Assert.Equal("77", linha["id_cad"]);
+            Assert.Single(ds.Tables["orcdet"].Rows);
+        }
+
+        [Fact]
+        public void JanelaPrincipalMostraODesenho()
+        {
+            string dados = Bancos.Pasta();
+            string anterior = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(dados.TrimEnd('\\'));
+            try
+            {
+                using (var janela = new Arquitetura3d.frmArquitetura3D { Size = new Size(400, 300) })
+                {
+                    janela.Show();
+                    Assert.Equal("desenhos\\", VariaveisGlobais.Wcaminho);
+                    Assert.Contains("ixtelix.mdb", VariaveisGlobais.WbancoMobilias);
+                    Control tela = janela.Controls.Cast<Control>().Single(c => c is VectorDraw.Professional.Control.vdCanvas);
+                    Assert.Equal(0, Pintados(tela));
+                    VariaveisGlobais.InserirLinha(VariaveisGlobais.DesenhoAtivo, new gPoint(0, 0), new gPoint(100, 100), "paredes", null);
+                    VariaveisGlobais.DesenhoAtivo.Redraw(true);
+                    Assert.True(Pintados(tela) > 50);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = anterior;
+            }
+        }
+
+        /// <summary>How many pixels of the control differ from its white background.</summary>
+        private static int Pintados(Control tela)
+        {
+            using (var imagem = new Bitmap(tela.Width, tela.Height))
+            {
+                tela.DrawToBitmap(imagem, new Rectangle(0, 0, tela.Width, tela.Height));
+                int n = 0;
+                for (int x = 0; x < imagem.Width; x++)
+                    for (int y = 0; y < imagem.Height; y++)
+                        if (imagem.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) n++;
+                return n;
+            }
+        }
+    }
+}
