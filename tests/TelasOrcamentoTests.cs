@@ -50,7 +50,7 @@ namespace Tests
         }
 
         /// <summary>Answers the message box on top with the given button.</summary>
-        private static string Responder(DialogResult resposta)
+        internal static string Responder(DialogResult resposta)
         {
             Form caixa = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name.Contains("MessageBox"));
             if (caixa == null) throw new AindaNao();

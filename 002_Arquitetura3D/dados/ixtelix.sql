@@ -114,3 +114,30 @@ CREATE TABLE prccab (
   INTEGRACAO TEXT COLLATE NOCASE,
   PRCVAL_CODIGO TEXT COLLATE NOCASE
 );
+
+-- The architecture catalogues of 002 Arquitetura3D, read through WbancoMobilias.
+CREATE TABLE arq_janela_porta (
+  tipo TEXT COLLATE NOCASE,
+  descricao TEXT COLLATE NOCASE,
+  desenho TEXT COLLATE NOCASE,
+  medida_comprimento DOUBLE,
+  espelhar_1 TEXT COLLATE NOCASE,
+  medida_altura DOUBLE,
+  espelhar_2 TEXT COLLATE NOCASE,
+  Altura_peitoril DOUBLE
+);
+CREATE TABLE gen_formatos (
+  formato TEXT COLLATE NOCASE,
+  largura DOUBLE,
+  comprimento DOUBLE
+);
+CREATE TABLE gen_corte_parametro (
+  CONTROLE TEXT COLLATE NOCASE,
+  usuario TEXT COLLATE NOCASE,
+  corte TEXT COLLATE NOCASE,
+  parametro TEXT COLLATE NOCASE
+);
+CREATE TABLE gond_perfil (
+  perfil TEXT COLLATE NOCASE,
+  descricao TEXT COLLATE NOCASE
+);

@@ -76,7 +76,7 @@ namespace Arquitetura3D
         {
             vdDocument doc = VariaveisGlobais.DesenhoAtivo;
             VectorDraw.Professional.vdPrimaries.vdLayer layerTest = doc.Layers.FindName(name);
-            string strFilePath = @"c:\zalrinex\exemplo.jpg";
+            string strFilePath = VariaveisGlobais.Wcaminho + "exemplo.jpg";
             vdImageDef imgDef = doc.Images.FindName(strFilePath);
             if (imgDef == null)
             {
@@ -240,7 +240,7 @@ namespace Arquitetura3D
             {
                 filtro.RemoveAll();
             }
-            filtro.Select((VectorDraw.Render.RenderSelect.SelectingMode.All), null);
+            filtro.AddItem(selObj, false);
             double ang = rotacao + (Math.PI / 2);
             DialogResult resDialog = DialogResult.Yes;
             while (resDialog == DialogResult.Yes)
@@ -310,8 +310,9 @@ namespace Arquitetura3D
             String AlturaJanela = ((Linha.XProperties[5]).PropValue).ToString();
             String ComprimentoJanela = ((Linha.XProperties[6]).PropValue).ToString();
             String AlturaPeitoril = ((Linha.XProperties[7]).PropValue).ToString();
-            String tipoPorJan = ((Linha.XProperties[8]).PropValue).ToString();
-            String refe = ((Linha.XProperties[9]).PropValue).ToString();
+            // InserirLinha writes the reference at 8 and the type at 9.
+            String refe = ((Linha.XProperties[8]).PropValue).ToString();
+            String tipoPorJan = ((Linha.XProperties[9]).PropValue).ToString();
             String ladoline = RetornaqLinha1ou2(Linha.StartPoint, Linha.EndPoint, EspessuraParede);
             // A wall with no thickness produces nothing. RetornaqLinha1ou2 has already returned an
             // empty side for it.
@@ -376,6 +377,7 @@ namespace Arquitetura3D
             l.Name = "mobil_3d";
             tres.Layer = l;
             tres.PenColor.ColorIndex = 80;
+            vdP.Layer = l;
         
             vdP.VertexList.Add(new gPoint(p1));
             vdP.VertexList.Add(new gPoint(p2));
@@ -427,6 +429,7 @@ namespace Arquitetura3D
                 tres1.Layer = l1;
                 tres1.PenColor.ColorIndex = 80;
                 tres1.Invalidate();
+                vdP1.Layer = l1;
                 vdP1.VertexList.Add(new gPoint(p11));
                 vdP1.VertexList.Add(new gPoint(p22));
                 vdP1.VertexList.Add(new gPoint(p31));
@@ -447,9 +450,9 @@ namespace Arquitetura3D
                 double ddg = Double.Parse(ComprimentoJanela);
                 double ah = Double.Parse(AlturaPeitoril);
                 string rrt = RetornaDadosTab("JANELA", dvj, dvp, refe);
-                // Vao marks a plain opening with no catalogue model, so nothing is inserted for
-                // it.
-                if (refe != "Vao" && refe != " ")
+                // Vao marks a plain opening with no catalogue model, and a reference missing from
+                // the catalogue has none either, so nothing is inserted for them.
+                if (refe != "Vao" && rrt != " ")
                 {
                     // Fields follow RetornaDadosTab: 1 is the reference, 2 the drawing, 3 the
                     // length, 5 the height and 7 the sill. Here espc receives the length field and
@@ -487,7 +490,7 @@ namespace Arquitetura3D
                 double dof = Double.Parse(AlturaPorta);
                 double dddc = Double.Parse(ComprimentoPorta);
                 string PorTab = RetornaDadosTab("PORTA", dvj, dvp, refe);
-                if (refe != "Vao" && refe != " ")
+                if (refe != "Vao" && PorTab != " ")
                 {
                     string[] spliter = PorTab.Split('|');
                     ceq = spliter[1];

@@ -1,8 +1,12 @@
 using System;
 using System.Configuration;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using BLLControleUsuarioAplicacao;
 using GenericoAlterar;
+using VectorDraw.Geometry;
+using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
 using ZALRINEXUtil;
 
@@ -13,6 +17,8 @@ namespace Arquitetura3d
     /// </summary>
     public partial class frmArquitetura3D : Form
     {
+        private Arquitetura3D.Arquitetura3D arquitetura = new Arquitetura3D.Arquitetura3D();
+
         public frmArquitetura3D()
         {
             InitializeComponent();
@@ -84,6 +90,92 @@ namespace Arquitetura3d
         private void tsmiMaterialExtra_Click(object sender, EventArgs e)
         {
             new frmMaterialExtra().ShowPesquisa(this, "ixtelix.mdb");
+        }
+    
+        /// <summary>
+        /// As referencias do catalogo arq_janela_porta para o tipo escolhido, mais "Vao".
+        /// </summary>
+        private void cbTipo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            cbReferencia.Items.Clear();
+            if (cbTipo.Text == "PORTA" || cbTipo.Text == "JANELA")
+            {
+                DataSet catalogo = cbTipo.Text == "PORTA" ? arquitetura.Retorna_Registro_arq_porta() : arquitetura.Retorna_Registro_arq_janela();
+                foreach (DataRow linha in catalogo.Tables[0].Rows)
+                    cbReferencia.Items.Add(linha["descricao"].ToString());
+                cbReferencia.Items.Add("Vao");
+            }
+            cbReferencia.Text = cbReferencia.Items.Count > 0 ? cbReferencia.Items[0].ToString() : " ";
+        }
+
+        /// <summary>
+        /// Desenha a linha da parede entre dois pontos indicados, com as medidas da barra.
+        /// </summary>
+        private void tsmiParede_Click(object sender, EventArgs e)
+        {
+            vdDocument doc = VariaveisGlobais.DesenhoAtivo;
+            gPoint inicio, fim;
+            doc.Prompt("Indique o ponto inicial");
+            doc.ActionUtility.getUserPoint(out inicio);
+            if (inicio == null)
+                return;
+            doc.Prompt("Indique o ponto final");
+            doc.ActionUtility.getUserRefPoint(inicio, out fim);
+            if (fim == null)
+                return;
+            arquitetura.InserirLinha(doc, inicio, fim, "ZALRINEX_PAREDES", txtAlturaParede.Text, txtEspessuraParede.Text, txtComprimentoParede.Text,
+                txtAlturaPorta.Text, txtComprimentoPorta.Text, txtAlturaJanela.Text, txtComprimentoJanela.Text, txtPeitoril.Text,
+                cbReferencia.Text == "" ? " " : cbReferencia.Text, Convert.ToInt32(txtCor.Text), cbTipo.Text);
+            doc.Redraw(true);
+        }
+
+        /// <summary>
+        /// Converte em 3D cada linha de parede do desenho, com os catalogos de portas e janelas.
+        /// </summary>
+        private void tsmiConverter3D_Click(object sender, EventArgs e)
+        {
+            DataView portas = arquitetura.Retorna_Registro_arq_porta().Tables[0].DefaultView;
+            DataView janelas = arquitetura.Retorna_Registro_arq_janela().Tables[0].DefaultView;
+            foreach (vdLine parede in VariaveisGlobais.DesenhoAtivo.ActiveLayOut.Entities.OfType<vdLine>().Where(l => l.Layer != null && l.Layer.Name == "ZALRINEX_PAREDES").ToList())
+                arquitetura.Converter3dArquitetura(parede, janelas, portas);
+        }
+
+        private void tsmiApagar3D_Click(object sender, EventArgs e)
+        {
+            arquitetura.Apagar3dArq();
+        }
+
+        /// <summary>
+        /// Espelha o modelo de porta ou janela indicado no desenho.
+        /// </summary>
+        private void tsmiEspelhar_Click(object sender, EventArgs e)
+        {
+            vdDocument doc = VariaveisGlobais.DesenhoAtivo;
+            doc.Prompt("Selecione a porta ou janela");
+            vdSelection escolha = doc.ActionUtility.getUserSelection();
+            if (escolha.Count == 0 || !(escolha[0] is vdInsert))
+                return;
+            vdInsert modelo = (vdInsert)escolha[0];
+            string comprimento = cbTipo.Text == "JANELA" ? txtComprimentoJanela.Text : txtComprimentoPorta.Text;
+            arquitetura.espelharPorJan(modelo, comprimento, txtEspessuraParede.Text, modelo.Rotation.ToString());
+            doc.Redraw(true);
+        }
+
+        private void tsmiTeto_Click(object sender, EventArgs e)
+        {
+            arquitetura.TetoPisoArquitetura("TETO", txtAlturaParede.Text);
+            VariaveisGlobais.DesenhoAtivo.Redraw(true);
+        }
+
+        private void tsmiPiso_Click(object sender, EventArgs e)
+        {
+            arquitetura.TetoPisoArquitetura("PISO", txtAlturaParede.Text);
+            VariaveisGlobais.DesenhoAtivo.Redraw(true);
+        }
+
+        private void tsmiTextura_Click(object sender, EventArgs e)
+        {
+            arquitetura.InserirMaterial("ZALRINEX_PAREDES");
         }
     }
 }
