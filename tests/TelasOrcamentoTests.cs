@@ -37,7 +37,7 @@ namespace Tests
                 new AcessoDados(dados + banco).ExecutarSQL(sql);
         }
 
-        private static T Campo<T>(object o, string nome)
+        internal static T Campo<T>(object o, string nome)
         {
             return (T)o.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }

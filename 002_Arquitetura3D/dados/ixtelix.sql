@@ -141,3 +141,24 @@ CREATE TABLE gond_perfil (
   perfil TEXT COLLATE NOCASE,
   descricao TEXT COLLATE NOCASE
 );
+
+-- Piping catalogues read by 014 RNDadosProjeto from the expositor database (WbancoExpositor).
+CREATE TABLE tubula_perfil (
+  id INTEGER PRIMARY KEY,
+  nome TEXT COLLATE NOCASE
+);
+CREATE TABLE tubula_gas_refrigerante (
+  id INTEGER PRIMARY KEY,
+  nome TEXT COLLATE NOCASE,
+  e_padrao BIT
+);
+CREATE TABLE tubula_acessorio_valvulas_solenoide (
+  id INTEGER PRIMARY KEY,
+  fabricante TEXT COLLATE NOCASE,
+  e_padrao BIT
+);
+CREATE TABLE tubula_acessorio_valvulas_esfera (
+  id INTEGER PRIMARY KEY,
+  fabricante TEXT COLLATE NOCASE,
+  e_padrao BIT
+);

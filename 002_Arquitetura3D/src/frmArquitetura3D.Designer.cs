@@ -46,6 +46,9 @@ namespace Arquitetura3d
         private ToolStripMenuItem tsmiTeto;
         private ToolStripMenuItem tsmiPiso;
         private ToolStripMenuItem tsmiTextura;
+        private ToolStripMenuItem tsmiFerramentas;
+        private ToolStripMenuItem tsmiFiltros;
+        private ToolStripMenuItem tsmiAtalhos;
 
         protected override void Dispose(bool disposing)
         {
@@ -100,6 +103,9 @@ namespace Arquitetura3d
             this.tsmiTeto = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPiso = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiTextura = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiFerramentas = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiFiltros = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiAtalhos = new System.Windows.Forms.ToolStripMenuItem();
             this.msPrincipal.SuspendLayout();
             this.tsArquitetura.SuspendLayout();
             this.SuspendLayout();
@@ -114,6 +120,7 @@ namespace Arquitetura3d
             // 
             this.msPrincipal.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiArquitetura,
+            this.tsmiFerramentas,
             this.tsmiOrcamento});
             this.msPrincipal.Name = "msPrincipal";
             this.msPrincipal.TabIndex = 1;
@@ -314,6 +321,26 @@ namespace Arquitetura3d
             this.tsmiTextura.Name = "tsmiTextura";
             this.tsmiTextura.Text = "Te&xtura da camada";
             this.tsmiTextura.Click += new System.EventHandler(this.tsmiTextura_Click);
+            // 
+            // tsmiFerramentas
+            // 
+            this.tsmiFerramentas.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiFiltros,
+            this.tsmiAtalhos});
+            this.tsmiFerramentas.Name = "tsmiFerramentas";
+            this.tsmiFerramentas.Text = "&Ferramentas";
+            // 
+            // tsmiFiltros
+            // 
+            this.tsmiFiltros.Name = "tsmiFiltros";
+            this.tsmiFiltros.Text = "&Filtros";
+            this.tsmiFiltros.Click += new System.EventHandler(this.tsmiFiltros_Click);
+            // 
+            // tsmiAtalhos
+            // 
+            this.tsmiAtalhos.Name = "tsmiAtalhos";
+            this.tsmiAtalhos.Text = "&Atalhos";
+            this.tsmiAtalhos.Click += new System.EventHandler(this.tsmiAtalhos_Click);
             // 
             // tsmiOrcamento
             // 

@@ -1,10 +1,14 @@
 using System;
+using System.Collections;
 using System.Configuration;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BLLControleUsuarioAplicacao;
+using CriarFiltros;
 using GenericoAlterar;
+using MELBEVIK;
 using VectorDraw.Geometry;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
@@ -176,6 +180,24 @@ namespace Arquitetura3d
         private void tsmiTextura_Click(object sender, EventArgs e)
         {
             arquitetura.InserirMaterial("ZALRINEX_PAREDES");
+        }
+
+        private void tsmiFiltros_Click(object sender, EventArgs e)
+        {
+            frmCriarFiltros filtros = new frmCriarFiltros();
+            filtros.Initialize(VariaveisGlobais.DesenhoAtivo, VariaveisGlobais.DesenhoAtivo.Selections.FindName("temp_filts"));
+            filtros.Show(this);
+        }
+
+        /// <summary>
+        /// Edita os atalhos de comandos do arquivo do usuario.
+        /// </summary>
+        private void tsmiAtalhos_Click(object sender, EventArgs e)
+        {
+            string arquivo = VariaveisGlobais.Wcaminho + "Atalhos" + VariaveisGlobais.Wusuario + ".zalrinex";
+            FrmAtalhos atalhos = new FrmAtalhos();
+            atalhos.ReceberLista(new ArrayList(File.Exists(arquivo) ? File.ReadAllLines(arquivo) : new string[0]));
+            atalhos.ShowDialog(this);
         }
     }
 }

@@ -151,12 +151,10 @@ namespace CriarFiltros
             temporary_list.Select(RenderSelect.SelectingMode.All, null);
             vdFilterObject Filter = new vdFilterObject();
 
-            // Windows paths are case-insensitive, so "filtro.zalrinex" and "Filtro.zalrinex" name the same
-            // file.
             if (File.Exists(VariaveisGlobais.Wcaminho + "filtro.zalrinex") == true)
             {
                 StreamReader SR;
-                SR = new StreamReader(VariaveisGlobais.Wcaminho + "Filtro.zalrinex", false);
+                SR = new StreamReader(VariaveisGlobais.Wcaminho + "filtro.zalrinex", false);
                 string reader;
                 string[] valor;
                 while (!SR.EndOfStream)
@@ -237,7 +235,7 @@ namespace CriarFiltros
             dgObjeto.Rows[7].Cells[1].Value = "Dimensoes";
             dgObjeto.Rows[7].Cells[2].Value = "VDDIMENSION";
             dgObjeto.Rows.Add();
-            dgObjeto.Rows[0].Cells[0].Value =false;
+            dgObjeto.Rows[8].Cells[0].Value =false;
             dgObjeto.Rows[8].Cells[1].Value = "Faces";
             dgObjeto.Rows[8].Cells[2].Value = "VD3DFACE";
             dgObjeto.Rows.Add();
@@ -436,7 +434,7 @@ namespace CriarFiltros
                             vdLine linha = (vdLine)fig;
                             object RetornfalsoLinha = RetornaVerdadeiroFalso(linha.Length(), Resultado[0], Resultado[1]);
 
-                            if (RetornfalsoLinha.ToString() == "False")
+                            if (Convert.ToString(RetornfalsoLinha) == "False")
                             {
                                 remover.AddItem(fig, true, vdSelection.AddItemCheck.Nochecking);
                             }
@@ -447,7 +445,7 @@ namespace CriarFiltros
                             string[] Resultado = dgObjeto.Rows[2].Tag.ToString().Split('@');
                             vdArc arco = (vdArc)fig;
                             object RetornfalsoArcos = RetornaVerdadeiroFalso(arco.Radius, Resultado[0], Resultado[1]);
-                            if (RetornfalsoArcos.ToString() == "False")
+                            if (Convert.ToString(RetornfalsoArcos) == "False")
                             {
                                 remover.AddItem(fig, true, vdSelection.AddItemCheck.Nochecking);
                             }
@@ -459,7 +457,7 @@ namespace CriarFiltros
                             string[] Resultado = dgObjeto.Rows[3].Tag.ToString().Split('@');
                             vdCircle circulo = (vdCircle)fig;
                             object RetornfalsoCirculo = RetornaVerdadeiroFalso(circulo.Radius, Resultado[0], Resultado[1]);
-                            if (RetornfalsoCirculo.ToString() == "False")
+                            if (Convert.ToString(RetornfalsoCirculo) == "False")
                             {
                                 remover.AddItem(fig, true, vdSelection.AddItemCheck.Nochecking);
                             }
@@ -472,7 +470,7 @@ namespace CriarFiltros
                             // A dimension is measured as the 2D distance between its two
                             // definition points.
                             object RetornfalsoDimensao = RetornaVerdadeiroFalso(circulo.DefPoint1.Distance2D(circulo.DefPoint2), Resultado[0], Resultado[1]);
-                            if (RetornfalsoDimensao.ToString() == "False")
+                            if (Convert.ToString(RetornfalsoDimensao) == "False")
                             {
                                 remover.AddItem(fig, true, vdSelection.AddItemCheck.Nochecking);
                             }
@@ -484,7 +482,7 @@ namespace CriarFiltros
                             vdPolyline PolyLinha = (vdPolyline)fig;
                             object RetornfalsoPolyline = RetornaVerdadeiroFalso(PolyLinha.Length(), Resultado[0], Resultado[1]);
 
-                            if (RetornfalsoPolyline.ToString() == "False")
+                            if (Convert.ToString(RetornfalsoPolyline) == "False")
                             {
                                 remover.AddItem(fig, true, vdSelection.AddItemCheck.Nochecking);
                             }
@@ -535,10 +533,10 @@ namespace CriarFiltros
                             double altura = texto.Height;
                             if ((bool)dgObjeto.Rows[5].Cells[0].Value == true && valor != "")
                             {
-                                // With TxFiltPalavra empty, the only effect is a colour-6 circle
-                                // on texts whose height text equals TxtFiltTodText. Nothing
-                                // happens when both boxes are empty.
-                                if (TxFiltPalavra.Text.ToString() == "")
+                                // With no word in tbTexto, texts whose height text equals
+                                // TxtFiltTodText get the new height from TxFiltPalavra, or only a
+                                // colour-6 circle when it is empty.
+                                if (tbTexto.Text.ToString() == "")
                                 {
                                     if (TxtFiltTodText.Text.ToString() != "" || TxFiltPalavra.Text.ToString() != "")
                                     {
@@ -599,7 +597,7 @@ namespace CriarFiltros
                                     // it empty, so at most one of the two rewrites a given text.
                                     if (TxtFiltTodText.Text.ToString() != "" &&
                                         TxtFiltTodText.Text.ToString() == altura.ToString() &&
-                                        TxFiltPalavra.Text.ToString() == valor)
+                                        tbTexto.Text.ToString() == valor)
                                     {
                                         if (TxFiltPalavraAltera.Text.ToString() != "")
                                         {
@@ -619,7 +617,7 @@ namespace CriarFiltros
                                         fig.Update();
                                         Destacar(doc, ptoins, 25, 10, 3);
                                     }
-                                    if (TxtFiltTodText.Text.ToString() == "" && TxFiltPalavra.Text.ToString() == valor)
+                                    if (TxtFiltTodText.Text.ToString() == "" && tbTexto.Text.ToString() == valor)
                                     {
                                         if (TxFiltPalavraAltera.Text.ToString() != "")
                                         {
@@ -648,7 +646,7 @@ namespace CriarFiltros
                                     {
                                         if (TxtFiltTodText.Text.ToString() == altura.ToString())
                                         {
-                                            if (valor.Contains(TxFiltPalavra.Text.ToString()))
+                                            if (valor.Contains(tbTexto.Text.ToString()))
                                             {
 
                                                 gPoint ptoins = new gPoint();
@@ -661,7 +659,7 @@ namespace CriarFiltros
                                     }
                                     else
                                     {
-                                        if (valor.Contains(TxFiltPalavra.Text.ToString()))
+                                        if (valor.Contains(tbTexto.Text.ToString()))
                                         {
 
                                             gPoint ptoins = new gPoint();
@@ -911,17 +909,18 @@ namespace CriarFiltros
         }
 
         /// <summary>
-        /// Runs on every toggle of the button, both on and off. Records whose name equals the combo
-        /// text are dropped and the rest are written back.
+        /// Runs when the button is pressed. Records whose name equals the combo text are dropped
+        /// and the rest are written back.
         /// </summary>
         private void chkApagar_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (!chkApagar.Checked) return;
             if (cbGravados.Text == "")
             {
                 MessageBox.Show("Colocar o nome primeiro!");
                 return;
             }
-            string CaminhoGravarFiltrariginal = VariaveisGlobais.Wcaminho + "Filtro.zalrinex";
+            string CaminhoGravarFiltrariginal = VariaveisGlobais.Wcaminho + "filtro.zalrinex";
             StreamReader SRF = new StreamReader(CaminhoGravarFiltrariginal, false);
             ArrayList ListaOriginais = new ArrayList();
             string reader;
@@ -954,8 +953,8 @@ namespace CriarFiltros
                 novo.WriteLine(ListaOriginais[i]);
             }
             novo.Close();
-            int linha = cbGravados.SelectedIndex;
-            cbGravados.Items.RemoveAt(linha);
+            cbGravados.Items.Remove(cbGravados.Text);
+            chkApagar.Checked = false;
         }
 
         private void cbGravados_SelectedIndexChanged(object sender, System.EventArgs e)

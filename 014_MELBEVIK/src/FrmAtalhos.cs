@@ -128,11 +128,10 @@ private void FrmAtalhos_Load(object sender, System.EventArgs e)
 		string[] ListaCitens = Elemento.Split(',');
 		ArrayList VetorCitens = new ArrayList();
 		for (int J = 1; J < ListaCitens.Length; J++) {
-			VetorCitens.Add(ListaCitens[J]);
+			VetorCitens.Add(ListaCitens[J].Trim());
 		}
 		string ItemInicial = "";
 		if (ListaCitens.Length > 1) {
-			// Only the shown initial alias is trimmed; the stored aliases keep their spaces.
 			ItemInicial = ListaCitens[1].Trim();
 		}
 		pgAtalhos.Item.Add(ListaCitens[0], ItemInicial, false, "Atalhos", "", true);

@@ -1,0 +1,217 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CriarFiltros;
+using GenericoAlterar;
+using MELBEVIK;
+using VectorDraw.Geometry;
+using VectorDraw.Professional.Constants;
+using VectorDraw.Professional.vdFigures;
+using VectorDraw.Professional.vdObjects;
+using VectorDraw.Professional.vdPrimaries;
+using Xunit;
+using static Tests.ComponentesTests;
+using static Tests.TelasOrcamentoTests;
+
+namespace Tests
+{
+    /// <summary>008 and 014: the drawing filters, the command shortcuts and the project catalogues, opened as the Tools menu opens them.</summary>
+    public class FerramentasTests
+    {
+        private readonly vdDocument doc = new vdDocument();
+        private readonly string dados = Bancos.Pasta();
+        private readonly List<string> falhas = new List<string>();
+
+        public FerramentasTests()
+        {
+            VariaveisGlobais.DesenhoAtivo = doc;
+            VariaveisGlobais.IniciarCad(doc);
+            foreach (string camada in new[] { "paredes", "cotas", "textos" })
+                doc.Layers.Add(camada);
+            VariaveisGlobais.Wcaminho = dados;
+            VariaveisGlobais.Wusuario = "ana";
+            VariaveisGlobais.WbancoExpositor = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dados + "ixtelix.mdb;";
+        }
+
+        private void Sql(string banco, params string[] comandos)
+        {
+            foreach (string sql in comandos)
+                new CamadaAcessoDados.AcessoDados(dados + banco).ExecutarSQL(sql);
+        }
+
+        private frmCriarFiltros AbrirFiltros()
+        {
+            var tela = new frmCriarFiltros();
+            tela.Initialize(doc, doc.Selections.FindName("temp_filts"));
+            tela.Show();
+            return tela;
+        }
+
+        private static void Marcar(DataGridView grade, string texto)
+        {
+            grade.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.Equals(texto)).Cells[0].Value = true;
+        }
+
+        /// <summary>Clicks "Salvar", answers the messages it shows and gives back the count it reports.</summary>
+        private string Contar(frmCriarFiltros tela)
+        {
+            string texto = null;
+            Passos(falhas, () =>
+            {
+                string mensagem = Responder(DialogResult.OK);
+                if (!mensagem.Contains("Objetos")) throw new AindaNao();
+                texto = mensagem.Split(' ').First(p => p.Length > 0 && p.All(char.IsDigit));
+            });
+            Campo<Button>(tela, "btAtualiza").PerformClick();
+            Assert.Empty(falhas);
+            return texto;
+        }
+
+        [Fact]
+        public void FiltrarPorCamadaTipoEComprimento()
+        {
+            VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(50, 0), "paredes", null);
+            VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(5, 0), "paredes", null);
+            VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(80, 0), "cotas", null);
+            VariaveisGlobais.InserirCirculo(doc, new gPoint(0, 0), 4, "paredes", null);
+            using (var tela = AbrirFiltros())
+            {
+                var objetos = Campo<DataGridView>(tela, "dgObjeto");
+                Marcar(Campo<DataGridView>(tela, "dgCamada"), "paredes");
+                Marcar(objetos, "Linhas");
+                objetos.Rows[0].Selected = true;
+                Campo<ComboBox>(tela, "cbvalor").Text = ">";
+                Campo<TextBox>(tela, "tbtotal").Text = "10";
+                Campo<Button>(tela, "btatulizar2").PerformClick();
+                Assert.Equal("1", Contar(tela));
+                Assert.Equal(50, ((vdLine)doc.Selections.FindName("temp_filts").Cast<vdFigure>().Single()).Length());
+
+                // A condition that is not a number is reported and leaves the figure in the set.
+                Campo<TextBox>(tela, "tbtotal").Text = "10,5";
+                Campo<Button>(tela, "btatulizar2").PerformClick();
+                Assert.Equal("2", Contar(tela));
+            }
+        }
+
+        [Fact]
+        public void LocalizarRedimensionarETrocarTextos()
+        {
+            vdText pia = VariaveisGlobais.InserirTexto(doc, "PIA", new gPoint(0, 0), "textos", 0, 2.5, null, VdConstHorJust.VdTextHorLeft, VdConstVerJust.VdTextVerBottom);
+            vdText mesa = VariaveisGlobais.InserirTexto(doc, "MESA", new gPoint(9, 0), "textos", 0, 5, null, VdConstHorJust.VdTextHorLeft, VdConstVerJust.VdTextVerBottom);
+            VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(50, 0), "textos", null);
+            using (var tela = AbrirFiltros())
+            {
+                Marcar(Campo<DataGridView>(tela, "dgCamada"), "textos");
+                Marcar(Campo<DataGridView>(tela, "dgObjeto"), "Textos");
+                // Texts of height 2.5 take the new height 4.
+                Campo<TextBox>(tela, "TxtFiltTodText").Text = "2.5";
+                Campo<TextBox>(tela, "TxFiltPalavra").Text = "4";
+                Contar(tela);
+                Assert.Equal(4, pia.Height);
+                Assert.Equal(5, mesa.Height);
+                // The word MESA becomes BALCAO at the same height.
+                Campo<TextBox>(tela, "TxtFiltTodText").Text = "";
+                Campo<TextBox>(tela, "TxFiltPalavra").Text = "";
+                Campo<TextBox>(tela, "tbTexto").Text = "MESA";
+                Campo<TextBox>(tela, "TxFiltPalavraAltera").Text = "BALCAO";
+                int circulos = doc.ActiveLayOut.Entities.OfType<vdCircle>().Count();
+                Contar(tela);
+                Assert.Equal(new[] { "PIA", "BALCAO" }, new[] { pia.TextString, mesa.TextString });
+                Assert.Equal(5, mesa.Height);
+                Assert.Equal(circulos + 1, doc.ActiveLayOut.Entities.OfType<vdCircle>().Count());
+            }
+        }
+
+        [Fact]
+        public void GravarCarregarEExcluirFiltro()
+        {
+            VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(50, 0), "paredes", null);
+            VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(50, 0), "cotas", null);
+            using (var tela = AbrirFiltros())
+            {
+                var objetos = Campo<DataGridView>(tela, "dgObjeto");
+                Marcar(Campo<DataGridView>(tela, "dgCamada"), "cotas");
+                Marcar(objetos, "Circulos");
+                objetos.Rows[3].Selected = true;
+                Campo<ComboBox>(tela, "cbvalor").Text = "<=";
+                Campo<TextBox>(tela, "tbtotal").Text = "7";
+                Campo<Button>(tela, "btatulizar2").PerformClick();
+                Campo<ComboBox>(tela, "cbGravados").Text = "circulos pequenos";
+                Campo<Button>(tela, "chkSalvar").PerformClick();
+            }
+            using (var tela = AbrirFiltros())
+            {
+                var gravados = Campo<ComboBox>(tela, "cbGravados");
+                var objetos = Campo<DataGridView>(tela, "dgObjeto");
+                Assert.False((bool)objetos.Rows[8].Cells[0].Value);
+                gravados.SelectedItem = "circulos pequenos";
+                Assert.True((bool)objetos.Rows[3].Cells[0].Value);
+                Assert.Equal("<=@7", objetos.Rows[3].Tag);
+                Assert.Equal(new[] { "cotas" }, Campo<DataGridView>(tela, "dgCamada").Rows.Cast<DataGridViewRow>().Where(r => (bool)r.Cells[0].Value).Select(r => r.Cells[1].Value));
+                Assert.False(Campo<CheckBox>(tela, "ChkTodasCamadas").Checked);
+
+                Campo<CheckBox>(tela, "chkApagar").Checked = true;
+                Assert.False(Campo<CheckBox>(tela, "chkApagar").Checked);
+                Assert.Empty(gravados.Items);
+                Assert.DoesNotContain("circulos pequenos", File.ReadAllText(dados + "filtro.zalrinex"));
+            }
+        }
+
+        [Fact]
+        public void EditarAtalhosDoUsuario()
+        {
+            string arquivo = dados + "Atalhosana.zalrinex";
+            var atalhos = new FrmAtalhos();
+            atalhos.ReceberLista(new ArrayList { "Linha, L, LI", "Circulo,C" });
+            atalhos.Show();
+            var grade = Campo<PropertyGridEx.PropertyGridEx>(atalhos, "pgAtalhos");
+            Alterar(grade, "Linha", "", "L");
+            Alterar(grade, "Circulo", "CI", "C");
+            Campo<Button>(atalhos, "btAceitar").PerformClick();
+            Assert.Equal(new[] { "Linha,LI", "Circulo,C,CI" }, File.ReadAllLines(arquivo));
+            atalhos.Close();
+        }
+
+        /// <summary>The value the user picks or types in the shortcut's row of the grid.</summary>
+        private static void Alterar(PropertyGrid grade, string comando, string valor, string anterior)
+        {
+            GridItem raiz = grade.SelectedGridItem;
+            while (raiz.Parent != null) raiz = raiz.Parent;
+            GridItem item = Itens(raiz).Single(i => i.Label == comando);
+            item.PropertyDescriptor.SetValue(grade.SelectedObject, valor);
+            typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grade, new object[] { new PropertyValueChangedEventArgs(item, anterior) });
+        }
+
+        private static IEnumerable<GridItem> Itens(GridItem item)
+        {
+            return new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(Itens));
+        }
+
+        [Fact]
+        public void CatalogosDeTubulacaoEDadosDoProjeto()
+        {
+            Sql("ixtelix.mdb", "insert into tubula_perfil(nome) values('Cobre')", "insert into tubula_perfil(nome) values('Aco')",
+                "insert into tubula_gas_refrigerante(nome, e_padrao) values('R22', 0)",
+                "insert into tubula_acessorio_valvulas_solenoide(fabricante, e_padrao) values('Danfoss', 1)",
+                "insert into tubula_acessorio_valvulas_esfera(fabricante, e_padrao) values('Parker', 1)");
+            Sql("dados_zalrinex.mdb", "insert into tblDados_projeto(grupo, campo, inativo) values('Obra', 'Cliente', 0)",
+                "insert into tblDados_projeto(grupo, campo, inativo) values('Obra', 'Antigo', 1)",
+                "insert into tblDados_projeto(grupo, campo, inativo) values('Desenho', 'Escala', 0)",
+                "insert into tblDados_perfil(idperfil, nome) values(2, 'Loja')");
+
+            var projeto = new RNDadosProjeto();
+            Assert.Equal(new[] { "Aco", "Cobre" }, projeto.RetornaRegistrosTipoTubula().Tables[0].Rows.Cast<DataRow>().Select(r => r["nome"]));
+            Assert.Equal("R22", projeto.RetornaRegistrosTipoGas().Tables[0].Rows[0]["nome"]);
+            Assert.Equal("Danfoss", projeto.RetornaRegistrosFabricantesValvulaSolenoide().Tables[0].Rows[0]["fabricante"]);
+            Assert.Equal("Parker", projeto.RetornaRegistrosFabricantesValvulaEsfera().Tables[0].Rows[0]["fabricante"]);
+            Assert.Equal(new[] { "Escala", "Cliente" }, projeto.RetornaDadosProjeto().Tables[0].Rows.Cast<DataRow>().Select(r => r["campo"]));
+            Assert.Equal("Loja", projeto.RetornaPerfil().Tables[0].Rows[0]["nome"]);
+        }
+    }
+}
