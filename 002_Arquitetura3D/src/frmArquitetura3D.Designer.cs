@@ -46,6 +46,8 @@ namespace Arquitetura3d
         private ToolStripMenuItem tsmiTeto;
         private ToolStripMenuItem tsmiPiso;
         private ToolStripMenuItem tsmiTextura;
+        private ToolStripMenuItem tsmiArquivo;
+        private ToolStripMenuItem tsmiExportarPdf;
         private ToolStripMenuItem tsmiFerramentas;
         private ToolStripMenuItem tsmiFiltros;
         private ToolStripMenuItem tsmiAtalhos;
@@ -103,6 +105,8 @@ namespace Arquitetura3d
             this.tsmiTeto = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPiso = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiTextura = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiArquivo = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiExportarPdf = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiFerramentas = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiFiltros = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiAtalhos = new System.Windows.Forms.ToolStripMenuItem();
@@ -119,6 +123,7 @@ namespace Arquitetura3d
             // msPrincipal
             // 
             this.msPrincipal.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiArquivo,
             this.tsmiArquitetura,
             this.tsmiFerramentas,
             this.tsmiOrcamento});
@@ -321,6 +326,19 @@ namespace Arquitetura3d
             this.tsmiTextura.Name = "tsmiTextura";
             this.tsmiTextura.Text = "Te&xtura da camada";
             this.tsmiTextura.Click += new System.EventHandler(this.tsmiTextura_Click);
+            // 
+            // tsmiArquivo
+            // 
+            this.tsmiArquivo.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiExportarPdf});
+            this.tsmiArquivo.Name = "tsmiArquivo";
+            this.tsmiArquivo.Text = "Ar&quivo";
+            // 
+            // tsmiExportarPdf
+            // 
+            this.tsmiExportarPdf.Name = "tsmiExportarPdf";
+            this.tsmiExportarPdf.Text = "Exportar &PDF...";
+            this.tsmiExportarPdf.Click += new System.EventHandler(this.tsmiExportarPdf_Click);
             // 
             // tsmiFerramentas
             // 

@@ -9,6 +9,7 @@ using BLLControleUsuarioAplicacao;
 using CriarFiltros;
 using GenericoAlterar;
 using MELBEVIK;
+using RenderFormats;
 using VectorDraw.Geometry;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
@@ -180,6 +181,19 @@ namespace Arquitetura3d
         private void tsmiTextura_Click(object sender, EventArgs e)
         {
             arquitetura.InserirMaterial("ZALRINEX_PAREDES");
+        }
+
+        /// <summary>
+        /// Grava o desenho ativo num arquivo PDF.
+        /// </summary>
+        private void tsmiExportarPdf_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialogo = new SaveFileDialog { Filter = "PDF (*.pdf)|*.pdf", DefaultExt = "pdf" })
+            {
+                if (dialogo.ShowDialog(this) != DialogResult.OK)
+                    return;
+                new PdfRender().Exportar(VariaveisGlobais.DesenhoAtivo.ActiveLayOut, dialogo.FileName);
+            }
         }
 
         private void tsmiFiltros_Click(object sender, EventArgs e)

@@ -28,6 +28,10 @@ namespace VectorDraw.Geometry
             return a < 0 ? a + 2 * Math.PI : a;
         }
 
+        public static gPoint Polar(gPoint origem, double angulo, double distancia) { return origem.Polar(angulo, distancia); }
+
+        public static double Distance2D(gPoint a, gPoint b) { return a.Distance2D(b); }
+
         public double Distance2D(gPoint outro)
         {
             return Math.Sqrt((outro.x - x) * (outro.x - x) + (outro.y - y) * (outro.y - y));
@@ -54,6 +58,34 @@ namespace VectorDraw.Geometry
     public class gPoints : List<gPoint>
     {
         public gPoint Last() { return this[Count - 1]; }
+
+        /// <summary>Drops each point equal to the one before it.</summary>
+        public void RemoveEqualPoints()
+        {
+            for (int i = Count - 1; i > 0; i--)
+                if (this[i].AreEqual(this[i - 1], Globals.DefaultAreaEquality)) RemoveAt(i);
+        }
+
+        /// <summary>The signed area (counter-clockwise positive) of the polygon.</summary>
+        public double Area()
+        {
+            double soma = 0;
+            for (int i = 0; i < Count; i++)
+                soma += this[i].x * this[(i + 1) % Count].y - this[(i + 1) % Count].x * this[i].y;
+            return soma / 2;
+        }
+
+        public void makeClosed()
+        {
+            if (Count > 1 && !this[0].AreEqual(Last(), Globals.DefaultAreaEquality)) Add(new gPoint(this[0]));
+        }
+
+        public Box GetBox()
+        {
+            var caixa = new Box();
+            caixa.AddPoints(this);
+            return caixa;
+        }
     }
 
     /// <summary>An affine 3D transform; each Scale/Translate/Rotate/Multiply is applied after the earlier ones.</summary>
@@ -96,6 +128,27 @@ namespace VectorDraw.Geometry
                               m[2, 0] * p.x + m[2, 1] * p.y + m[2, 2] * p.z + m[2, 3]);
         }
 
+        /// <summary>A new list with the transform of each point, closed when asked.</summary>
+        public gPoints Transform(gPoints pontos, bool fechar)
+        {
+            var novos = new gPoints();
+            foreach (gPoint p in pontos) novos.Add(Transform(p));
+            if (fechar) novos.makeClosed();
+            return novos;
+        }
+
+        /// <summary>The scales: the lengths the unit axes take.</summary>
+        public Propriedades Properties
+        {
+            get
+            {
+                gPoint o = Transform(new gPoint());
+                return new Propriedades { Scales = new gPoint(o.Distance2D(Transform(new gPoint(1, 0))), o.Distance2D(Transform(new gPoint(0, 1))), 1) };
+            }
+        }
+
+        public class Propriedades { public gPoint Scales; }
+
         /// <summary>Replaces each point of the list with its transform.</summary>
         public void Transform(gPoints pontos)
         {
@@ -109,6 +162,19 @@ namespace VectorDraw.Geometry
     {
         public bool IsEmpty = true;
         public gPoint Min = new gPoint(), Max = new gPoint();
+
+        public Box() { }
+        public Box(Box outra) { AddBox(outra); }
+
+        public void AddBox(Box outra)
+        {
+            if (!outra.IsEmpty) { AddPoint(outra.Min); AddPoint(outra.Max); }
+        }
+
+        public void AddPoints(gPoints pontos)
+        {
+            foreach (gPoint p in pontos) AddPoint(p);
+        }
 
         public void AddPoint(gPoint p)
         {
@@ -131,6 +197,8 @@ namespace VectorDraw.Geometry
     public static class Globals
     {
         public static double GetAngle(gPoint a, gPoint b) { return a.GetAngle(b); }
+        public const double DefaultAreaEquality = 1e-9;
+        public static bool AreEqual(double a, double b, double tolerancia) { return Math.Abs(a - b) <= tolerancia; }
     }
 }
 
