@@ -57,6 +57,17 @@ namespace Tests
             grade.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.Equals(texto)).Cells[0].Value = true;
         }
 
+        /// <summary>Ticks the object row and gives it the condition, as the row's panel does.</summary>
+        private static void Condicao(frmCriarFiltros tela, int linha, string operador, string valor)
+        {
+            var objetos = Campo<DataGridView>(tela, "dgObjeto");
+            objetos.Rows[linha].Cells[0].Value = true;
+            objetos.Rows[linha].Selected = true;
+            Campo<ComboBox>(tela, "cbvalor").Text = operador;
+            Campo<TextBox>(tela, "tbtotal").Text = valor;
+            Campo<Button>(tela, "btatulizar2").PerformClick();
+        }
+
         /// <summary>Clicks "Salvar", answers the messages it shows and gives back the count it reports.</summary>
         private string Contar(frmCriarFiltros tela)
         {
@@ -81,19 +92,13 @@ namespace Tests
             VariaveisGlobais.InserirCirculo(doc, new gPoint(0, 0), 4, "paredes", null);
             using (var tela = AbrirFiltros())
             {
-                var objetos = Campo<DataGridView>(tela, "dgObjeto");
                 Marcar(Campo<DataGridView>(tela, "dgCamada"), "paredes");
-                Marcar(objetos, "Linhas");
-                objetos.Rows[0].Selected = true;
-                Campo<ComboBox>(tela, "cbvalor").Text = ">";
-                Campo<TextBox>(tela, "tbtotal").Text = "10";
-                Campo<Button>(tela, "btatulizar2").PerformClick();
+                Condicao(tela, 0, ">", "10");
                 Assert.Equal("1", Contar(tela));
                 Assert.Equal(50, ((vdLine)doc.Selections.FindName("temp_filts").Cast<vdFigure>().Single()).Length());
 
                 // A condition that is not a number is reported and leaves the figure in the set.
-                Campo<TextBox>(tela, "tbtotal").Text = "10,5";
-                Campo<Button>(tela, "btatulizar2").PerformClick();
+                Condicao(tela, 0, ">", "10,5");
                 Assert.Equal("2", Contar(tela));
             }
         }
@@ -134,13 +139,8 @@ namespace Tests
             VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(50, 0), "cotas", null);
             using (var tela = AbrirFiltros())
             {
-                var objetos = Campo<DataGridView>(tela, "dgObjeto");
                 Marcar(Campo<DataGridView>(tela, "dgCamada"), "cotas");
-                Marcar(objetos, "Circulos");
-                objetos.Rows[3].Selected = true;
-                Campo<ComboBox>(tela, "cbvalor").Text = "<=";
-                Campo<TextBox>(tela, "tbtotal").Text = "7";
-                Campo<Button>(tela, "btatulizar2").PerformClick();
+                Condicao(tela, 3, "<=", "7");
                 Campo<ComboBox>(tela, "cbGravados").Text = "circulos pequenos";
                 Campo<Button>(tela, "chkSalvar").PerformClick();
             }

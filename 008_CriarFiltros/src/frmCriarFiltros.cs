@@ -1424,7 +1424,7 @@ namespace CriarFiltros
             lb2.Name = "lb2";
             lb2.Size = new Size(121, 13);
             lb2.TabIndex = 126;
-            lb2.Text = "Nova altura para o texto";
+            lb2.Text = "Altura do texto para filtrar";
             // 
             // lb4
             // 
@@ -1433,7 +1433,7 @@ namespace CriarFiltros
             lb4.Name = "lb4";
             lb4.Size = new Size(124, 13);
             lb4.TabIndex = 120;
-            lb4.Text = "Altura do texto para filtrar";
+            lb4.Text = "Nova altura para o texto";
             // 
             // TxtFiltTodText
             // 
