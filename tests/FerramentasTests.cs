@@ -162,6 +162,58 @@ namespace Tests
             }
         }
 
+        private static ListBox Linhas(object lista)
+        {
+            return (ListBox)lista.GetType().GetField("MainlistBox").GetValue(lista);
+        }
+
+        /// <summary>A click on the layer's row of the popup list, at x: freeze (under 15), lock (15 to 30) or pick (past 45).</summary>
+        private static void ClicarCamada(object lista, string camada, int x)
+        {
+            ListBox linhas = Linhas(lista);
+            linhas.SelectedIndex = linhas.Items.Cast<vdLayer>().ToList().FindIndex(l => l.Name == camada);
+            lista.GetType().GetMethod("MainlistBox_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(lista, new object[] { linhas, new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0) });
+        }
+
+        [Fact]
+        public void CamadasNaBarra()
+        {
+            vdLine linha = VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(50, 0), "paredes", null);
+            linha.Layer = doc.Layers.FindName("paredes");
+            using (var janela = new Form())
+            {
+                var camadas = new vdLayersComboBox.vdLayersCombo();
+                janela.Controls.Add(camadas);
+                janela.Show();
+                camadas.ApplicationsMainForm = janela;
+                camadas.LayersDocument = doc;
+                var combo = Campo<ComboBox>(camadas, "MaincomboBox");
+                object lista = Campo<object>(camadas, "frm");
+                Assert.Same(doc.ActiveLayer, combo.Items[0]);
+                Assert.Equal(doc.Layers.Count, Linhas(lista).Items.Count);
+
+                ClicarCamada(lista, "cotas", 60);
+                Assert.Equal("cotas", doc.ActiveLayer.Name);
+                Assert.Same(doc.ActiveLayer, combo.Items[0]);
+
+                // With a figure gripped the combo shows its layer, and a pick moves it there.
+                doc.Selections.FindName("VDGRIPSET_" + doc.ActiveLayOut.Handle.ToStringValue()).AddItem(linha, false);
+                Assert.Equal("paredes", ((vdLayer)combo.Items[0]).Name);
+                ClicarCamada(lista, "textos", 60);
+                Assert.Equal("textos", linha.Layer.Name);
+                Assert.Equal("cotas", doc.ActiveLayer.Name);
+
+                doc.Selections.FindName("VDGRIPSET_" + doc.ActiveLayOut.Handle.ToStringValue()).RemoveAll();
+                ClicarCamada(lista, "paredes", 5);
+                ClicarCamada(lista, "paredes", 20);
+                Assert.True(doc.Layers.FindName("paredes").Frozen);
+                Assert.True(doc.Layers.FindName("paredes").Lock);
+                ClicarCamada(lista, "paredes", 60);
+                Assert.Equal("cotas", doc.ActiveLayer.Name);
+            }
+        }
+
         [Fact]
         public void EditarAtalhosDoUsuario()
         {

@@ -38,6 +38,8 @@ namespace Arquitetura3d
         private ToolStripLabel lbReferencia;
         private ToolStripComboBox cbReferencia;
         private ToolStrip tsArquitetura;
+        private vdLayersComboBox.vdLayersCombo cbCamadas;
+        private ToolStripControlHost tschCamadas;
         private ToolStripMenuItem tsmiArquitetura;
         private ToolStripMenuItem tsmiParede;
         private ToolStripMenuItem tsmiConverter3D;
@@ -97,6 +99,8 @@ namespace Arquitetura3d
             this.lbReferencia = new System.Windows.Forms.ToolStripLabel();
             this.cbReferencia = new System.Windows.Forms.ToolStripComboBox();
             this.tsArquitetura = new System.Windows.Forms.ToolStrip();
+            this.cbCamadas = new vdLayersComboBox.vdLayersCombo();
+            this.tschCamadas = new System.Windows.Forms.ToolStripControlHost(this.cbCamadas);
             this.tsmiArquitetura = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiParede = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiConverter3D = new System.Windows.Forms.ToolStripMenuItem();
@@ -133,6 +137,7 @@ namespace Arquitetura3d
             // tsArquitetura
             // 
             this.tsArquitetura.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tschCamadas,
             this.lbAlturaParede,
             this.txtAlturaParede,
             this.lbEspessuraParede,
@@ -157,6 +162,11 @@ namespace Arquitetura3d
             this.cbReferencia});
             this.tsArquitetura.Name = "tsArquitetura";
             this.tsArquitetura.TabIndex = 2;
+            // 
+            // tschCamadas
+            // 
+            this.tschCamadas.Name = "tschCamadas";
+            this.tschCamadas.Size = new System.Drawing.Size(160, 21);
             // 
             // lbAlturaParede
             // 

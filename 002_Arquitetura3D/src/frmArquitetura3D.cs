@@ -31,6 +31,8 @@ namespace Arquitetura3d
             VariaveisGlobais.DesenhoAtivo = new vdDocument();
             VariaveisGlobais.IniciarCad(VariaveisGlobais.DesenhoAtivo);
             cnvDesenho.Document = VariaveisGlobais.DesenhoAtivo;
+            cbCamadas.ApplicationsMainForm = this;
+            cbCamadas.LayersDocument = VariaveisGlobais.DesenhoAtivo;
         }
 
         /// <summary>

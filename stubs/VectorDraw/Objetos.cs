@@ -239,10 +239,30 @@ namespace VectorDraw.Professional.vdObjects
         public vdFigure this[int i] { get { return figuras[i]; } }
         public IEnumerator GetEnumerator() { return figuras.GetEnumerator(); }
 
-        public void RemoveAll() { figuras.Clear(); }
-        public void AddItem(vdFigure figura, bool verificar, AddItemCheck modo) { figuras.Add(figura); }
-        public void AddItem(vdFigure figura, bool verificar) { figuras.Add(figura); }
-        public void RemoveItem(vdFigure figura) { figuras.Remove(figura); }
+        public event AddItemEventHandler OnAddItem;
+        public event RemoveItemEventHandler OnRemoveItem;
+        public event RemoveAllItemsEventHandler OnRemoveAllItems;
+
+        public void RemoveAll()
+        {
+            figuras.Clear();
+            if (OnRemoveAllItems != null) OnRemoveAllItems(this);
+        }
+
+        public void AddItem(vdFigure figura, bool verificar, AddItemCheck modo) { AddItem(figura, verificar); }
+
+        public void AddItem(vdFigure figura, bool verificar)
+        {
+            bool cancelar = false;
+            if (OnAddItem != null) OnAddItem(this, figura, ref cancelar);
+            if (!cancelar) figuras.Add(figura);
+        }
+
+        public void RemoveItem(vdFigure figura)
+        {
+            figuras.Remove(figura);
+            if (OnRemoveItem != null) OnRemoveItem(this, figura);
+        }
 
         /// <summary>
         /// All figures, or those that touch the box of the given points (Window, WindowPolygon, View).
@@ -275,6 +295,10 @@ namespace VectorDraw.Professional.vdObjects
                 || (filtro.Blocks.Count > 0 && !(f is vdInsert && ((vdInsert)f).Block != null && filtro.Blocks.Contains(((vdInsert)f).Block.Name, StringComparer.OrdinalIgnoreCase))));
         }
     }
+
+    public delegate void AddItemEventHandler(object sender, object item, ref bool cancel);
+    public delegate void RemoveItemEventHandler(object sender, object item);
+    public delegate void RemoveAllItemsEventHandler(object sender);
 
     public class vdFilterObject
     {

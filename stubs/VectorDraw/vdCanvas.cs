@@ -95,7 +95,11 @@ namespace VectorDraw.Professional.Control
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            if (!esperando) return;
+            if (!esperando)
+            {
+                Agarrar(e);
+                return;
+            }
             cancelado = e.Button == MouseButtons.Right;
             clique = cancelado ? null : Mundo(e.Location);
             esperando = false;
@@ -140,14 +144,31 @@ namespace VectorDraw.Professional.Control
             documento.Selections.Remove(selecao);
             gPoint p = EsperarClique();
             if (p == null) return selecao;
+            vdFigure achada = Achar(p);
+            if (achada != null) selecao.AddItem(achada, false);
+            return selecao;
+        }
+
+        /// <summary>The last figure whose box, widened by 5 pixels, holds the point.</summary>
+        private vdFigure Achar(gPoint p)
+        {
             double tolerancia = 5 / escala;
-            vdFigure achada = documento.ActiveLayOut.Entities.LastOrDefault(f =>
+            return documento.ActiveLayOut.Entities.LastOrDefault(f =>
             {
                 Box b = f.BoundingBox;
                 return !b.IsEmpty && p.x >= b.Left - tolerancia && p.x <= b.Right + tolerancia && p.y >= b.Bottom - tolerancia && p.y <= b.Top + tolerancia;
             });
-            if (achada != null) selecao.AddItem(achada, false);
-            return selecao;
+        }
+
+        /// <summary>With no pick pending, a click adds the figure under it to the layout's grip set; a right click empties the set.</summary>
+        private void Agarrar(MouseEventArgs e)
+        {
+            if (documento == null) return;
+            string nome = "VDGRIPSET_" + documento.ActiveLayOut.Handle.ToStringValue();
+            vdSelection grips = documento.Selections.FindName(nome) ?? documento.Selections.Add(nome);
+            vdFigure achada = e.Button == MouseButtons.Right ? null : Achar(Mundo(e.Location));
+            if (achada == null) grips.RemoveAll();
+            else if (!grips.Cast<vdFigure>().Contains(achada)) grips.AddItem(achada, false);
         }
     }
 }
