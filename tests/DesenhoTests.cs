@@ -44,6 +44,56 @@ namespace Tests
         }
 
         [Fact]
+        public void TrocarFormatoDaFolha()
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pasta);
+            foreach (string bloco in new[] { "A3", "A1", "legenda" })
+                File.WriteAllText(Path.Combine(pasta, bloco + ".vdf"), "");
+            VariaveisGlobais.Wcaminho = pasta + "\\";
+            DadosProjeto.Projeto.LegendaFormato = "legenda";
+            vdInsert folha = VariaveisGlobais.InserirDesenho(pasta + "\\A3", doc, new gPoint(0, 0), false, false, false, 0, false, "formato", new vdColor(), 1, 1, 1);
+            vdInsert legenda = VariaveisGlobais.InserirDesenho(pasta + "\\legenda", doc, new gPoint(300, 0), false, false, false, 0, false, "zalrinex_legenda", new vdColor(), 1, 1, 1);
+            var falhas = new System.Collections.Generic.List<string>();
+            ComponentesTests.Passos(falhas, () =>
+            {
+                Form caixa = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Text == "Troca de Formato");
+                if (caixa == null) throw new ComponentesTests.AindaNao();
+                Assert.Equal("3", caixa.Controls.OfType<TextBox>().Single().Text);
+                caixa.Controls.OfType<TextBox>().Single().Text = "1";
+                caixa.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            VariaveisGlobais.TrocarFormato(folha, null);
+            Assert.Empty(falhas);
+            Assert.Equal("A1", doc.ActiveLayOut.Entities.OfType<vdInsert>().Single(i => !i.Deleted && i.Layer.Name == "formato").Block.Name);
+            Assert.Equal(300 + 841 - 420, legenda.InsertionPoint.x);
+            Assert.Equal(0, legenda.InsertionPoint.y);
+        }
+
+        [Fact]
+        public void TrocarNumerosDosItens()
+        {
+            vdInsert[] itens = Enumerable.Range(0, 3).Select(i => new vdInsert { Layer = doc.Layers.Add("gondolas") }).ToArray();
+            foreach (vdInsert item in itens)
+            {
+                doc.ActiveLayOut.Entities.AddItem(item);
+                foreach (string valor in new[] { "G1", item == itens[2] ? "7" : "5", "x" })
+                    item.XProperties.Add("zalrinex").PropValue = valor;
+            }
+            itens[1].XProperties.RemoveAll();
+            Assert.Equal(1, VariaveisGlobais.TrocarNumeros("gondolas", "5", "9", 1, 2));
+            Assert.Equal(new object[] { "9", "7" }, new[] { itens[0], itens[2] }.Select(i => i.XProperties[1].PropValue));
+        }
+
+        [Fact]
+        public void DireitosDosModulosPeloCliente()
+        {
+            Assert.True(VariaveisGlobais.TratarDireitosModulos("ARM", "1010-0001"));
+            Assert.Equal(new[] { true, true, true, false }, new[] { "PARC", "TUB", "GOND", "ARM" }.Select(m => VariaveisGlobais.TratarDireitosModulos(m, "1080-0000")));
+            Assert.False(VariaveisGlobais.TratarDireitosModulos("GOND", "1095-0000"));
+        }
+
+        [Fact]
         public void PrimitivasComDadosEstendidos()
         {
             VariaveisGlobais.Wusuario = "ana";
