@@ -94,6 +94,38 @@ namespace Tests
         }
 
         [Fact]
+        public void PainelComAbertura()
+        {
+            Assert.Null(VariaveisGlobais.BlocoFurado(doc, new gPoint(0, 0), new gPoint(0, 300), 250, 15, 50, 90, 120, 100));
+            vdInsert painel = doc.ActiveLayOut.Entities.OfType<vdInsert>().Single();
+            Assert.Equal("wbcbl_300_250_15_50_90_120_100", painel.Block.Name);
+            Assert.Equal(Math.PI / 2, painel.Rotation, 9);
+            Assert.Equal(16, painel.Block.Entities.Cast<vd3DFace>().Count());
+            Assert.Contains(painel.Block.Entities.Cast<vd3DFace>(), f => f.VertexList.Any(p => p.x == 150 && p.z == 210));
+        }
+
+        [Fact]
+        public void ApagarBlocosSobrepostosEO3D()
+        {
+            doc.Blocks.AddItem(new vdBlock { Name = "caixa" });
+            vdInsert[] blocos = new[] { 0, 0, 10 }.Select(x => new vdInsert { Block = doc.Blocks.FindName("caixa"), InsertionPoint = new gPoint(x, 0) }).ToArray();
+            foreach (vdInsert bloco in blocos)
+                doc.ActiveLayOut.Entities.AddItem(bloco);
+            var falhas = new System.Collections.Generic.List<string>();
+            string aviso = null;
+            ComponentesTests.Passos(falhas, () => aviso = TelasOrcamentoTests.Responder(DialogResult.OK));
+            VariaveisGlobais.LocalizarBlocosSobrepostos();
+            Assert.Empty(falhas);
+            Assert.Contains("Localizado[s] 1 blocos sobrepostos de um total de 3", aviso);
+            Assert.Equal(new[] { blocos[0], blocos[2] }, doc.ActiveLayOut.Entities.OfType<vdInsert>());
+
+            vdLine parede = VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(5, 0), "paredes", null);
+            VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(5, 0), "mobil_3d", null);
+            new VariaveisGlobais().Apagar3d();
+            Assert.Equal(new vdFigure[] { blocos[0], blocos[2], parede }, doc.ActiveLayOut.Entities.Where(f => !f.Deleted));
+        }
+
+        [Fact]
         public void PrimitivasComDadosEstendidos()
         {
             VariaveisGlobais.Wusuario = "ana";
