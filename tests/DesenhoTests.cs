@@ -126,6 +126,48 @@ namespace Tests
         }
 
         [Fact]
+        public void GradeParaOExcel()
+        {
+            var grade = new DataGridView { ColumnCount = 3, AllowUserToAddRows = false };
+            grade.Rows.Add("x", "P100", "Prateleira");
+            grade.Rows.Add("y", "P200", "Montante");
+            doc.FileName = Path.Combine(Path.GetTempPath(), "loja.vdf");
+            new VariaveisGlobais().GerarDataGridViewExcell(grade, "itens", 1);
+            var excel = Microsoft.Office.Interop.Excel.ApplicationClass.Abertas.Last();
+            var folha = (Microsoft.Office.Interop.Excel.Worksheet)excel.Workbooks.Single().ActiveSheet;
+            Assert.True(excel.Visible);
+            Assert.Equal(new object[] { null, "P100", "Prateleira", "Montante" }, new[] { folha.Cells[1, 1], folha.Cells[1, 2], folha.Cells[1, 3], folha.Cells[2, 3] });
+        }
+
+        [Fact]
+        public void CoresDosAcabamentos()
+        {
+            string acabamentos = "LAT¨PR¨3|TAMPO¨BR";
+            Assert.Equal(new[] { "PR", "BR", "PAD" }, new[] { "LAT", "TAMPO", "BASE" }.Select(g => VariaveisGlobais.RetornarCorAcabamento(acabamentos, g)));
+            Assert.Equal(new[] { "PR¨3", "PAD" }, new[] { "LAT", "TAMPO" }.Select(g => VariaveisGlobais.RetornarCorAcabamento(acabamentos, g, true)));
+        }
+
+        [Fact]
+        public void MateriaisETransparencia()
+        {
+            vdLine vidro = VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(5, 0), "vidro", null);
+            new VariaveisGlobais().SetActiveLayer("vidro", 5, "azulejo.jpg", 2, 4, false, 128, doc, vidro);
+            vdLayer camada = doc.Layers.FindName("vidro");
+            Assert.Equal("azulejo.jpg", camada.PenColor.MaterialImage.Name);
+            Assert.Equal("2 4 0", camada.PenColor.MaterialMatrix.Transform(new gPoint(1, 1)).ToString());
+            Assert.Same(camada.PenColor.MaterialMatrix, vidro.PenColor.MaterialMatrix);
+            Assert.Equal(new object[] { vdColor.ColorType.ByRGBA, (byte)128, doc.Palette[5].Blue }, new object[] { camada.PenColor.ColorFlag, camada.PenColor.AlphaBlending, camada.PenColor.Blue });
+
+            new VariaveisGlobais().SetMaterialFigure("azulejo.jpg", 2, 4, 200, doc, vidro, 3);
+            Assert.Equal("0.5 0.25 0", vidro.PenColor.MaterialMatrix.Transform(new gPoint(1, 1)).ToString());
+            Assert.Equal(new object[] { (short)3, (byte)200 }, new object[] { vidro.PenColor.ColorIndex, vidro.PenColor.AlphaBlending });
+            Assert.Same(camada.PenColor.MaterialImage, vidro.PenColor.MaterialImage);
+
+            new VariaveisGlobais().SetarMaterialCor("", 4, "", 1, 1, 100, doc);
+            Assert.Equal(100, doc.Palette[4].AlphaBlending);
+        }
+
+        [Fact]
         public void PrimitivasComDadosEstendidos()
         {
             VariaveisGlobais.Wusuario = "ana";

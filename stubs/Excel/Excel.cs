@@ -30,13 +30,18 @@ namespace Microsoft.Office.Interop.Excel
         public Workbook Add(object modelo)
         {
             var pasta = new Workbook();
-            Add(pasta);
+            base.Add(pasta);
             return pasta;
         }
     }
 
     public class ApplicationClass
     {
+        /// <summary>The Excel windows started, as the user sees them.</summary>
+        public static readonly List<ApplicationClass> Abertas = new List<ApplicationClass>();
+
+        public ApplicationClass() { Abertas.Add(this); }
+
         public bool Visible;
         public Workbooks Workbooks = new Workbooks();
     }

@@ -151,7 +151,26 @@ namespace VectorDraw.Professional.vdObjects
     public class vdPalette
     {
         public System.Drawing.Color Background;
-        public vdColor this[short i] { get { return new vdColor { ColorIndex = i }; } }
+        private readonly Dictionary<short, vdColor> cores = new Dictionary<short, vdColor>();
+
+        /// <summary>The document's colour of the index, with its RGB; kept, so changes to it stay.</summary>
+        public vdColor this[short i]
+        {
+            get
+            {
+                vdColor cor;
+                if (!cores.TryGetValue(i, out cor))
+                {
+                    cor = new vdColor { ColorIndex = i };
+                    System.Drawing.Color rgb = cor.AsSystemColor();
+                    cor.Red = rgb.R;
+                    cor.Green = rgb.G;
+                    cor.Blue = rgb.B;
+                    cores[i] = cor;
+                }
+                return cor;
+            }
+        }
     }
 
     /// <summary>Named items of a document: layers, selections, images, blocks, layouts.</summary>
