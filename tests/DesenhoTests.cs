@@ -168,6 +168,23 @@ namespace Tests
         }
 
         [Fact]
+        public void ItemNaEdicaoDoModulo()
+        {
+            var modulo = new vdInsert();
+            doc.ActiveLayOut.Entities.AddItem(modulo);
+            foreach (string valor in new[] { "a", "b", "c", "d", "e", "f" })
+                modulo.XProperties.Add("zalrinex").PropValue = valor;
+            var dados = new PropertyGridEx.PropertyGridEx { Tag = "modulo|" + modulo.Handle.ToStringValue() };
+            VariaveisGlobais.InserirItemLista("Cor", "BR", "Acabamento", new[] { "BR", "PR" }, dados, false, "cor");
+            PropertyGridEx.CustomProperty item = dados.Item.Single();
+            Assert.Equal(new object[] { true, "BR", "cor" }, new object[] { item.IsReadOnly, item.DisplayMember, item.Tag });
+            Assert.Equal(new[] { "BR", "PR" }, item.Datasource);
+
+            new VariaveisGlobais().IncluirItemEdicao(dados, "novo");
+            Assert.Equal(new[] { "a", "b", "novo", "c", "d", "e", "f" }, modulo.XProperties.Select(p => p.PropValue));
+        }
+
+        [Fact]
         public void PrimitivasComDadosEstendidos()
         {
             VariaveisGlobais.Wusuario = "ana";
