@@ -185,6 +185,28 @@ namespace Tests
         }
 
         [Fact]
+        public void TrocarAcabamentosDosModulos()
+        {
+            var modulo = new vdInsert { Layer = doc.Layers.Add("gondolas") };
+            doc.ActiveLayOut.Entities.AddItem(modulo);
+            for (int i = 0; i < 11; i++)
+                modulo.XProperties.Add("zalrinex").PropValue = i == 7 ? "LAT¨BR¨1|TAMPO¨AM¨2" : "-";
+            var grade = new DataGridView { ColumnCount = 4, AllowUserToAddRows = false };
+            grade.Rows.Add("Lateral", "", "PR", false);
+            grade.Rows.Add("Tampo", "", "BR", true);
+            grade.Rows[0].Cells[0].Tag = "LAT";
+            grade.Rows[0].Tag = "3";
+            grade.Rows[1].Cells[0].Tag = "TAMPO";
+
+            // With a row ticked to keep, only the other finishes change in each module.
+            VariaveisGlobais.TrocarAcabamentos(grade, true, "gondolas");
+            Assert.Equal("LAT¨PR¨3|TAMPO¨AM¨2", modulo.XProperties[7].PropValue);
+            grade.Rows[1].Cells[3].Value = false;
+            VariaveisGlobais.TrocarAcabamentos(grade, true, "gondolas");
+            Assert.Equal("LAT¨PR¨3|TAMPO¨BR¨", modulo.XProperties[7].PropValue);
+        }
+
+        [Fact]
         public void PrimitivasComDadosEstendidos()
         {
             VariaveisGlobais.Wusuario = "ana";
