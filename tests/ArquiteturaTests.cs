@@ -54,6 +54,17 @@ namespace Tests
         }
 
         [Fact]
+        public void PontoDeInsercaoEDirecoes()
+        {
+            foreach (var p in new[] { new gPoint(10, 10), new gPoint(10, 20), new gPoint(0, 0), new gPoint(0, 10), new gPoint(-5, 0), null })
+                cliques.Pontos.Enqueue(p);
+            Assert.Equal("10 10 0|" + (Math.PI / 2) + "|0", VariaveisGlobais.BuscarInsercao(doc, 5, false));
+            Assert.Equal("0 0 0|" + (Math.PI / 2) + "|" + Math.PI, VariaveisGlobais.BuscarInsercao(doc, 5, true));
+            Assert.Equal("0 0 0", VariaveisGlobais.PontoInsercao.ToString());
+            Assert.Equal("N", VariaveisGlobais.BuscarInsercao(doc, 5, true));
+        }
+
+        [Fact]
         public void LinhaDeParedeGuardaAsMedidas()
         {
             vdLine linha = Parede(0, "JANELA", "Basculante");
