@@ -185,6 +185,39 @@ namespace Tests
         }
 
         [Fact]
+        public void AcabamentosDoEquipamento()
+        {
+            var tabela = new DataTable("acabamentos");
+            foreach (string coluna in new[] { "nome_eqpto", "gen_rel_grp_acab_cor.nome_grupo", "gen_rel_grp_acab_cor.idordem", "sigla_grupo", "cor_cad", "nome_cor", "cor_padrao", "sigla" })
+                tabela.Columns.Add(coluna);
+            tabela.Rows.Add("BALCAO", "Lateral", "1", "LAT", "3", "Preto", "Branco", "PR");
+            tabela.Rows.Add("BALCAO", "Lateral", "1", "LAT", "7", "Branco", "Branco", "BR");
+            tabela.Rows.Add("BALCAO", "Tampo", "2", "TAMPO", "5", "Azul", "", "AZ");
+            tabela.Rows.Add("MESA", "Pes", "1", "PES", "1", "Cromo", "", "CR");
+            var grade = new DataGridView { AllowUserToAddRows = false };
+            grade.Columns.Add("grupo", "Grupo");
+            grade.Columns.Add(new DataGridViewComboBoxColumn());
+            grade.Columns.Add("sigla", "Sigla");
+            grade.Columns.Add(new DataGridViewCheckBoxColumn());
+
+            VariaveisGlobais.SetarAcabamentos("BALCAO", grade, tabela.DefaultView);
+            Assert.Equal(new object[] { "Lateral", "Branco", "BR", "Tampo", "Azul", "AZ" }, grade.Rows.Cast<DataGridViewRow>().SelectMany(r => new[] { r.Cells[0].Value, r.Cells[1].Value, r.Cells[2].Value }));
+            Assert.Equal(new[] { "Branco", "Preto" }, ((DataGridViewComboBoxCell)grade.Rows[0].Cells[1]).Items.Cast<string>());
+            Assert.Equal("LAT¨BR|TAMPO¨AZ", VariaveisGlobais.RetornaAcabamentos(grade));
+
+            var nomes = new DataTable();
+            nomes.Columns.Add("sigla");
+            nomes.Columns.Add("gen_acab.nome");
+            nomes.Rows.Add("BR", "Branco neve");
+            var modulo = new vdInsert();
+            foreach (string valor in new[] { "LAT¨BR|TAMPO¨AZ", "v", "t", "u" })
+                modulo.XProperties.Add("zalrinex").PropValue = valor;
+            var copia = new vdInsert();
+            VariaveisGlobais.IncluirAtributosAcabamentos(modulo, copia, nomes.DefaultView);
+            Assert.Equal(new[] { "LAT=Branco neve", "TAMPO=" }, copia.Attributes.Select(a => a.TagString + "=" + a.ValueString));
+        }
+
+        [Fact]
         public void TrocarAcabamentosDosModulos()
         {
             var modulo = new vdInsert { Layer = doc.Layers.Add("gondolas") };
