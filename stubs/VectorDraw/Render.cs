@@ -161,17 +161,18 @@ namespace VectorDraw.Render
             View2PixelMatrix.TranslateMatrix(20, 20, 0);
             PixelSize = 1 / escala;
             PathFileName = arquivo;
+            var estilo = new grTextStyle();
             InitializeStream(null);
-            Percorrer(figuras);
+            Percorrer(figuras, estilo);
             var memoria = new MemoryStream();
             InitializeStream(memoria);
-            Percorrer(figuras);
+            Percorrer(figuras, estilo);
             return StreamToFile(memoria, PathFileName);
         }
 
-        private void Percorrer(List<vdFigure> figuras)
+        /// <summary>One pass over the figures; both passes take the same text style, the key of the glyphs the scan gathers.</summary>
+        private void Percorrer(List<vdFigure> figuras, grTextStyle estilo)
         {
-            var estilo = new grTextStyle();
             StartDraw(true);
             StartPage();
             Clear(Color.White, false);
