@@ -24,7 +24,7 @@ namespace Tests
         private readonly List<string> falhas = new List<string>();
 
         /// <summary>The user's clicks, in order; null cancels.</summary>
-        private class Cliques : IActionUtility
+        internal class Cliques : IActionUtility
         {
             public readonly Queue<gPoint> Pontos = new Queue<gPoint>();
             public vdSelection Escolha;

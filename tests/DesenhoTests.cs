@@ -91,6 +91,8 @@ namespace Tests
             Assert.True(VariaveisGlobais.TratarDireitosModulos("ARM", "1010-0001"));
             Assert.Equal(new[] { true, true, true, false }, new[] { "PARC", "TUB", "GOND", "ARM" }.Select(m => VariaveisGlobais.TratarDireitosModulos(m, "1080-0000")));
             Assert.False(VariaveisGlobais.TratarDireitosModulos("GOND", "1095-0000"));
+            VariaveisGlobais.permissoes = "|GOND|TUB|";
+            Assert.Equal(new[] { true, false, true }, new[] { "TUB", "TU", "GOND" }.Select(VariaveisGlobais.VerificarPermissao));
         }
 
         [Fact]
@@ -215,6 +217,15 @@ namespace Tests
             var copia = new vdInsert();
             VariaveisGlobais.IncluirAtributosAcabamentos(modulo, copia, nomes.DefaultView);
             Assert.Equal(new[] { "LAT=Branco neve", "TAMPO=" }, copia.Attributes.Select(a => a.TagString + "=" + a.ValueString));
+
+            modulo.Layer = doc.Layers.Add("mobil");
+            doc.ActiveLayOut.Entities.AddItem(modulo);
+            modulo.XProperties[0].PropValue = "LAT¨PR";
+            var escolha = doc.Selections.Add("clique");
+            escolha.AddItem(modulo, false);
+            doc.ActionUtility = new ArquiteturaTests.Cliques { Escolha = escolha };
+            VariaveisGlobais.BuscarAcabamentos("mobil", grade, tabela.DefaultView);
+            Assert.Equal(new object[] { "Preto", "PR", "Azul", "AZ" }, grade.Rows.Cast<DataGridViewRow>().SelectMany(r => new[] { r.Cells[1].Value, r.Cells[2].Value }));
         }
 
         [Fact]
