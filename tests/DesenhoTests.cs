@@ -325,6 +325,39 @@ namespace Tests
             Assert.Single(ds.Tables["orcdet"].Rows);
         }
 
+        /// <summary>
+        /// The budget-detail stand-in, installed as the README says, is started from its folder with
+        /// the ciphered argument.
+        /// </summary>
+        [Fact]
+        public void AbrirProgramaDeDetalhesDoOrcamento()
+        {
+            const string instalado = "/WorkBench/ZALRINEXOrcamentoDetalhe\\";
+            Environment.SetEnvironmentVariable("PATH", instalado + ":" + Environment.GetEnvironmentVariable("PATH"));
+            VariaveisGlobais.CaminhoOrcamento = Bancos.Pasta();
+            VariaveisGlobais.NumeroOrcamento = "orcamento";
+            BusPermissoes.UsuarioLogin = "ana";
+            BusPermissoes.UsuarioSenha = "s";
+            BusPermissoes.Perfil = "ADM";
+            BusPermissoes.Linguagem = "pt";
+            BusPermissoes.DiretorioAplicacao = ".\\";
+            string argumento = new FuncoesUteis.Funcoes().Cifra("0|ana|s|ADM|pt|frmOrcamentosDetalhes|.\\|orcamento|1");
+            new VariaveisGlobais().IniciarTelaOrcamentos(true);
+            string processo = null;
+            for (int i = 0; i < 100 && processo == null; i++, System.Threading.Thread.Sleep(100))
+                processo = Directory.GetDirectories("/proc").FirstOrDefault(d => Lido(d + "/cmdline").Contains("ZALRINEXOrcamentoDetalhe.exe"));
+            Assert.NotNull(processo);
+            string[] linha = Lido(processo + "/cmdline").Split('\0');
+            System.Threading.Thread.Sleep(1000);
+            System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(processo))).Kill();
+            Assert.Equal(argumento, linha[Array.IndexOf(linha, "ZALRINEXOrcamentoDetalhe.exe") + 1]);
+        }
+
+        private static string Lido(string arquivo)
+        {
+            try { return File.ReadAllText(arquivo); } catch (Exception) { return ""; }
+        }
+
         [Fact]
         public void JanelaPrincipalMostraODesenho()
         {

@@ -15,6 +15,7 @@ namespace Arquitetura3d
         private ToolStripMenuItem tsmiProdutoEspecial;
         private ToolStripMenuItem tsmiCodigosTrocados;
         private ToolStripMenuItem tsmiMaterialExtra;
+        private ToolStripMenuItem tsmiDetalhesOrcamento;
         private ToolStripLabel lbAlturaParede;
         private ToolStripTextBox txtAlturaParede;
         private ToolStripLabel lbEspessuraParede;
@@ -76,6 +77,7 @@ namespace Arquitetura3d
             this.tsmiProdutoEspecial = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiCodigosTrocados = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiMaterialExtra = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiDetalhesOrcamento = new System.Windows.Forms.ToolStripMenuItem();
             this.lbAlturaParede = new System.Windows.Forms.ToolStripLabel();
             this.txtAlturaParede = new System.Windows.Forms.ToolStripTextBox();
             this.lbEspessuraParede = new System.Windows.Forms.ToolStripLabel();
@@ -378,7 +380,8 @@ namespace Arquitetura3d
             this.tsmiResumoCortes,
             this.tsmiProdutoEspecial,
             this.tsmiCodigosTrocados,
-            this.tsmiMaterialExtra});
+            this.tsmiMaterialExtra,
+            this.tsmiDetalhesOrcamento});
             this.tsmiOrcamento.Name = "tsmiOrcamento";
             this.tsmiOrcamento.Text = "&Orçamento";
             // 
@@ -422,6 +425,13 @@ namespace Arquitetura3d
             this.tsmiMaterialExtra.Name = "tsmiMaterialExtra";
             this.tsmiMaterialExtra.Text = "Material extra";
             this.tsmiMaterialExtra.Click += new System.EventHandler(this.tsmiMaterialExtra_Click);
+            // 
+            // tsmiDetalhesOrcamento
+            // 
+            this.tsmiDetalhesOrcamento.Enabled = false;
+            this.tsmiDetalhesOrcamento.Name = "tsmiDetalhesOrcamento";
+            this.tsmiDetalhesOrcamento.Text = "Detalhes do orçamento";
+            this.tsmiDetalhesOrcamento.Click += new System.EventHandler(this.tsmiDetalhesOrcamento_Click);
             // 
             // frmArquitetura3D
             // 

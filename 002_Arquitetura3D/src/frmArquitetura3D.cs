@@ -98,6 +98,15 @@ namespace Arquitetura3d
         {
             new frmMaterialExtra().ShowPesquisa(this, "ixtelix.mdb");
         }
+
+        /// <summary>
+        /// Abre o programa de detalhes do orcamento, atualizando-o quando ha figuras selecionadas.
+        /// </summary>
+        private void tsmiDetalhesOrcamento_Click(object sender, EventArgs e)
+        {
+            vdSelection grips = VariaveisGlobais.DesenhoAtivo.Selections.FindName("VDGRIPSET_" + VariaveisGlobais.DesenhoAtivo.ActiveLayOut.Handle.ToStringValue());
+            new VariaveisGlobais().IniciarTelaOrcamentos(grips != null && grips.Count > 0);
+        }
     
         /// <summary>
         /// As referencias do catalogo arq_janela_porta para o tipo escolhido, mais "Vao".
