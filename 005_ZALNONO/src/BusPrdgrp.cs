@@ -357,8 +357,6 @@ namespace ZALNONO
         {
             if (this.Grupo <= 0) throw new Exception("Informe a chave do registro a ser excluido.");
             bd = new AcessoDados(caminho, senha);
-            // Every row whose Grupo matches is deleted, whatever its Subgrupo. Calling this on a
-            // group therefore also removes any subgroup rows that share its Grupo.
             string sql = "delete * from prdgrp where Grupo=" + this.Grupo + " and Subgrupo='" + EscapaTexto(this.Subgrupo) + "'";
 
             try

@@ -246,8 +246,6 @@ namespace ZALNONO.Configuracoes
 		string sResult = sPadrao;
 			bd = new AcessoDados(caminho,senha);	
 
-			// Here the key is compared as a quoted text literal, unlike ChaveNumerica's numeric
-			// literal.
 			string query = "select * from tblOpcao where opcaochave='" + Escapar(sChave) +
 							"'";
 			

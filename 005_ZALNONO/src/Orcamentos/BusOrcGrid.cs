@@ -469,7 +469,6 @@ namespace ZALNONO.Orcamentos
 
         public void Excluir(string grupo, string subgrupo, int item, string corte, string codigo, string cor)
         {
-
             // n_grupo is stored with two digits, as the copies write it.
             if (grupo.Length < 2)
                 grupo = "0" + grupo;
