@@ -46,28 +46,40 @@ namespace Tests
         [Fact]
         public void TrocarFormatoDaFolha()
         {
-            string pasta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(pasta);
+            // The drawings folder and the legend block as the start sets them from App.config.
+            string raiz = Path.GetDirectoryName(Bancos.Pasta().TrimEnd('\\'));
+            Directory.CreateDirectory(Path.Combine(raiz, "desenhos"));
             foreach (string bloco in new[] { "A3", "A1", "legenda" })
-                File.WriteAllText(Path.Combine(pasta, bloco + ".vdf"), "");
-            VariaveisGlobais.Wcaminho = pasta + "\\";
-            DadosProjeto.Projeto.LegendaFormato = "legenda";
-            vdInsert folha = VariaveisGlobais.InserirDesenho(pasta + "\\A3", doc, new gPoint(0, 0), false, false, false, 0, false, "formato", new vdColor(), 1, 1, 1);
-            vdInsert legenda = VariaveisGlobais.InserirDesenho(pasta + "\\legenda", doc, new gPoint(300, 0), false, false, false, 0, false, "zalrinex_legenda", new vdColor(), 1, 1, 1);
-            var falhas = new System.Collections.Generic.List<string>();
-            ComponentesTests.Passos(falhas, () =>
+                File.WriteAllText(Path.Combine(raiz, "desenhos", bloco + ".vdf"), "");
+            string anterior = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = raiz;
+            try
             {
-                Form caixa = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Text == "Troca de Formato");
-                if (caixa == null) throw new ComponentesTests.AindaNao();
-                Assert.Equal("3", caixa.Controls.OfType<TextBox>().Single().Text);
-                caixa.Controls.OfType<TextBox>().Single().Text = "1";
-                caixa.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-            });
-            VariaveisGlobais.TrocarFormato(folha, null);
-            Assert.Empty(falhas);
-            Assert.Equal("A1", doc.ActiveLayOut.Entities.OfType<vdInsert>().Single(i => !i.Deleted && i.Layer.Name == "formato").Block.Name);
-            Assert.Equal(300 + 841 - 420, legenda.InsertionPoint.x);
-            Assert.Equal(0, legenda.InsertionPoint.y);
+                using (new Arquitetura3d.frmArquitetura3D())
+                {
+                    vdDocument desenho = VariaveisGlobais.DesenhoAtivo;
+                    vdInsert folha = VariaveisGlobais.InserirDesenho(VariaveisGlobais.Wcaminho + "A3", desenho, new gPoint(0, 0), false, false, false, 0, false, "formato", new vdColor(), 1, 1, 1);
+                    vdInsert legenda = VariaveisGlobais.InserirDesenho(VariaveisGlobais.Wcaminho + "legenda", desenho, new gPoint(300, 0), false, false, false, 0, false, "zalrinex_legenda", new vdColor(), 1, 1, 1);
+                    var falhas = new System.Collections.Generic.List<string>();
+                    ComponentesTests.Passos(falhas, () =>
+                    {
+                        Form caixa = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Text == "Troca de Formato");
+                        if (caixa == null) throw new ComponentesTests.AindaNao();
+                        Assert.Equal("3", caixa.Controls.OfType<TextBox>().Single().Text);
+                        caixa.Controls.OfType<TextBox>().Single().Text = "1";
+                        caixa.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    });
+                    VariaveisGlobais.TrocarFormato(folha, null);
+                    Assert.Empty(falhas);
+                    Assert.Equal("A1", desenho.ActiveLayOut.Entities.OfType<vdInsert>().Single(i => !i.Deleted && i.Layer.Name == "formato").Block.Name);
+                    Assert.Equal(300 + 841 - 420, legenda.InsertionPoint.x);
+                    Assert.Equal(0, legenda.InsertionPoint.y);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = anterior;
+            }
         }
 
         [Fact]
@@ -366,10 +378,15 @@ namespace Tests
             Environment.CurrentDirectory = Path.GetDirectoryName(dados.TrimEnd('\\'));
             try
             {
-                using (var janela = new Arquitetura3d.frmArquitetura3D { Size = new Size(400, 300) })
+                using (var janela = new Arquitetura3d.frmArquitetura3D())
                 {
                     janela.Show();
-                    Assert.Equal("desenhos\\", VariaveisGlobais.Wcaminho);
+                    // At the default size every measure is on the strip, and the layers combo stays in its slot.
+                    var barra = (ToolStrip)janela.Controls.Cast<Control>().Single(c => c.Name == "tsArquitetura");
+                    Assert.All(barra.Items.Cast<ToolStripItem>(), i => Assert.Equal(ToolStripItemPlacement.Main, i.Placement));
+                    Assert.True(barra.Items[0].Width >= 240);
+                    Assert.True(((ToolStripControlHost)barra.Items[0]).Control.Width <= barra.Items[1].Bounds.Left - barra.Items[0].Bounds.Left);
+                    Assert.Equal(".\\desenhos\\", VariaveisGlobais.Wcaminho);
                     Assert.Contains("ixtelix.mdb", VariaveisGlobais.WbancoMobilias);
                     Control tela = janela.Controls.Cast<Control>().Single(c => c is VectorDraw.Professional.Control.vdCanvas);
                     Assert.Equal(0, Pintados(tela));

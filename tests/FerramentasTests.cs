@@ -34,7 +34,6 @@ namespace Tests
             foreach (string camada in new[] { "paredes", "cotas", "textos" })
                 doc.Layers.Add(camada);
             VariaveisGlobais.Wcaminho = dados;
-            VariaveisGlobais.Wusuario = "ana";
             VariaveisGlobais.WbancoExpositor = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dados + "ixtelix.mdb;";
         }
 
@@ -217,16 +216,36 @@ namespace Tests
         [Fact]
         public void EditarAtalhosDoUsuario()
         {
-            string arquivo = dados + "Atalhosana.zalrinex";
-            var atalhos = new FrmAtalhos();
-            atalhos.ReceberLista(new ArrayList { "Linha, L, LI", "Circulo,C" });
-            atalhos.Show();
-            var grade = Campo<PropertyGridEx.PropertyGridEx>(atalhos, "pgAtalhos");
-            Alterar(grade, "Linha", "", "L");
-            Alterar(grade, "Circulo", "CI", "C");
-            Campo<Button>(atalhos, "btAceitar").PerformClick();
+            // From the main window's menu, in the drawings folder as App.config gives it.
+            string raiz = Path.GetDirectoryName(dados.TrimEnd('\\'));
+            Directory.CreateDirectory(Path.Combine(raiz, "desenhos"));
+            string arquivo = Path.Combine(raiz, "desenhos", "Atalhos" + VariaveisGlobais.Wusuario + ".zalrinex");
+            File.WriteAllLines(arquivo, new[] { "Linha, L, LI", "Circulo,C" });
+            string anterior = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = raiz;
+            try
+            {
+                using (var janela = new Arquitetura3d.frmArquitetura3D())
+                {
+                    Passos(falhas, () =>
+                    {
+                        FrmAtalhos atalhos = Application.OpenForms.OfType<FrmAtalhos>().SingleOrDefault();
+                        if (atalhos == null) throw new AindaNao();
+                        var grade = Campo<PropertyGridEx.PropertyGridEx>(atalhos, "pgAtalhos");
+                        Alterar(grade, "Linha", "", "L");
+                        Alterar(grade, "Circulo", "CI", "C");
+                        Campo<Button>(atalhos, "btAceitar").PerformClick();
+                        atalhos.Close();
+                    });
+                    Campo<ToolStripMenuItem>(janela, "tsmiAtalhos").PerformClick();
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = anterior;
+            }
+            Assert.Empty(falhas);
             Assert.Equal(new[] { "Linha,LI", "Circulo,C,CI" }, File.ReadAllLines(arquivo));
-            atalhos.Close();
         }
 
         /// <summary>The value the user picks or types in the shortcut's row of the grid.</summary>

@@ -25,7 +25,7 @@ namespace Tests
                 BusPermissoes.BancosSenhas = null;
                 using (var form = new frmArquitetura3D())
                 {
-                    Assert.Equal("dados\\", BusPermissoes.DiretorioDados);
+                    Assert.Equal(".\\dados\\", BusPermissoes.DiretorioDados);
                     Assert.Equal(".\\", BusPermissoes.DiretorioAplicacao);
                     BusPermissoes.RetornaSenhaBanco("comum.mdb");
                     Assert.Contains(BusPermissoes.BancosSenhas, b => b.StartsWith("comum.mdb|"));

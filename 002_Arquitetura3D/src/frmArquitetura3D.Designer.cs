@@ -162,13 +162,16 @@ namespace Arquitetura3d
             this.cbTipo,
             this.lbReferencia,
             this.cbReferencia});
+            this.tsArquitetura.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.tsArquitetura.Name = "tsArquitetura";
             this.tsArquitetura.TabIndex = 2;
             // 
             // tschCamadas
             // 
             this.tschCamadas.Name = "tschCamadas";
-            this.tschCamadas.Size = new System.Drawing.Size(160, 21);
+            this.tschCamadas.Size = new System.Drawing.Size(240, 21);
+            this.cbCamadas.MaximumSize = new System.Drawing.Size(240, 21);
+            this.cbCamadas.MinimumSize = new System.Drawing.Size(240, 21);
             // 
             // lbAlturaParede
             // 

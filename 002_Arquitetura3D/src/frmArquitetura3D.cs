@@ -36,7 +36,7 @@ namespace Arquitetura3d
         }
 
         /// <summary>
-        /// Le as pastas do App.config e carrega a lista de bancos e senhas de comum.mdb.
+        /// Le as pastas e a legenda do formato do App.config e carrega a lista de bancos e senhas de comum.mdb.
         /// </summary>
         private void IniciarConfiguracoes()
         {
@@ -45,6 +45,7 @@ namespace Arquitetura3d
             VariaveisGlobais.Wcaminho = ConfigurationManager.AppSettings["Wcaminho"];
             VariaveisGlobais.CaminhoOrcamento = ConfigurationManager.AppSettings["CaminhoOrcamento"];
             VariaveisGlobais.DwgPadrao = ConfigurationManager.AppSettings["DwgPadrao"];
+            DadosProjeto.Projeto.LegendaFormato = ConfigurationManager.AppSettings["LegendaFormato"];
             VariaveisGlobais.WbancoEscritorio = ConfigurationManager.AppSettings["WbancoEscritorio"];
             VariaveisGlobais.WbancoExpositor = ConfigurationManager.AppSettings["WbancoExpositor"];
             VariaveisGlobais.WbancoMobilias = ConfigurationManager.AppSettings["WbancoMobilias"];

@@ -123,6 +123,10 @@ namespace VectorDraw.Professional.Control
         {
             Ajustar();
             Focus();
+            // A menu that started the command may still hold the mouse: taking it and letting it go
+            // gives the user's next click to the canvas.
+            Capture = true;
+            Capture = false;
             esperando = true;
             cancelado = false;
             while (esperando && !IsDisposed)
