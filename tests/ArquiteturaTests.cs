@@ -62,6 +62,13 @@ namespace Tests
             Assert.Equal("0 0 0|" + (Math.PI / 2) + "|" + Math.PI, VariaveisGlobais.BuscarInsercao(doc, 5, true));
             Assert.Equal("0 0 0", VariaveisGlobais.PontoInsercao.ToString());
             Assert.Equal("N", VariaveisGlobais.BuscarInsercao(doc, 5, true));
+            // A front picked opposite the length gives -90°, whichever way the length points.
+            foreach (var direcao in new[] { new gPoint(10, 0), new gPoint(0, 10), new gPoint(-10, 0), new gPoint(0, -10) })
+            {
+                foreach (var p in new[] { new gPoint(0, 0), direcao, new gPoint(-direcao.x, -direcao.y) })
+                    cliques.Pontos.Enqueue(p);
+                Assert.EndsWith("|" + (-Math.PI / 2), VariaveisGlobais.BuscarInsercao(doc, 5, true));
+            }
         }
 
         [Fact]
@@ -100,6 +107,19 @@ namespace Tests
         }
 
         [Fact]
+        public void JanelaJuntoAUmCantoInsereUmModelo()
+        {
+            // Both lines of the window wall carry the window; a slanted side wall meets them at the corner.
+            vdLine externa = Parede(0, "JANELA", "Basculante"), interna = Parede(0.15, "JANELA", "Basculante");
+            arq.InserirLinha(doc, new gPoint(0, 0), new gPoint(-5, 10), "ZALRINEX_PAREDES", "2.8", "0.15", "10", "", "", "", "", "", " ", 5, "");
+            DataView janelas = arq.Retorna_Registro_arq_janela().Tables[0].DefaultView;
+            DataView portas = arq.Retorna_Registro_arq_porta().Tables[0].DefaultView;
+            arq.Converter3dArquitetura(externa, janelas, portas);
+            arq.Converter3dArquitetura(interna, janelas, portas);
+            Assert.Single(doc.ActiveLayOut.Entities.OfType<vdInsert>());
+        }
+
+        [Fact]
         public void TetoEPisoPorQuatroPontos()
         {
             foreach (var p in new[] { new gPoint(0, 0), new gPoint(4, 0), new gPoint(4, 3), new gPoint(0, 3) })
@@ -124,6 +144,7 @@ namespace Tests
             Parede(0.15, "", " ");
             arq.Converter3dArquitetura(parede, arq.Retorna_Registro_arq_janela().Tables[0].DefaultView, arq.Retorna_Registro_arq_porta().Tables[0].DefaultView);
             vdInsert modelo = doc.ActiveLayOut.Entities.OfType<vdInsert>().Single();
+            double escalaX = modelo.Xscale;
             using (var janela = new Form())
             {
                 Passos(falhas,
@@ -135,6 +156,10 @@ namespace Tests
             }
             Assert.Empty(falhas);
             Assert.Equal(1.5, modelo.InsertionPoint.x, 6);
+            // Mirrored across the wall's axis: turned over, facing the same way.
+            Assert.Equal(-escalaX, modelo.Xscale);
+            Assert.Equal(0, Math.Sin(modelo.Rotation), 6);
+            Assert.Equal(1, Math.Cos(modelo.Rotation), 6);
             Assert.Equal(0, parede.StartPoint.x);
         }
 

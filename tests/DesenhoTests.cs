@@ -283,6 +283,17 @@ namespace Tests
             var sel = VariaveisGlobais.BuscarObjetosPonto(new gPoint(10, 0), doc, "paredes", "vdLine", 1.0);
             Assert.Same(linha, sel.Cast<vdFigure>().Single());
             Assert.Empty(VariaveisGlobais.BuscarObjetosPonto(new gPoint(50, 50), doc, "paredes", "vdLine", 1.0).Cast<vdFigure>());
+            // The figure itself must touch the window, not only its box.
+            vdLine diagonal = VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(100, 100), "diagonais", null);
+            Assert.Empty(VariaveisGlobais.BuscarObjetosPonto(new gPoint(90, 10), doc, "diagonais", "vdLine", 3.0).Cast<vdFigure>());
+            Assert.Same(diagonal, VariaveisGlobais.BuscarObjetosPonto(new gPoint(50, 52), doc, "diagonais", "vdLine", 3.0).Cast<vdFigure>().Single());
+            vdCircle circulo = VariaveisGlobais.InserirCirculo(doc, new gPoint(200, 200), 30, "circulos", null);
+            Assert.Empty(VariaveisGlobais.BuscarObjetosPonto(new gPoint(228, 228), doc, "circulos", "vdCircle", 3.0).Cast<vdFigure>());
+            Assert.Empty(VariaveisGlobais.BuscarObjetosPonto(new gPoint(200, 200), doc, "circulos", "vdCircle", 3.0).Cast<vdFigure>());
+            Assert.Same(circulo, VariaveisGlobais.BuscarObjetosPonto(new gPoint(222, 222), doc, "circulos", "vdCircle", 3.0).Cast<vdFigure>().Single());
+            vd3DFace quadro = VariaveisGlobais.Gerar3Dface(doc, new gPoints { new gPoint(300, 0), new gPoint(310, 0), new gPoint(310, 10), new gPoint(300, 10) }, "quadros", 80, null);
+            Assert.Empty(VariaveisGlobais.BuscarObjetosPonto(new gPoint(305, 5), doc, "quadros", "vd3DFace", 1.0).Cast<vdFigure>());
+            Assert.Same(quadro, VariaveisGlobais.BuscarObjetosPonto(new gPoint(300, 5), doc, "quadros", "vd3DFace", 1.0).Cast<vdFigure>().Single());
         }
 
         [Fact]

@@ -226,6 +226,7 @@ namespace Tests
                     grade = Campo<C1.Win.C1TrueDBGrid.C1TrueDBGrid>(Aberto<frmCodigosTrocados>(), "dbgDados");
                     if (grade.Rows.Count < 3) throw new AindaNao();
                     Assert.False(grade.Splits[0].DisplayColumns["cancelar1"].Visible);
+                    Assert.True(grade.Splits[0].DisplayColumns["descricao"].Width > TextRenderer.MeasureText("P100 -> P900", grade.Font).Width);
                     Digitar(Campo<TextBox>(tela, "txtPesquisa"), "P200");
                     Assert.Single(grade.Rows.Cast<DataGridViewRow>());
                     Digitar(Campo<TextBox>(tela, "txtPesquisa"), "");

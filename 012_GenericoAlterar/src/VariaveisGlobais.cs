@@ -1430,7 +1430,7 @@ namespace GenericoAlterar
             {
                 anguloDireita = -1.5707963267948966;
             }
-            else if (pontoInicial.GetAngle(PontoFrente) == (3.1415926535897931 + pontoInicial.GetAngle(PontodireitaAgora)))
+            else if (pontoInicial.GetAngle(PontoFrente) == ((3.1415926535897931 + pontoInicial.GetAngle(PontodireitaAgora)) % 6.2831853071795862))
             {
                 anguloDireita = -1.5707963267948966;
             }

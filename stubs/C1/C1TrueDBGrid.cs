@@ -192,9 +192,14 @@ namespace C1.Win.C1TrueDBGrid
             set { coluna.ReadOnly = value; }
         }
 
+        /// <summary>As wide as the widest of its header and cell texts (Mono gives no preferred width).</summary>
         public void AutoSize()
         {
-            coluna.Width = coluna.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+            DataGridView grade = coluna.DataGridView;
+            int largura = TextRenderer.MeasureText(coluna.HeaderText, grade.Font).Width;
+            foreach (DataGridViewRow linha in grade.Rows)
+                largura = Math.Max(largura, TextRenderer.MeasureText(Convert.ToString(linha.Cells[coluna.Index].FormattedValue), grade.Font).Width);
+            coluna.Width = largura + 10;
         }
     }
 }

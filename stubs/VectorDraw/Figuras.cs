@@ -126,7 +126,22 @@ namespace VectorDraw.Professional.vdFigures
         }
 
         public override gPoints Pontos() { return new gPoints { InsertionPoint }; }
-        public override void Transformar(Matrix m) { InsertionPoint = m.Transform(InsertionPoint); }
+
+        /// <summary>Moves the point, and turns the insert's axes with it: a mirror flips its X scale.</summary>
+        public override void Transformar(Matrix m)
+        {
+            gPoint o = m.Transform(new gPoint()), x = m.Transform(new gPoint(Math.Cos(Rotation), Math.Sin(Rotation), 0)), y = m.Transform(new gPoint(-Math.Sin(Rotation), Math.Cos(Rotation), 0));
+            double xx = x.x - o.x, xy = x.y - o.y;
+            if (xx * (y.y - o.y) - xy * (y.x - o.x) < 0)
+            {
+                Xscale = -Xscale;
+                xx = -xx;
+                xy = -xy;
+            }
+            Rotation = Math.Atan2(xy, xx);
+            if (Rotation < 0) Rotation += 2 * Math.PI;
+            InsertionPoint = m.Transform(InsertionPoint);
+        }
     }
 }
 

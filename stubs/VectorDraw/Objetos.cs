@@ -284,7 +284,8 @@ namespace VectorDraw.Professional.vdObjects
         }
 
         /// <summary>
-        /// All figures, or those that touch the box of the given points (Window, WindowPolygon, View).
+        /// All figures, or those that touch the box of the given points (Window, WindowPolygon, View):
+        /// lines, polylines and faces by their edges, circles by their outline, the others by their box.
         /// </summary>
         public void Select(RenderSelect.SelectingMode modo, gPoints pontos)
         {
@@ -297,12 +298,43 @@ namespace VectorDraw.Professional.vdObjects
             var janela = new Box();
             foreach (gPoint p in pontos)
                 janela.AddPoint(p);
-            foreach (vdFigure f in todas)
+            figuras.AddRange(todas.Where(f => Toca(f, janela)));
+        }
+
+        private static bool Toca(vdFigure f, Box janela)
+        {
+            if (f is vdCircle)
             {
-                Box b = f.BoundingBox;
-                if (!b.IsEmpty && b.Left <= janela.Right && b.Right >= janela.Left && b.Bottom <= janela.Top && b.Top >= janela.Bottom)
-                    figuras.Add(f);
+                gPoint c = ((vdCircle)f).Center;
+                double dx = Math.Max(Math.Max(janela.Left - c.x, 0), c.x - janela.Right), dy = Math.Max(Math.Max(janela.Bottom - c.y, 0), c.y - janela.Top);
+                double lx = Math.Max(c.x - janela.Left, janela.Right - c.x), ly = Math.Max(c.y - janela.Bottom, janela.Top - c.y);
+                double r = ((vdCircle)f).Radius;
+                return dx * dx + dy * dy <= r * r && lx * lx + ly * ly >= r * r;
             }
+            gPoints p = f.Pontos();
+            if (f is vdLine || f is vdPolyline || f is vd3DFace)
+                return Enumerable.Range(1, p.Count - 1).Any(i => SegmentoToca(p[i - 1], p[i], janela)) || (f is vd3DFace && SegmentoToca(p[p.Count - 1], p[0], janela));
+            Box b = f.BoundingBox;
+            return !b.IsEmpty && b.Left <= janela.Right && b.Right >= janela.Left && b.Bottom <= janela.Top && b.Top >= janela.Bottom;
+        }
+
+        /// <summary>Whether the segment a-b has a part inside the window (clipped against its four sides).</summary>
+        private static bool SegmentoToca(gPoint a, gPoint b, Box janela)
+        {
+            double t0 = 0, t1 = 1, dx = b.x - a.x, dy = b.y - a.y;
+            double[] p = { -dx, dx, -dy, dy }, q = { a.x - janela.Left, janela.Right - a.x, a.y - janela.Bottom, janela.Top - a.y };
+            for (int i = 0; i < 4; i++)
+            {
+                if (p[i] == 0)
+                {
+                    if (q[i] < 0) return false;
+                    continue;
+                }
+                double t = q[i] / p[i];
+                if (p[i] < 0) t0 = Math.Max(t0, t); else t1 = Math.Min(t1, t);
+                if (t0 > t1) return false;
+            }
+            return true;
         }
 
         /// <summary>Keeps the figures on the filter's layers and of its types (names compared ignoring case).</summary>
