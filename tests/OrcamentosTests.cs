@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using BLLControleUsuarioAplicacao;
 using CamadaAcessoDados;
 using CriarOrcamento;
@@ -62,7 +64,7 @@ namespace Tests
             BusPermissoes.PerfilPrefixo = "ARQ1";
             var lst = new BusOrclst();
             Assert.Equal("ARQ10000", lst.UltimoCodigo("ARQ1"));
-            new BusOrclst { Orclst_numero = "ARQ10001", Orclst_contato = "Ana", Orclst_loja = "Loja 1", Orclst_status = 1, Orclst_cadastro = new DateTime(2026, 3, 4) }.Inserir();
+            new BusOrclst { Orclst_numero = "ARQ10001", Orclst_contato = "Ana", Orclst_loja = "Loja 1", Orclst_status = 1, Orclst_cadastro = new DateTime(2026, 3, 4), Orclst_email = true }.Inserir();
             new BusOrclst { Orclst_numero = "ARQ10002", Orclst_contato = "Bia" }.Inserir();
             new BusOrclst { Orclst_numero = "OUT10001", Orclst_contato = "Caio" }.Inserir();
             Assert.Equal("ARQ10002", lst.UltimoCodigo("ARQ1"));
@@ -72,10 +74,12 @@ namespace Tests
             Assert.True(achado.ObteveRetorno);
             Assert.Equal("Loja 1", achado.Orclst_loja);
             Assert.Equal(new DateTime(2026, 3, 4), achado.Orclst_cadastro);
+            Assert.True(achado.Orclst_email);
             Assert.Equal(3, lst.DadosGrid().Tables[0].Rows.Count);
             Assert.Equal(2, lst.DadosGridPorPrefixo().Tables[0].Rows.Count);
 
             achado.Orclst_loja = "Loja 2";
+            achado.Orclst_email = false;
             achado.Alterar();
             achado.Orclst_revisao = "B";
             achado.Orclst_caminho_dwg = "c:\\desenhos\\arq.dwg";
@@ -83,6 +87,7 @@ namespace Tests
             DataRow linha = new BusOrclst { Orclst_numero = "ARQ10001" }.DadosByNumero().Tables[0].Rows[0];
             Assert.Equal("Loja 2", linha["orclst_loja"]);
             Assert.Equal("B", linha["orclst_revisao"]);
+            Assert.Equal(false, linha["orclst_email"]);
 
             achado.Excluir();
             var excluido = new BusOrclst { Orclst_numero = "ARQ10001" };
@@ -245,53 +250,64 @@ namespace Tests
             [Fact]
         public void MateriaisFatoresECalculoDoOrcamento()
         {
-            Sql("insert into PRDGRP(Grupo, Subgrupo, Descricao) values(10, '00', 'Gôndolas')");
-            var mat = new BusOrcMat(orcamento);
-            mat.Inserir("P100", "BR", "Prateleira", "BR");
-            mat.Inserir("P100", "BR", "Prateleira", "BR");
-            Assert.Single(mat.Dados().Tables[0].Rows);
-            mat.Pesquisar("P100", "BR");
-            Assert.True(mat.ObteveRetorno);
-            Sql("update ORCMAT set OrcMatGrupo = 10, orcmat_qtde = 4, orcmat_preco = 10, orcmat_preco_lista = 12");
-            DataRow total = mat.DadosDetalhesOrcamento().Tables[0].Rows[0];
-            Assert.Equal(40m, Convert.ToDecimal(total["precovenda"]));
-            Assert.Equal(48m, Convert.ToDecimal(total["precolista"]));
+            // The budget screens switch the culture so: numbers go into the SQL with a decimal comma.
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+            new ConfigIdioma.ConfigIdioma().MudaCultura("pt-BR");
+            try
+            {
+                Sql("insert into PRDGRP(Grupo, Subgrupo, Descricao) values(10, '00', 'Gôndolas')");
+                var mat = new BusOrcMat(orcamento);
+                mat.Inserir("P100", "BR", "Prateleira", "BR");
+                mat.Inserir("P100", "BR", "Prateleira", "BR");
+                Assert.Single(mat.Dados().Tables[0].Rows);
+                mat.Pesquisar("P100", "BR");
+                Assert.True(mat.ObteveRetorno);
+                Sql("update ORCMAT set OrcMatGrupo = 10, orcmat_qtde = 4, orcmat_preco = 10, orcmat_preco_lista = 12");
+                DataRow total = mat.DadosDetalhesOrcamento().Tables[0].Rows[0];
+                Assert.Equal(40m, Convert.ToDecimal(total["precovenda"]));
+                Assert.Equal(48m, Convert.ToDecimal(total["precolista"]));
 
-            new BusOrcFator(orcamento) { Fator = "A", DescricaoFator = "Varejo", Ativo = false }.Inserir();
-            new BusOrcFator(orcamento) { Fator = "B", DescricaoFator = "Atacado", Ativo = true }.Inserir();
-            new BusOrcFator(orcamento) { Fator = "A", Ativo = true }.AlterarFatorAtivo();
-            var ativo = new BusOrcFator(orcamento);
-            ativo.PesquisarFatorAtivo();
-            Assert.Equal("Varejo", ativo.DescricaoFator);
-            Assert.Contains("A - Varejo", new BusOrcFator(orcamento).DadosGrid().Tables[0].Rows.Cast<DataRow>().Select(r => r["Descricao"].ToString()));
-            new BusOrcFatorGrupo(orcamento) { Grupo = 10, FatorChave = "A", Fator = 1.5m, Formula = "" }.AtualizarFator();
-            new BusOrcFatorGrupo(orcamento) { Grupo = 10, FatorChave = "A", Fator = 2.5m, Formula = "" }.AtualizarFator();
-            DataRow fator = new BusOrcFatorGrupo(orcamento).DadosAtivo().Tables[0].Rows.Cast<DataRow>().Single();
-            Assert.Equal(2.5m, Convert.ToDecimal(fator["fator"]));
+                new BusOrcFator(orcamento) { Fator = "A", DescricaoFator = "Varejo", Ativo = false }.Inserir();
+                new BusOrcFator(orcamento) { Fator = "B", DescricaoFator = "Atacado", Ativo = true }.Inserir();
+                new BusOrcFator(orcamento) { Fator = "A", Ativo = true }.AlterarFatorAtivo();
+                var ativo = new BusOrcFator(orcamento);
+                ativo.PesquisarFatorAtivo();
+                Assert.Equal("Varejo", ativo.DescricaoFator);
+                Assert.Contains("A - Varejo", new BusOrcFator(orcamento).DadosGrid().Tables[0].Rows.Cast<DataRow>().Select(r => r["Descricao"].ToString()));
+                new BusOrcFatorGrupo(orcamento) { Grupo = 10, FatorChave = "A", Fator = 1.25m, Formula = "" }.AtualizarFator();
+                new BusOrcFatorGrupo(orcamento) { Grupo = 10, FatorChave = "A", Fator = 1.75m, Formula = "" }.AtualizarFator();
+                DataRow fator = new BusOrcFatorGrupo(orcamento).DadosAtivo().Tables[0].Rows.Cast<DataRow>().Single();
+                Assert.Equal(1.75m, Convert.ToDecimal(fator["fator"]));
 
-            new AcessoDados(dados + "comum.mdb").ExecutarSQL("insert into tblOpcao(OpcaoChave, OpcaoValor1) values('ORCAMENTOVALORESFINAIS', 'Frete|Mão de obra|')");
-            DataTable valores = new BusOrcVarCalculo(orcamento).CarregarValoresAdicionais().Tables[0];
-            Assert.Equal(new[] { "#Frete#", "#Mãodeobra#" }, valores.Rows.Cast<DataRow>().Select(r => r["ChaveImpressao"].ToString()));
-            var frete = new BusOrcVarCalculo(orcamento) { Chave = "Frete" };
-            frete.PesquisarPorChave();
-            frete.Valor = 80;
-            frete.AlterarValor();
-            Assert.Equal(2, new BusOrcVarCalculo(orcamento).DadosAdicionais().Tables[0].Rows.Count);
-            Assert.Equal(80m, Convert.ToDecimal(new BusOrcVarCalculo(orcamento).CarregarValoresAdicionais().Tables[0].Select("Chave = 'Frete'")[0]["Valor"]));
+                new AcessoDados(dados + "comum.mdb").ExecutarSQL("insert into tblOpcao(OpcaoChave, OpcaoValor1) values('ORCAMENTOVALORESFINAIS', 'Frete|Mão de obra|')");
+                DataTable valores = new BusOrcVarCalculo(orcamento).CarregarValoresAdicionais().Tables[0];
+                Assert.Equal(new[] { "#Frete#", "#Mãodeobra#" }, valores.Rows.Cast<DataRow>().Select(r => r["ChaveImpressao"].ToString()));
+                var frete = new BusOrcVarCalculo(orcamento) { Chave = "Frete" };
+                frete.PesquisarPorChave();
+                frete.Valor = 80.5m;
+                frete.AlterarValor();
+                Assert.Equal(2, new BusOrcVarCalculo(orcamento).DadosAdicionais().Tables[0].Rows.Count);
+                Assert.Equal(80.5m, Convert.ToDecimal(new BusOrcVarCalculo(orcamento).CarregarValoresAdicionais().Tables[0].Select("Chave = 'Frete'")[0]["Valor"]));
 
-            new BusOrccal(orcamento) { Orccal_grupo = 10, Orccal_nr_vezes = 2, Orccal_tipo_calculo = "M", Orccal_valor = 3 }.Inserir();
-            var cal = new BusOrccal(orcamento) { Orccal_fator = 1 };
-            cal.Pesquisar();
-            Assert.Equal(2, cal.Orccal_nr_vezes);
-            new BusOrcprc(orcamento) { VBase = "IX", Lista_precos = "L1" }.Inserir();
-            var prc = new BusOrcprc(orcamento) { VBase = "ix" };
-            prc.Pesquisar();
-            Assert.Equal("L1", prc.Lista_precos);
-            new BusVarusr(orcamento) { Varusrcodigo = "ALT", Varusrvalor = "2000", RECALCULAR = true }.Inserir();
-            var varusr = new BusVarusr(orcamento) { Varusrcodigo = "ALT" };
-            varusr.Pesquisar();
-            Assert.True(varusr.RECALCULAR);
-            Assert.Equal("2000", varusr.Varusrvalor);
+                new BusOrccal(orcamento) { Orccal_grupo = 10, Orccal_nr_vezes = 2, Orccal_tipo_calculo = "M", Orccal_valor = 2.5m }.Inserir();
+                var cal = new BusOrccal(orcamento) { Orccal_fator = 1 };
+                cal.Pesquisar();
+                Assert.Equal(2, cal.Orccal_nr_vezes);
+                Assert.Equal(2.5m, cal.Orccal_valor);
+                new BusOrcprc(orcamento) { VBase = "IX", Lista_precos = "L1" }.Inserir();
+                var prc = new BusOrcprc(orcamento) { VBase = "ix" };
+                prc.Pesquisar();
+                Assert.Equal("L1", prc.Lista_precos);
+                new BusVarusr(orcamento) { Varusrcodigo = "ALT", Varusrvalor = "2000", RECALCULAR = true }.Inserir();
+                var varusr = new BusVarusr(orcamento) { Varusrcodigo = "ALT" };
+                varusr.Pesquisar();
+                Assert.True(varusr.RECALCULAR);
+                Assert.Equal("2000", varusr.Varusrvalor);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
+            }
         }
 
         /// <summary>A group of products with every field its validation asks for.</summary>

@@ -173,7 +173,7 @@ namespace System.Data.OleDb
         {
             if (Connection == null || Connection.Inner == null)
                 throw new InvalidOperationException("The command requires an open and available Connection.");
-            var cmd = new SqliteCommand(JetSql.Traduzir(CommandText), Connection.Inner);
+            var cmd = new SqliteCommand(JetSql.Traduzir(CommandText, Connection.Inner), Connection.Inner);
             foreach (OleDbParameter p in Parameters)
                 cmd.Parameters.Add(new SqliteParameter(p.ParameterName, JetSql.Valor(p.Value ?? DBNull.Value)));
             return cmd;
@@ -409,7 +409,7 @@ namespace System.Data.OleDb
             return valor is bool ? ((bool)valor ? -1 : 0) : valor;
         }
 
-        public static string Traduzir(string sql)
+        public static string Traduzir(string sql, SqliteConnection conexao)
         {
             var literais = new List<string>();
             string s = Literal.Replace(sql, m =>
@@ -439,7 +439,50 @@ namespace System.Data.OleDb
             if (Regex.IsMatch(s, @"^\s*(create|alter)\s+table\b", RegexOptions.IgnoreCase))
                 s = TraduzirTipos(s);
 
+            for (int n = 0; n < literais.Count; n++)
+                literais[n] = PeloTipoDaColuna(s, n, literais[n], conexao);
             return Marca.Replace(s, m => literais[int.Parse(m.Groups[1].Value)]);
+        }
+
+        /// <summary>
+        /// As Jet does, a quoted 'True' or 'False' given to a Yes/No column, and a number written with
+        /// the current culture's decimal comma given to a numeric column, become that column's value.
+        /// The column is the one compared with the literal, or its place in an insert's column list,
+        /// looked up first in the statement's own table.
+        /// </summary>
+        private static string PeloTipoDaColuna(string s, int n, string literal, SqliteConnection conexao)
+        {
+            string texto = literal.Substring(1, literal.Length - 2);
+            string virgula = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            bool simNao = Regex.IsMatch(texto, "^(true|false)$", RegexOptions.IgnoreCase);
+            bool numero = virgula != "." && Regex.IsMatch(texto, @"^-?\d+" + Regex.Escape(virgula) + @"\d+$");
+            if (!simNao && !numero)
+                return literal;
+            string marca = "\u0001" + n + "\u0001", coluna = null;
+            Match comparada = Regex.Match(s, @"([\w.\[\]]+)\s*(?:=|<>|<=|>=|<|>)\s*" + marca);
+            Match insercao = Regex.Match(s, @"^\s*insert\s+into\s+[^(]+\(([^)]*)\)\s*values\s*\((.*)\)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (comparada.Success)
+                coluna = comparada.Groups[1].Value;
+            else if (insercao.Success)
+            {
+                int i = Array.FindIndex(insercao.Groups[2].Value.Split(','), v => v.Trim() == marca);
+                string[] colunas = insercao.Groups[1].Value.Split(',');
+                coluna = i >= 0 && i < colunas.Length ? colunas[i] : null;
+            }
+            if (coluna == null)
+                return literal;
+            string declarado;
+            using (var tipo = new SqliteCommand("select upper(p.type) from sqlite_master m join pragma_table_info(m.name) p where m.type = 'table' and p.name = @c collate nocase order by m.name = @t collate nocase desc", conexao))
+            {
+                tipo.Parameters.AddWithValue("@c", coluna.Substring(coluna.LastIndexOf('.') + 1).Trim().Trim('[', ']'));
+                tipo.Parameters.AddWithValue("@t", Regex.Match(s, @"^\s*(?:insert\s+into|update|delete\s+from|select\b.*?\bfrom)\s+\[?(\w+)", RegexOptions.IgnoreCase | RegexOptions.Singleline).Groups[1].Value);
+                declarado = Convert.ToString(tipo.ExecuteScalar());
+            }
+            if (simNao && declarado.StartsWith("BIT"))
+                return texto.Equals("true", StringComparison.OrdinalIgnoreCase) ? "-1" : "0";
+            if (numero && Regex.IsMatch(declarado, "^(BIT|INT|DOUBLE|CURRENCY)"))
+                return texto.Replace(virgula, ".");
+            return literal;
         }
 
         /// <summary>'+' joins strings when a literal or a string function stands beside it.</summary>
