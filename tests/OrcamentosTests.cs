@@ -53,7 +53,7 @@ namespace Tests
             var daGrid = criar.OrcRetornarDados("orcgrid");
             ds = criar.CriarOrcGrid(ds, "10", item, "A", id, "Prateleira " + codigo, 0, qtde, codigo, "BR", "", "", "", "12.5", 300, 900, 400, true, "10",
                 "01", "", "DEPARTAMENTO", "SETOR", "UTILIZACAO", "", "", "", "", 0, "", "", "", false, false, false, 0, 0, 0, 2.5, "PRD",
-                "NADA", "", 12.5m, "", 0, 0, "BR", "", 0, "CAD");
+                "NADA", "", 12.5m, "", 0, 0, "", "", 0, "CAD");
             criar.OrcSalvarDados(daDet, ds, "orcdet");
             criar.OrcSalvarDados(daGrid, ds, "orcgrid");
         }
@@ -105,15 +105,23 @@ namespace Tests
             Assert.Equal("01", det["orcdet_subgrupo"]);
             Assert.Equal("7", det["orcdet_nr_seq_crt"]);
             Assert.Equal(3.0, Convert.ToDouble(det["orcdet_qtde"]));
-            Assert.Equal(12.5m, Convert.ToDecimal(det["OrcDetPrecoLista"]));
+            Assert.Equal(12.5m, Convert.ToDecimal(det["orcdet_preco_lista"]));
+            Assert.Equal("BR", det["orcdetcorpesquisa"]);
             DataRow grid = new BusOrcGrid(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal("Prateleira P100", grid["acessorio"]);
+            // The grid's own rows hold every number; Pesquisar reads them all.
+            Sql("update ORCGRID set IDCJTO = 1, valor_unitario = 0, ORCGRID_PRC_ALTURA = 0, ORCGRID_PRC_COMPRIMENTO = 0, ORCGRID_PRC_LARGURA = 0, orcgrid_counter = 0");
+            var achada = new BusOrcGrid(orcamento) { Acessorio = "Prateleira P100" };
+            achada.Pesquisar();
+            Assert.True(achada.ObteveRetorno);
+            Assert.Equal("P100", achada.Codigo);
             Assert.Equal("10", grid["n_grupo"]);
             Assert.Equal("CAD", grid["controleCad"]);
             Assert.Equal(true, grid["flag_imprimir"]);
 
+            Sql("update ORCDET set OrcDetPrecoLista = 80");
             new BusOrcdet(orcamento).CopiarOrcamento("9");
-            Assert.Equal(2, new BusOrcdet(orcamento).Dados().Tables[0].Rows.Count);
+            Assert.Equal(new[] { 80m, 80m }, new BusOrcdet(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["OrcDetPrecoLista"])));
             Assert.Equal(new[] { "7", "90" }, new BusOrcGrid(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Select(r => r["id_cad"].ToString()).OrderBy(x => x));
         }
             [Fact]

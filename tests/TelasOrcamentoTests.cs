@@ -208,6 +208,10 @@ namespace Tests
             Assert.Equal("BR", det["orcdet_cor"]);
             Assert.Single(new BusOrcGrid(orcamento).Dados().Tables[0].Rows);
             Assert.Equal("Balcão d'água", new BusOrcMat(orcamento).Dados().Tables[0].Rows[0]["orcmat_descricao"]);
+            // Once its material is priced the line joins it: not without a price, and in the cuts summary.
+            Sql("orcamento.mdb", "update ORCMAT set orcmat_preco = 150, orcmat_preco_lista = 150");
+            Assert.Empty(new BusOrcGrid(orcamento).DadosSemPreco().Tables[0].Rows);
+            Assert.Equal(300m, Convert.ToDecimal(new BusOrcdet(orcamento).DadosCorteResumo().Tables[0].Rows.Cast<DataRow>().Single()["Total"]));
         }
 
         [Fact]

@@ -50,7 +50,10 @@ namespace CriarOrcamento
         }
 
         /// <summary>
-        /// Acrescenta a linha do item nas tabelas orcgrid e orcdet de ds e devolve ds.
+        /// Acrescenta a linha do item nas tabelas orcgrid e orcdet de ds e devolve ds. A cor de pesquisa,
+        /// que liga a linha ao seu ORCMAT, e a propria cor; o preco de lista do orcdet e valor, que
+        /// CopiarOrcamento le de OrcDetPrecoLista. O argumento reservado, vazio em todos os chamadores,
+        /// nao e gravado.
         /// </summary>
         public DataSet CriarOrcGrid(DataSet ds, string conjunto, int item, string corte, string idCad, string acessorio,
             decimal valor, double qtde, string codigo, string cor, string lista, string idCjto, string valorUnitario,
@@ -59,7 +62,7 @@ namespace CriarOrcamento
             string vizFinal, string vizAtras, string posicaoModulo, int controle, string ondeIncluir,
             string grupoDescricao, string orcBase, bool depCompr, bool depProf, bool depAlt, double oriCompr,
             double oriProf, double oriAlt, double peso, string tipoProduto, string produtoImagem, string codigoOri,
-            decimal precoLista, string varusr, int formula, int materialExtra, string corPesquisa, string coresAdc,
+            decimal precoLista, string varusr, int formula, int materialExtra, string reservado, string coresAdc,
             decimal kcal, string controleCad)
         {
             DataRow grid = ds.Tables["orcgrid"].NewRow();
@@ -108,7 +111,7 @@ namespace CriarOrcamento
             grid["varusr"] = varusr;
             grid["ORCGRID_PRC_FORMULA"] = formula;
             grid["MATERIALEXTRA"] = materialExtra;
-            grid["orcgridcorpesquisa"] = corPesquisa;
+            grid["orcgridcorpesquisa"] = cor;
             grid["orcgrid_kcal"] = kcal;
             grid["controleCad"] = controleCad;
             ds.Tables["orcgrid"].Rows.Add(grid);
@@ -120,7 +123,7 @@ namespace CriarOrcamento
             det["orcdet_corte"] = corte;
             det["orcdet_nr_seq_crt"] = idCad;
             det["orcdet_acessorio"] = acessorio;
-            det["orcdet_preco_lista"] = valor;
+            det["orcdet_preco_lista"] = precoLista;
             det["orcdet_qtde"] = qtde;
             det["orcdet_codigo"] = codigo;
             det["orcdet_cor"] = cor;
@@ -145,11 +148,11 @@ namespace CriarOrcamento
             det["OrcDetTipoProduto"] = tipoProduto;
             det["OrcDetProdutoImagem"] = produtoImagem;
             det["ORCDET_CODIGO_ORI"] = codigoOri;
-            det["OrcDetPrecoLista"] = precoLista;
+            det["OrcDetPrecoLista"] = valor;
             det["varusr"] = varusr;
             det["ORCDET_PRC_FORMULA"] = formula;
             det["MATERIALEXTRA"] = materialExtra;
-            det["orcdetcorpesquisa"] = corPesquisa;
+            det["orcdetcorpesquisa"] = cor;
             det["ORCDET_CORESADC"] = coresAdc;
             det["ORCDET_KCAL"] = kcal;
             ds.Tables["orcdet"].Rows.Add(det);

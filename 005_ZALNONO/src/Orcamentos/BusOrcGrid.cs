@@ -719,7 +719,7 @@ namespace ZALNONO.Orcamentos
 
             bd = new CamadaAcessoDados.AcessoDados(caminho);
 
-            string sql = "select * from ORCGRID where Acessorio="+this.Acessorio;
+            string sql = "select * from ORCGRID where Acessorio='" + TrataAspas(this.Acessorio) + "'";
             try
             {
                 bd.AbreConexao();
