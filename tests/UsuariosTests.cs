@@ -256,8 +256,11 @@ namespace Tests
             Aplicacao();
             int menu = NovaAcao(1, "mnuArquivo");
             int abrir = NovaAcao(3, "mnuAbrir", menu);
-            string arquivo = dados.TrimEnd('\\') + "/acoes.xml";
+            int editar = NovaAcao(1, "mnuEditar");
+            int copiar = NovaAcao(3, "mnuCopiar", editar);
+            string arquivo = dados.TrimEnd('\\') + "/acoes.xml", todas = dados.TrimEnd('\\') + "/todas.xml";
             new BusAcoes().DadosExportar(menu + "," + abrir).WriteXml(arquivo);
+            new BusAcoes().DadosExportar(menu + "," + abrir + "," + editar + "," + copiar).WriteXml(todas);
 
             BusPermissoes.DiretorioDados = dados = Bancos.Pasta();
             Aplicacao();
@@ -269,6 +272,15 @@ namespace Tests
             Assert.Equal(pai.IdAcao, importada.IdAcaoPai);
             Assert.Equal(pai.IdAcao, pai.IdAcaoPai);
             Assert.Equal(2, new BusAcoes().Dados().Tables[0].Rows.Count);
+
+            // Into a database that already holds some of them, the new ones still hang under their own parents.
+            Assert.Equal("4|2", new BusAcoes().ImportarAcoes(todas));
+            var copia = new BusAcoes { Chave = "mnuCopiar" };
+            copia.PesquisarPorChave();
+            var edicao = new BusAcoes { Chave = "mnuEditar" };
+            edicao.PesquisarPorChave();
+            Assert.Equal(edicao.IdAcao, copia.IdAcaoPai);
+            Assert.Equal(edicao.IdAcao, edicao.IdAcaoPai);
         }
     }
 }

@@ -1179,11 +1179,6 @@ namespace BLLControleUsuarioAplicacao
 				int k = 0;
 				while(k < myDSArquivo.Tables[0].Rows.Count)
 				{
-					// This counter advances for every file row, skipped ones included. So with the
-					// temporary action at 120, the third file row gets 123 even when the first two
-					// already existed.
-					iCount++;
-
 					string chave = myDSArquivo.Tables[0].Rows[k]["Acoes.Chave"].ToString();
 
 					// Rows whose key is already stored are skipped, and only new keys are queued
@@ -1192,6 +1187,10 @@ namespace BLLControleUsuarioAplicacao
 					dsDados.Tables[0].DefaultView.RowFilter = "Acoes.Chave='" + chave + "'";
 					if (dsDados.Tables[0].DefaultView.Count == 0)
 					{
+						// Only queued rows advance the counter, as the database numbers the saved rows
+						// in turn after the temporary action: with it at 120, the third file row gets
+						// 121 when the first two already existed.
+						iCount++;
 						DataRow newItem = myDatasetInserir.Tables["acoes"].NewRow();
 						newItem["idAcao"] = iCount;
 
