@@ -147,7 +147,7 @@ namespace Tests
             var config = new BusConfiguracoesBanco { Banco = banco, NomeTabela = "Usuarios" };
             config.Pesquisar();
             config.StringXML = config.MontarCabecalhoXML("Usuarios").ToString()
-                + config.MontarColunaXML("Login", "Acesso", "Login", "Acceso", "Geral", "General", "General", "", "", "", "SomenteLeitura", "System.String", "", "Sim", "0", "120")
+                + config.MontarColunaXML("Login", "Acesso & login", "Login", "Acceso", "Valores <R$>", "General", "General", "", "", "", "SomenteLeitura", "System.String", "", "Sim", "0", "120")
                 + config.MontarColunaXML("Senha", "Senha", "Password", "Clave", "Geral", "General", "General", "", "", "", "Invisivel", "System.String", "", "Sim", "0", "")
                 + config.MontarColunaXML("Ativo", "Ativo", "Active", "Activo", "Geral", "General", "General", "", "", "", "Visivel", "System.Boolean", "", "Sim", "0", "")
                 + config.MontarRodapeXML();
@@ -177,9 +177,9 @@ namespace Tests
                     Assert.Equal(120, g.Columns["Login"].Width);
                     Assert.False(g.Columns["Senha"].Visible);
                 }
-                Assert.Equal("Acesso", grade.Columns["Login"].HeaderText);
+                Assert.Equal("Acesso & login", grade.Columns["Login"].HeaderText);
                 Assert.True(grade.Columns["Login"].ReadOnly);
-                Assert.Equal("Acesso", dbgrid.Columns["Login"].Caption);
+                Assert.Equal("Acesso & login", dbgrid.Columns["Login"].Caption);
                 Assert.True(dbgrid.ReadOnly);
                 Assert.Equal("Login", flex.Cols["Login"].Caption);
                 flex.CurrentCell = flex.Rows[0].Cells["Login"];
@@ -192,10 +192,10 @@ namespace Tests
             BusPermissoes.Linguagem = "pt-BR";
             funcoes.CustomizarPropertyGrid(pg, funcoes.RetornaColunasTabela("Usuarios"), funcoes.RetornaConfiguracoes("Usuarios"));
             Assert.False(pg.Item.Single(i => i.Name == "Senha").Visible);
-            Assert.True(pg.Item.Single(i => i.Name == "Acesso").IsReadOnly);
+            Assert.True(pg.Item.Single(i => i.Name == "Acesso & login").IsReadOnly);
             Assert.Equal(new[] { "Sim", "Não" }, (string[])pg.Item.Single(i => i.Name == "Ativo").Datasource);
             BusPermissoes.Linguagem = "";
-            Assert.Equal("Acesso", funcoes.RetornaConfiguracoesColuna("Login", funcoes.RetornaConfiguracoes("Usuarios"))[0]);
+            Assert.Equal("Acesso & login", funcoes.RetornaConfiguracoesColuna("Login", funcoes.RetornaConfiguracoes("Usuarios"))[0]);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ namespace BLLConfiguradorSistema
     using System.Data;
     using CamadaAcessoDados;
     using System.Data.OleDb;
+    using System.Security;
     using System.Text;
 
     public class BusConfiguracoesBanco
@@ -367,7 +368,7 @@ namespace BLLConfiguradorSistema
             StringBuilder builder = new StringBuilder();
 
             builder.Append("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>");
-            builder.Append("<tabela nome=\"" + tabela + "\">");
+            builder.Append("<tabela nome=\"" + SecurityElement.Escape(tabela) + "\">");
 
             return builder;
         }
@@ -376,22 +377,22 @@ namespace BLLConfiguradorSistema
         {
             StringBuilder builder = new StringBuilder();
 
-            builder.Append("<coluna nome=\"" + coluna + "\">");
-            builder.Append("<nomeAmigavel-pt>" + nomeAmigavelPT + "</nomeAmigavel-pt>");
-            builder.Append("<nomeAmigavel-en>" + nomeAmigavelEN + "</nomeAmigavel-en>");
-            builder.Append("<nomeAmigavel-es>" + nomeAmigavelES + "</nomeAmigavel-es>");
-            builder.Append("<grupo-pt>" + grupoPT + "</grupo-pt>");
-            builder.Append("<grupo-en>" + grupoEN + "</grupo-en>");
-            builder.Append("<grupo-es>" + grupoES + "</grupo-es>");
-            builder.Append("<descricao-pt>" + descricaoPT + "</descricao-pt>");
-            builder.Append("<descricao-en>" + descricaoEN + "</descricao-en>");
-            builder.Append("<descricao-es>" + descricaoES + "</descricao-es>");
-            builder.Append("<manutencao>" + manutencao + "</manutencao>");
-            builder.Append("<tipoDado>" + tipoDado + "</tipoDado>");
-            builder.Append("<mascara>" + mascara + "</mascara>");
-            builder.Append("<obrigatorio>" + obrigatorio + "</obrigatorio>");
-            builder.Append("<ordem>" + ordem + "</ordem>");
-            builder.Append("<tamanho>" + tamanho + "</tamanho>");
+            builder.Append("<coluna nome=\"" + SecurityElement.Escape(coluna) + "\">");
+            builder.Append("<nomeAmigavel-pt>" + SecurityElement.Escape(nomeAmigavelPT) + "</nomeAmigavel-pt>");
+            builder.Append("<nomeAmigavel-en>" + SecurityElement.Escape(nomeAmigavelEN) + "</nomeAmigavel-en>");
+            builder.Append("<nomeAmigavel-es>" + SecurityElement.Escape(nomeAmigavelES) + "</nomeAmigavel-es>");
+            builder.Append("<grupo-pt>" + SecurityElement.Escape(grupoPT) + "</grupo-pt>");
+            builder.Append("<grupo-en>" + SecurityElement.Escape(grupoEN) + "</grupo-en>");
+            builder.Append("<grupo-es>" + SecurityElement.Escape(grupoES) + "</grupo-es>");
+            builder.Append("<descricao-pt>" + SecurityElement.Escape(descricaoPT) + "</descricao-pt>");
+            builder.Append("<descricao-en>" + SecurityElement.Escape(descricaoEN) + "</descricao-en>");
+            builder.Append("<descricao-es>" + SecurityElement.Escape(descricaoES) + "</descricao-es>");
+            builder.Append("<manutencao>" + SecurityElement.Escape(manutencao) + "</manutencao>");
+            builder.Append("<tipoDado>" + SecurityElement.Escape(tipoDado) + "</tipoDado>");
+            builder.Append("<mascara>" + SecurityElement.Escape(mascara) + "</mascara>");
+            builder.Append("<obrigatorio>" + SecurityElement.Escape(obrigatorio) + "</obrigatorio>");
+            builder.Append("<ordem>" + SecurityElement.Escape(ordem) + "</ordem>");
+            builder.Append("<tamanho>" + SecurityElement.Escape(tamanho) + "</tamanho>");
             builder.Append("</coluna>");
 
             return builder;
