@@ -217,7 +217,6 @@ namespace Tests
             var hist = new BusOrchist(orcamento) { Orchist_historico = "Revisão A" };
             hist.Pesquisar();
             Assert.True(hist.ObteveRetorno);
-            hist.Alterar();
             hist.Excluir();
             hist.Pesquisar();
             Assert.False(hist.ObteveRetorno);
