@@ -412,6 +412,50 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ParedeComDoisCliquesDepoisDoMenu()
+        {
+            // The command chosen from the menu with the mouse, as a user does: the first click on the canvas starts the wall.
+            string dados = Bancos.Pasta();
+            string anterior = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(dados.TrimEnd('\\'));
+            var falhas = new System.Collections.Generic.List<string>();
+            try
+            {
+                using (var janela = new Arquitetura3d.frmArquitetura3D())
+                {
+                    var menu = TelasOrcamentoTests.Campo<ToolStripMenuItem>(janela, "tsmiArquitetura");
+                    var parede = TelasOrcamentoTests.Campo<ToolStripMenuItem>(janela, "tsmiParede");
+                    Control tela = janela.Controls.OfType<VectorDraw.Professional.Control.vdCanvas>().Single();
+                    ComponentesTests.Passos(falhas,
+                        () => Clicar(menu.Owner.PointToScreen(new Point(menu.Bounds.X + 10, menu.Bounds.Y + 10)), "click 1"),
+                        () =>
+                        {
+                            if (!parede.Visible) throw new ComponentesTests.AindaNao();
+                            Clicar(parede.Owner.PointToScreen(new Point(parede.Bounds.X + 20, parede.Bounds.Y + 10)), "click 1");
+                        },
+                        () => Clicar(tela.PointToScreen(new Point(100, 300)), "click 1"),
+                        () => Clicar(tela.PointToScreen(new Point(500, 300)), "click 1"),
+                        () => Clicar(tela.PointToScreen(new Point(300, 200)), "key Escape"),
+                        () => janela.Close());
+                    janela.ShowDialog();
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = anterior;
+            }
+            Assert.Empty(falhas);
+            Assert.Single(VariaveisGlobais.DesenhoAtivo.ActiveLayOut.Entities.OfType<vdLine>().Where(l => l.Layer.Name == "ZALRINEX_PAREDES"));
+        }
+
+        /// <summary>The real pointer (xdotool) at a point of the screen, then the given action.</summary>
+        private static void Clicar(Point ponto, string acao)
+        {
+            using (var xdotool = System.Diagnostics.Process.Start("xdotool", "mousemove " + ponto.X + " " + ponto.Y + " " + acao))
+                xdotool.WaitForExit();
+        }
+
         /// <summary>How many pixels of the control differ from its white background.</summary>
         private static int Pintados(Control tela)
         {
