@@ -265,22 +265,23 @@ namespace Tests
             BusPermissoes.DiretorioDados = dados = Bancos.Pasta();
             Aplicacao();
             Assert.Equal("2|2", new BusAcoes().ImportarAcoes(arquivo));
-            var importada = new BusAcoes { Chave = "mnuAbrir" };
-            importada.PesquisarPorChave();
-            var pai = new BusAcoes { Chave = "mnuArquivo" };
-            pai.PesquisarPorChave();
+            BusAcoes importada = Achar("mnuAbrir"), pai = Achar("mnuArquivo");
             Assert.Equal(pai.IdAcao, importada.IdAcaoPai);
             Assert.Equal(pai.IdAcao, pai.IdAcaoPai);
             Assert.Equal(2, new BusAcoes().Dados().Tables[0].Rows.Count);
 
             // Into a database that already holds some of them, the new ones still hang under their own parents.
             Assert.Equal("4|2", new BusAcoes().ImportarAcoes(todas));
-            var copia = new BusAcoes { Chave = "mnuCopiar" };
-            copia.PesquisarPorChave();
-            var edicao = new BusAcoes { Chave = "mnuEditar" };
-            edicao.PesquisarPorChave();
+            BusAcoes copia = Achar("mnuCopiar"), edicao = Achar("mnuEditar");
             Assert.Equal(edicao.IdAcao, copia.IdAcaoPai);
             Assert.Equal(edicao.IdAcao, edicao.IdAcaoPai);
+        }
+
+        private static BusAcoes Achar(string chave)
+        {
+            var acao = new BusAcoes { Chave = chave };
+            acao.PesquisarPorChave();
+            return acao;
         }
     }
 }

@@ -313,7 +313,7 @@ namespace VectorDraw.Professional.vdObjects
             }
             gPoints p = f.Pontos();
             if (f is vdLine || f is vdPolyline || f is vd3DFace)
-                return Enumerable.Range(1, p.Count - 1).Any(i => SegmentoToca(p[i - 1], p[i], janela)) || (f is vd3DFace && SegmentoToca(p[p.Count - 1], p[0], janela));
+                return Enumerable.Range(1, Math.Max(p.Count - 1, 0)).Any(i => SegmentoToca(p[i - 1], p[i], janela)) || (f is vd3DFace && SegmentoToca(p[p.Count - 1], p[0], janela));
             Box b = f.BoundingBox;
             return !b.IsEmpty && b.Left <= janela.Right && b.Right >= janela.Left && b.Bottom <= janela.Top && b.Top >= janela.Bottom;
         }
