@@ -36,8 +36,9 @@ namespace Tests
             NovaLinha(orcamento, codigo, qtde, item, id);
         }
 
-        /// <summary>Adds one line (item 1 of group 10.01, cut A, cad id 7) as the special product screen does.</summary>
-        internal static void NovaLinha(string orcamento, string codigo, double qtde, int item = 1, string id = "7")
+        /// <summary>Adds one line (item 1 of group 10.01, cut A, cad id 7) as the special product screen does;
+        /// a line from the drawing has list price 0.</summary>
+        internal static void NovaLinha(string orcamento, string codigo, double qtde, int item = 1, string id = "7", decimal precoLista = 12.5m)
         {
             var grid = new BusOrcGrid(orcamento) { Acessorio = " " };
             DataTable tabGrid = grid.DadosByChave().Tables[0];
@@ -53,7 +54,7 @@ namespace Tests
             var daGrid = criar.OrcRetornarDados("orcgrid");
             ds = criar.CriarOrcGrid(ds, "10", item, "A", id, "Prateleira " + codigo, 0, qtde, codigo, "BR", "", "", "", "12.5", 300, 900, 400, true, "10",
                 "01", "", "DEPARTAMENTO", "SETOR", "UTILIZACAO", "", "", "", "", 0, "", "", "", false, false, false, 0, 0, 0, 2.5, "PRD",
-                "NADA", "", 12.5m, "", 0, 0, "", "", 0, "CAD");
+                "NADA", "", precoLista, "", 0, 0, "", "", 0, "CAD");
             criar.OrcSalvarDados(daDet, ds, "orcdet");
             criar.OrcSalvarDados(daGrid, ds, "orcgrid");
         }
@@ -105,7 +106,7 @@ namespace Tests
             Assert.Equal("01", det["orcdet_subgrupo"]);
             Assert.Equal("7", det["orcdet_nr_seq_crt"]);
             Assert.Equal(3.0, Convert.ToDouble(det["orcdet_qtde"]));
-            Assert.Equal(12.5m, Convert.ToDecimal(det["orcdet_preco_lista"]));
+            Assert.Equal(12.5m, Convert.ToDecimal(det["OrcDetPrecoLista"]));
             Assert.Equal("BR", det["orcdetcorpesquisa"]);
             DataRow grid = new BusOrcGrid(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal("Prateleira P100", grid["acessorio"]);
@@ -119,10 +120,12 @@ namespace Tests
             Assert.Equal("CAD", grid["controleCad"]);
             Assert.Equal(true, grid["flag_imprimir"]);
 
-            Sql("update ORCDET set OrcDetPrecoLista = 80");
+            NovaLinha(orcamento, "P200", 1, 2, "8", 0m);
             new BusOrcdet(orcamento).CopiarOrcamento("9");
-            Assert.Equal(new[] { 80m, 80m }, new BusOrcdet(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["OrcDetPrecoLista"])));
-            Assert.Equal(new[] { "7", "90" }, new BusOrcGrid(orcamento).Dados().Tables[0].Rows.Cast<DataRow>().Select(r => r["id_cad"].ToString()).OrderBy(x => x));
+            Assert.Equal(new[] { "7:12.5", "8:0", "90:12.5", "91:0" }, new BusOrcdet(orcamento).Dados().Tables[0].Rows.Cast<DataRow>()
+                .Select(r => r["orcdet_nr_seq_crt"] + ":" + Convert.ToDecimal(r["OrcDetPrecoLista"]).ToString(CultureInfo.InvariantCulture)).OrderBy(x => x));
+            Assert.Equal(new[] { "7:12.5", "8:0", "90:12.5", "91:0" }, new BusOrcGrid(orcamento).Dados().Tables[0].Rows.Cast<DataRow>()
+                .Select(r => r["id_cad"] + ":" + Convert.ToDecimal(r["OrcGridPrecoLista"]).ToString(CultureInfo.InvariantCulture)).OrderBy(x => x));
         }
             [Fact]
         public void VisoesEEdicoesDasLinhasMantemOrcdetEOrcgridJuntos()

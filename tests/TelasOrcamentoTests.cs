@@ -206,6 +206,7 @@ namespace Tests
             Assert.Equal(4, Convert.ToInt32(det["orcdet_item"]));
             Assert.Equal("Balcão d'água", det["orcdet_acessorio"]);
             Assert.Equal("BR", det["orcdet_cor"]);
+            Assert.Equal(150m, Convert.ToDecimal(det["OrcDetPrecoLista"]));
             Assert.Single(new BusOrcGrid(orcamento).Dados().Tables[0].Rows);
             Assert.Equal("Balcão d'água", new BusOrcMat(orcamento).Dados().Tables[0].Rows[0]["orcmat_descricao"]);
             // Once its material is priced the line joins it: not without a price, and in the cuts summary.

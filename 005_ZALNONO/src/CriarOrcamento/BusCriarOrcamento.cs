@@ -51,9 +51,8 @@ namespace CriarOrcamento
 
         /// <summary>
         /// Acrescenta a linha do item nas tabelas orcgrid e orcdet de ds e devolve ds. A cor de pesquisa,
-        /// que liga a linha ao seu ORCMAT, e a propria cor; o preco de lista do orcdet e valor, que
-        /// CopiarOrcamento le de OrcDetPrecoLista. O argumento reservado, vazio em todos os chamadores,
-        /// nao e gravado.
+        /// que liga a linha ao seu ORCMAT, e a propria cor. O argumento reservado, vazio em todos os
+        /// chamadores, nao e gravado.
         /// </summary>
         public DataSet CriarOrcGrid(DataSet ds, string conjunto, int item, string corte, string idCad, string acessorio,
             decimal valor, double qtde, string codigo, string cor, string lista, string idCjto, string valorUnitario,
@@ -123,7 +122,7 @@ namespace CriarOrcamento
             det["orcdet_corte"] = corte;
             det["orcdet_nr_seq_crt"] = idCad;
             det["orcdet_acessorio"] = acessorio;
-            det["orcdet_preco_lista"] = precoLista;
+            det["orcdet_preco_lista"] = valor;
             det["orcdet_qtde"] = qtde;
             det["orcdet_codigo"] = codigo;
             det["orcdet_cor"] = cor;
@@ -148,7 +147,7 @@ namespace CriarOrcamento
             det["OrcDetTipoProduto"] = tipoProduto;
             det["OrcDetProdutoImagem"] = produtoImagem;
             det["ORCDET_CODIGO_ORI"] = codigoOri;
-            det["OrcDetPrecoLista"] = valor;
+            det["OrcDetPrecoLista"] = precoLista;
             det["varusr"] = varusr;
             det["ORCDET_PRC_FORMULA"] = formula;
             det["MATERIALEXTRA"] = materialExtra;

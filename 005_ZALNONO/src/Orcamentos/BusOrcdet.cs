@@ -1441,7 +1441,7 @@ namespace ZALNONO.Orcamentos
 
                 // The id passed on is numero and i joined as text, not added. For example, numero
                 // "7" with i = 12 gives "712".
-                dsOrcdetGravar = criarOrcamento.CriarOrcGrid(dsOrcdetGravar, orcdet_grupo, orcdet_item, orcdet_corte, numero + i.ToString(), orcdet_acessorio, orcdet_preco, orcdet_qtde, orcdet_codigo, orcdet_cor, "", idCjto, orcdet_preco.ToString(), orcdet_preco.ToString(), orcdet_altura, orcdet_comprimento, orcdet_profundidade, orcdet_flag_imprimir, orcdet_grupo, orcdet_subgrupo, dt.Rows[i]["orcdet_obs"].ToString(), dt.Rows[i]["Departamento"].ToString(), dt.Rows[i]["setor"].ToString(), dt.Rows[i]["utilizacao"].ToString(), "", "", "", "", 0, "", "", "", false, false, false, 0.0, 0.0, 0.0, 0.0, "", "NADA", "", 0m, "", 0, 0, "", "", 0m, "");
+                dsOrcdetGravar = criarOrcamento.CriarOrcGrid(dsOrcdetGravar, orcdet_grupo, orcdet_item, orcdet_corte, numero + i.ToString(), orcdet_acessorio, orcdet_preco, orcdet_qtde, orcdet_codigo, orcdet_cor, "", idCjto, orcdet_preco.ToString(), orcdet_preco.ToString(), orcdet_altura, orcdet_comprimento, orcdet_profundidade, orcdet_flag_imprimir, orcdet_grupo, orcdet_subgrupo, dt.Rows[i]["orcdet_obs"].ToString(), dt.Rows[i]["Departamento"].ToString(), dt.Rows[i]["setor"].ToString(), dt.Rows[i]["utilizacao"].ToString(), "", "", "", "", 0, "", "", "", false, false, false, 0.0, 0.0, 0.0, 0.0, "", "NADA", "", orcdet_preco, "", 0, 0, "", "", 0m, "");
             }
 
             bd = new AcessoDados(caminho);
