@@ -29,6 +29,7 @@ namespace Arquitetura3D
             }
             catch (Exception e)
             {
+                throw;
                                
             }
         }
