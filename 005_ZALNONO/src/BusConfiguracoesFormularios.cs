@@ -143,7 +143,7 @@ namespace ZALNONO
         public void Excluir()
         {
             if (IdConfiguracaoFormulario <= 0) throw new Exception("Informe a chave do registro a ser excluido.");
-            bd = new AcessoDados(caminho);
+            bd = new AcessoDados(caminho, senha);
             string sql = "delete * from ConfiguracoesFormularios where IdConfiguracaoFormulario=" + IdConfiguracaoFormulario;
             try
             {
@@ -157,7 +157,7 @@ namespace ZALNONO
         public void Pesquisar()
         {
             if (IdConfiguracaoFormulario <= 0) throw new Exception("Informe a chave do registro a ser pesquisado.");
-            bd = new AcessoDados(caminho);
+            bd = new AcessoDados(caminho, senha);
             string sql = "select * from ConfiguracoesFormularios where IdConfiguracaoFormulario=" + IdConfiguracaoFormulario;
 
             try
@@ -192,7 +192,7 @@ namespace ZALNONO
         public void Pesquisar(int idUsuario, string formulario)
         {
             if (idUsuario <= 0) throw new Exception("Informe a chave do registro a ser pesquisado.");
-            bd = new AcessoDados(caminho);
+            bd = new AcessoDados(caminho, senha);
             string sql = "select * from ConfiguracoesFormularios where IdUsuario=" + idUsuario + " and NomeFormulario='" + Escapar(formulario) + "'";
 
             try
@@ -216,7 +216,7 @@ namespace ZALNONO
         public DataSet Dados()
         {
             DataSet ds = new DataSet();
-            this.bd = new AcessoDados(this.caminho);
+            this.bd = new AcessoDados(this.caminho, this.senha);
             string sql = "select * from ConfiguracoesFormularios";
             try
             {
