@@ -261,7 +261,7 @@ namespace ZALNONO
 			bd = new AcessoDados(caminho, senha);
 			
 			//Monta o comando SQL para pesquisar o registro na tabela TabUF
-			string SQLCommand = "select * from tabuf where Tabuf_codigo='"+Aspas(this.Tabuf_codigo)+"'";
+			string SQLCommand = "select * from tabuf where Tabuf_codigo="+Numero(this.Tabuf_codigo);
 			OleDbDataReader drTabUF;
 			try
 			{
