@@ -185,7 +185,7 @@ namespace ZALNONO.IxteLix
 			if (Nome ==  string.Empty)
 				throw new System.Exception("Informe a chave do registro a ser pesquisado.");
 				
-			bd = new AcessoDados(caminho);
+			bd = new AcessoDados(caminho, senha);
 			string strSQL = "select * from gen_acab where Nome=" + Literal(Nome) ;
 			System.Data.OleDb.OleDbDataReader dr;
 			
