@@ -295,12 +295,12 @@ namespace ZALNONO.IxteLix
 				throw new Exception("Há campos obrigatórios não preenchidos.");
 
 			// Lista is not in the column list, so the key property is never written by an insert.
-			// The dates are quoted DateTime.ToString() text in the current culture.
+			// The dates are quoted yyyy-MM-dd HH:mm:ss text in the invariant culture.
 			bd = new AcessoDados(caminho,senha);
 			//Comando a ser executado
 			String cmdSQL = "insert into prccab"+
                             "(observacao, lista_produto, lista_fator, criacao, utilizacao_ini, utilizacao_fim, cliente, importacao, moeda, PrcCabListaCor, INTEGRACAO, PRCVAL_CODIGO) " +
-                            "values('" + EscapaTexto(Observacao) + "','" + EscapaTexto(Lista_produto) + "','" + EscapaTexto(Lista_fator) + "','" + Criacao.ToString() + "','" + Utilizacao_ini.ToString() + "','" + Utilizacao_fim.ToString() + "','" + EscapaTexto(Cliente) + "','" + Importacao.ToString() + "','" + EscapaTexto(Moeda) + "','" + EscapaTexto(PrcCabListaCor) + "','" + EscapaTexto(INTEGRACAO) + "','" + EscapaTexto(PRCVAL_CODIGO) + "')";
+                            "values('" + EscapaTexto(Observacao) + "','" + EscapaTexto(Lista_produto) + "','" + EscapaTexto(Lista_fator) + "','" + Criacao.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "','" + Utilizacao_ini.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "','" + Utilizacao_fim.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "','" + EscapaTexto(Cliente) + "','" + Importacao.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "','" + EscapaTexto(Moeda) + "','" + EscapaTexto(PrcCabListaCor) + "','" + EscapaTexto(INTEGRACAO) + "','" + EscapaTexto(PRCVAL_CODIGO) + "')";
 
 			try
 			{
@@ -324,7 +324,7 @@ namespace ZALNONO.IxteLix
 			// only when the command is built.
 			bd = new AcessoDados (caminho,senha);
 			//Comando a ser executado
-            String cmdSQL = "update prccab set observacao='" + EscapaTexto(Observacao) + "',lista_produto='" + EscapaTexto(Lista_produto) + "',lista_fator='" + EscapaTexto(Lista_fator) + "',criacao='" + Criacao.ToString() + "',utilizacao_ini='" + Utilizacao_ini.ToString() + "',utilizacao_fim='" + Utilizacao_fim.ToString() + "',cliente='" + EscapaTexto(Cliente) + "',importacao='" + Importacao.ToString() + "',moeda='" + EscapaTexto(Moeda) + "',PrcCabListaCor='" + EscapaTexto(PrcCabListaCor) + "',INTEGRACAO='" + EscapaTexto(INTEGRACAO) + "',PRCVAL_CODIGO='" + EscapaTexto(PRCVAL_CODIGO) + "' where Lista=" + ChaveLista(Lista) + "";
+            String cmdSQL = "update prccab set observacao='" + EscapaTexto(Observacao) + "',lista_produto='" + EscapaTexto(Lista_produto) + "',lista_fator='" + EscapaTexto(Lista_fator) + "',criacao='" + Criacao.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "',utilizacao_ini='" + Utilizacao_ini.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "',utilizacao_fim='" + Utilizacao_fim.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "',cliente='" + EscapaTexto(Cliente) + "',importacao='" + Importacao.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "',moeda='" + EscapaTexto(Moeda) + "',PrcCabListaCor='" + EscapaTexto(PrcCabListaCor) + "',INTEGRACAO='" + EscapaTexto(INTEGRACAO) + "',PRCVAL_CODIGO='" + EscapaTexto(PRCVAL_CODIGO) + "' where Lista=" + ChaveLista(Lista) + "";
 			try
 			{
 				bd.ExecutarSQL(cmdSQL);
