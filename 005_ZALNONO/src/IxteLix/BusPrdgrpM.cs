@@ -517,7 +517,7 @@ namespace ZALNONO.IxteLix
 		public void Pesquisar()
 		{
 			string sql;
-			OleDbDataReader dados;
+			OleDbDataReader dados = null;
 			
 			//Verifica se a chave primaria foi preenchida...
 			if (Grupo <= 0) 
@@ -591,14 +591,20 @@ namespace ZALNONO.IxteLix
 					obteveRetorno = false;
 				}
 				
-				bd.FechaConexao();
 			}
 			catch(Exception ex)
 			{
 				throw new Exception(ex.ToString());
 			}
-			dados.Close();
-			dados.Dispose();
+			finally
+			{
+				if (dados != null)
+				{
+					dados.Close();
+					dados.Dispose();
+				}
+				bd.FechaConexao();
+			}
 		}
 
 		/// <summary>
