@@ -154,7 +154,7 @@ namespace ZALNONO.Orcamentos
             dataFile = cmd.Parameters.Add("@file", OleDbType.Binary);
             dataFile.Value = RTFImagem;
 
-            bd = new AcessoDados(caminho);
+            bd = new AcessoDados(caminho, senha);
             bd.ExecutarCommand(cmd);
         }
         #endregion
@@ -200,7 +200,7 @@ namespace ZALNONO.Orcamentos
             dataFile = cmd.Parameters.Add("@file", OleDbType.Binary);
             dataFile.Value = RTFImagem;
 
-            bd = new AcessoDados(caminho);
+            bd = new AcessoDados(caminho, senha);
             bd.ExecutarCommand(cmd);
         }
         #endregion
@@ -283,10 +283,11 @@ namespace ZALNONO.Orcamentos
                     this.Carta = drResult["Carta"].ToString();
                     this.RTF = drResult["RTF"].ToString();
 
-                    // When the column is null, RTFImagem keeps the bytes from any previous search
-                    // on this instance.
+                    // When the column is null, RTFImagem is cleared.
                     if(drResult["RTFImagem"] != DBNull.Value)
                         this.RTFImagem = (byte[])drResult["RTFImagem"];
+                    else
+                        this.RTFImagem = null;
                 }
                 else
                 {
