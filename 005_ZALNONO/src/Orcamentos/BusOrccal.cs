@@ -148,7 +148,7 @@ namespace ZALNONO.Orcamentos
 				throw new System.Exception("Há campos obrigatórios não preenchidos.");
 			
 			bd = new AcessoDados(caminho);
-			string strSQL = "update ORCCAL set orccal_grupo='" + Orccal_grupo + "',orccal_nr_vezes='" + Orccal_nr_vezes + "',orccal_tipo_calculo='" + Escapar(Orccal_tipo_calculo) + "',orccal_valor='" + Orccal_valor + "',ORCCALTOTALLISTA='" + ORCCALTOTALLISTA + "',ORCCALTOTALVENDA='" + ORCCALTOTALVENDA + "' where Orccal_fator=" + Orccal_fator ;
+			string strSQL = "update ORCCAL set orccal_grupo='" + Orccal_grupo + "',orccal_nr_vezes='" + Orccal_nr_vezes + "',orccal_tipo_calculo='" + Escapar(Orccal_tipo_calculo) + "',orccal_valor='" + Orccal_valor + "',ORCCALTOTALLISTA='" + ORCCALTOTALLISTA + "',ORCCALTOTALVENDA='" + ORCCALTOTALVENDA + "' where Orccal_fator=" + Orccal_fator.ToString(System.Globalization.CultureInfo.InvariantCulture) ;
 			
 			try
 			{
@@ -167,7 +167,7 @@ namespace ZALNONO.Orcamentos
 				
 			bd = new AcessoDados(caminho);
 			
-			string strSQL =  "delete * from ORCCAL where Orccal_fator=" + Orccal_fator ;
+			string strSQL =  "delete * from ORCCAL where Orccal_fator=" + Orccal_fator.ToString(System.Globalization.CultureInfo.InvariantCulture) ;
 			
 			try
 			{
@@ -189,7 +189,7 @@ namespace ZALNONO.Orcamentos
 				throw new System.Exception("Informe a chave do registro a ser pesquisado.");
 				
 			bd = new AcessoDados(caminho);
-			string strSQL = "select * from ORCCAL where Orccal_fator=" + Orccal_fator ;
+			string strSQL = "select * from ORCCAL where Orccal_fator=" + Orccal_fator.ToString(System.Globalization.CultureInfo.InvariantCulture) ;
 			System.Data.OleDb.OleDbDataReader dr;
 			
 			try
