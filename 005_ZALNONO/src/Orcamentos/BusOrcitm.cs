@@ -206,7 +206,7 @@ namespace ZALNONO.Orcamentos
 				"proposta_texto_base='"+TrataAspas(Proposta_texto_base)+"',"+
 				"proposta_texto_item='"+TrataAspas(Proposta_texto_item)+"'"+
 				" where "+
-				"Orcitm_altura="+Orcitm_altura;
+				"Orcitm_altura="+Orcitm_altura.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 			try
 			{                
@@ -225,7 +225,7 @@ namespace ZALNONO.Orcamentos
 
 			bd = new AcessoDados(caminho);            
 			// Removes every row whose altura equals the key.
-			string SQLString = "delete * from ORCITM where Orcitm_altura=" + Orcitm_altura;
+			string SQLString = "delete * from ORCITM where Orcitm_altura=" + Orcitm_altura.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 			try
 			{                
@@ -246,8 +246,8 @@ namespace ZALNONO.Orcamentos
 
 			bd = new AcessoDados(caminho);            
 
-			string SQLString = "select * from ORCITM where Orcitm_altura=" + this.Orcitm_altura;
-			OleDbDataReader vDataReader;
+			string SQLString = "select * from ORCITM where Orcitm_altura=" + this.Orcitm_altura.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			OleDbDataReader vDataReader = null;
 
 			try
 			{                
@@ -301,6 +301,9 @@ namespace ZALNONO.Orcamentos
 			}
 			catch(Exception ex)
 			{                
+				if(vDataReader != null)
+					vDataReader.Close();
+				bd.FechaConexao();
 				throw new Exception(ex.ToString());
 			}
 
@@ -335,7 +338,7 @@ namespace ZALNONO.Orcamentos
 			if(this.Orcitm_altura<=0)
 				throw new Exception("Informe a chave do registro a ser pesquisado.");
 
-			string SQLString = "select * from ORCITM where Orcitm_altura=" + this.Orcitm_altura;
+			string SQLString = "select * from ORCITM where Orcitm_altura=" + this.Orcitm_altura.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 			try
 			{                
