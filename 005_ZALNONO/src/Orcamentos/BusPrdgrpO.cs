@@ -843,7 +843,7 @@ namespace ZALNONO.Orcamentos
         {
             DataSet dados = new DataSet();
 
-            bd = new AcessoDados(caminho);
+            bd = new AcessoDados(caminho, senha);
             
             string sql = "select * from PRDGRP";
 
