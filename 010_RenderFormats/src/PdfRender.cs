@@ -157,8 +157,10 @@ namespace RenderFormats
                 mstyle = style;
                 double GlyphAdvance = 0;
 
+                // chr is a code page byte; the outline is taken from the character it stands for.
+                string glyph = Encoding.GetEncoding(grTextStyle.asWinCodePage(style.BigShxDrawingCodePage.GetHashCode())).GetString(new byte[] { (byte)chr });
                 System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
-                gp.AddString(new string(chr, 1), style.FontFamily, style.Extra.Bold ? 1 : 0, (float)(style.EmHeight), new System.Drawing.Point(0, 0), new System.Drawing.StringFormat());
+                gp.AddString(glyph, style.FontFamily, style.Extra.Bold ? 1 : 0, (float)(style.EmHeight), new System.Drawing.Point(0, 0), new System.Drawing.StringFormat());
                 byte[] pt = null;
                 System.Drawing.PointF[] pts = null;
                 if (gp.PointCount > 0)
@@ -170,7 +172,7 @@ namespace RenderFormats
                     // The advance is measured by laying out the character twice: the first point
                     // of the second copy sits at index pts.Length, and its x distance from the
                     // first copy's first point is the spacing from one character to the next.
-                    gp2.AddString(new string(chr, 2), style.FontFamily, style.Extra.Bold ? 1 : 0, (float)(style.EmHeight), new System.Drawing.Point(0, 0), new System.Drawing.StringFormat());
+                    gp2.AddString(glyph + glyph, style.FontFamily, style.Extra.Bold ? 1 : 0, (float)(style.EmHeight), new System.Drawing.Point(0, 0), new System.Drawing.StringFormat());
                     PointF double_glyphorigin = gp2.PathPoints[0];
                     PointF double_glyphend = gp2.PathPoints[pts.Length];
                     GlyphAdvance = double_glyphend.X - double_glyphorigin.X;
@@ -184,6 +186,8 @@ namespace RenderFormats
                     scale = Math.Max(0.25f, scale);
 
                     gp.Flatten(new System.Drawing.Drawing2D.Matrix(), scale);
+                    pt = gp.PathTypes;
+                    pts = gp.PathPoints;
                 }
 
                 this.descPts = new vdArray<gPoints>();
@@ -493,11 +497,11 @@ namespace RenderFormats
             mStream.WriteLine(">>");
             mStream.WriteLine("/Font <<  ");
             mStream.WriteLine("/Arial <</Name /Arial    /BaseFont /Helvetica /Type /Font /Subtype /Type1 /Encoding /WinAnsiEncoding >> ");
-            mStream.WriteLine("/Courier <</Name /Courier  /BaseFont /Courier   /Type /Font /Subtype /Type1 /Encoding /MacRomanEncoding >> ");
-            mStream.WriteLine("/Times <</Name /Times    /BaseFont /Times-Roman     /Type /Font /Subtype /Type1 /Encoding /MacRomanEncoding >> ");
-            mStream.WriteLine("/Arial_Bold <</Name /Arial_Bold    /BaseFont /Helvetica-Bold /Type /Font /Subtype /Type1 /Encoding /MacRomanEncoding >> ");
-            mStream.WriteLine("/Courier_Bold <</Name /Courier_Bold  /BaseFont /Courier-Bold   /Type /Font /Subtype /Type1 /Encoding /MacRomanEncoding >> ");
-            mStream.WriteLine("/Times_Bold <</Name /Times_Bold    /BaseFont /Times-Bold     /Type /Font /Subtype /Type1 /Encoding /MacRomanEncoding >> ");
+            mStream.WriteLine("/Courier <</Name /Courier  /BaseFont /Courier   /Type /Font /Subtype /Type1 /Encoding /WinAnsiEncoding >> ");
+            mStream.WriteLine("/Times <</Name /Times    /BaseFont /Times-Roman     /Type /Font /Subtype /Type1 /Encoding /WinAnsiEncoding >> ");
+            mStream.WriteLine("/Arial_Bold <</Name /Arial_Bold    /BaseFont /Helvetica-Bold /Type /Font /Subtype /Type1 /Encoding /WinAnsiEncoding >> ");
+            mStream.WriteLine("/Courier_Bold <</Name /Courier_Bold  /BaseFont /Courier-Bold   /Type /Font /Subtype /Type1 /Encoding /WinAnsiEncoding >> ");
+            mStream.WriteLine("/Times_Bold <</Name /Times_Bold    /BaseFont /Times-Bold     /Type /Font /Subtype /Type1 /Encoding /WinAnsiEncoding >> ");
 
             count = 0;
 
@@ -1142,6 +1146,16 @@ namespace RenderFormats
         }
         bool needrestore = false;
 
+        private void WritePenState()
+        {
+            mStream.WriteLine(SystemColorToString(this.SystemPenColor, false));
+            mStream.WriteLine(Serializer.DoubleToString(PenStyle.GetPixelWidth(this), DoublePrecisionFormat) + " w");
+            if (highLightFilter == HighLightFilter.On)
+                mStream.WriteLine("[3] 0 d");
+            else
+                mStream.WriteLine("[] 0 d");
+        }
+
         /// <summary>
         /// Every clip is wrapped in q/Q; a new clip first restores the previous one, because PDF
         /// clips can only narrow inside a saved state.
@@ -1154,7 +1168,10 @@ namespace RenderFormats
             {
                 {
                     if (needrestore)
+                    {
                         mStream.WriteLine("Q");
+                        WritePenState();
+                    }
 
                     needrestore = true;
                     mStream.WriteLine("q");
@@ -1197,7 +1214,10 @@ namespace RenderFormats
             else
             {
                 if (needrestore)
+                {
                     mStream.WriteLine("Q");
+                    WritePenState();
+                }
                 needrestore = false;
             }
         }
