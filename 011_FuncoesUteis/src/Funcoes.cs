@@ -435,6 +435,7 @@ namespace FuncoesUteis
                case "Visivel": restricao = "false"; break;
                case "Invisivel": restricao = "invisivel"; break;
                case "SomenteLeitura": restricao = "true"; break;
+               default: restricao = "false"; break;
             }
 
             //Restrição Invisível
@@ -445,7 +446,7 @@ namespace FuncoesUteis
                   case "System.Boolean":
                      switch (BusPermissoes.Linguagem)
                      {
-                        case "pt-BR": valor = valor == "Yes" ? "Sim" : "Não"; break;
+                        case "pt-BR": valor = valor == "True" ? "Sim" : "Não"; break;
                      }
 
                      pg.Item.Add(descricaoAmigavel, valor, Convert.ToBoolean(restricao), categoria, descricao, true);
@@ -591,11 +592,11 @@ namespace FuncoesUteis
          {
             case "Numero":
                if (valor == string.Empty) valor = "0";
-               retorno = valor + ",";
+               retorno = ValidaNumeroSql(valor) + ",";
                break;
             case "Boleano":
                if (valor == string.Empty) valor = "False";
-               retorno = TraduzirValorCampo(valor) + ",";
+               retorno = ValidaBoleanoSql(TraduzirValorCampo(valor)) + ",";
                break;
             default:
                retorno = "'" + (valor ?? "").Replace("'", "''") + "',";
@@ -619,11 +620,11 @@ namespace FuncoesUteis
          {
             case "Numero":
                if (valor == string.Empty) valor = "0";
-               retorno = configColuna[0] + "=" + valor + ",";
+               retorno = configColuna[0] + "=" + ValidaNumeroSql(valor) + ",";
                break;
             case "Boleano":
                if (valor == string.Empty) valor = "False";
-               retorno = configColuna[0] + "=" + TraduzirValorCampo(valor) + ",";
+               retorno = configColuna[0] + "=" + ValidaBoleanoSql(TraduzirValorCampo(valor)) + ",";
                break;
             default:
                retorno = configColuna[0] + "='" + (valor ?? "").Replace("'", "''") + "',";
@@ -631,6 +632,29 @@ namespace FuncoesUteis
          }
 
          return retorno;
+      }
+
+      /// <summary>
+      /// Garante que o valor seja um número antes de compor a instrução SQL
+      /// </summary>
+      private static string ValidaNumeroSql(string valor)
+      {
+         decimal numero;
+         if (!decimal.TryParse(valor, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out numero))
+            throw new ArgumentException("Valor numérico inválido");
+         return valor;
+      }
+
+      /// <summary>
+      /// Garante que o valor seja lógico antes de compor a instrução SQL
+      /// </summary>
+      private static string ValidaBoleanoSql(string valor)
+      {
+         bool logico;
+         string texto = (valor ?? "").Trim().ToLower();
+         if (!bool.TryParse(valor, out logico) && texto != "yes" && texto != "no")
+            throw new ArgumentException("Valor lógico inválido");
+         return valor;
       }
 
       /// <summary>
