@@ -119,6 +119,7 @@ namespace vdLayersComboBox
                 return;
             doc.OnAfterAddItem -= new vdDocument.AfterAddItemEventHandler(doc_OnAfterAddItem);
             doc.OnAfterModifyObject -= new vdDocument.AfterModifyObjectEventHandler(doc_OnAfterModifyObject);
+            doc.ActionLayoutActivated -= new vdDocument.ActionLayoutActivatedEventHandler(doc_ActionLayoutActivated);
             MaincomboBox.DropDown -= new EventHandler(MaincomboBox_DropDown);
             if (mgripset != null)
             {
@@ -150,8 +151,7 @@ namespace vdLayersComboBox
             FillActiveLayer();
             doc.OnAfterAddItem += new vdDocument.AfterAddItemEventHandler(doc_OnAfterAddItem);
             doc.OnAfterModifyObject += new vdDocument.AfterModifyObjectEventHandler(doc_OnAfterModifyObject);
-            // This handler is not removed in OnUnitialize, so setting the document again adds
-            // another subscription.
+            // This handler is removed again in OnUnitialize, along with the others.
             doc.ActionLayoutActivated += new vdDocument.ActionLayoutActivatedEventHandler(doc_ActionLayoutActivated);
             MaincomboBox.DropDown += new EventHandler(MaincomboBox_DropDown);
             frm.SetDoc(doc, this);
