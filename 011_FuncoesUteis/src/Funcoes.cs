@@ -1004,6 +1004,23 @@ namespace FuncoesUteis
       }
 
       /// <summary>
+      /// Escapa os coringas e colchetes de um texto para uso em um filtro Like
+      /// </summary>
+      /// <param name="valor">Texto digitado</param>
+      public string EscaparLike(string valor)
+      {
+         StringBuilder sb = new StringBuilder();
+         foreach (char c in valor)
+         {
+            if (c == '*' || c == '%' || c == '[' || c == ']')
+               sb.Append('[').Append(c).Append(']');
+            else
+               sb.Append(c);
+         }
+         return sb.ToString();
+      }
+
+      /// <summary>
       /// Formata a data para modos específicos
       /// </summary>
       /// <param name="param">Data a ser concatenada</param>

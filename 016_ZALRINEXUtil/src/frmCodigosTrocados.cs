@@ -299,11 +299,12 @@ namespace ZALRINEXUtil
                 else
                     chaveBuscar = "sequencial > -1";
             }
-            chaveBuscar += " OR DESCRICAO Like '%" + valor + "%'";
-            chaveBuscar += " OR COMANDO1 Like '%" + valor + "%'";
-            chaveBuscar += " OR COMANDO2 Like '%" + valor + "%'";
-            chaveBuscar += " OR CANCELAR1 Like '%" + valor + "%'";
-            chaveBuscar += " OR CANCELAR2 Like '%" + valor + "%'";
+            string valorLike = this.funcoes.EscaparLike(valor);
+            chaveBuscar += " OR DESCRICAO Like '%" + valorLike + "%'";
+            chaveBuscar += " OR COMANDO1 Like '%" + valorLike + "%'";
+            chaveBuscar += " OR COMANDO2 Like '%" + valorLike + "%'";
+            chaveBuscar += " OR CANCELAR1 Like '%" + valorLike + "%'";
+            chaveBuscar += " OR CANCELAR2 Like '%" + valorLike + "%'";
 
             this.configIdioma = new ConfigIdioma.ConfigIdioma();
             // The filter is skipped while the box shows its placeholder text and until the first
