@@ -119,19 +119,20 @@ namespace ZALRINEXUtil
             // Single quotes are doubled so the typed text stays inside the quoted LIKE literals of
             // the RowFilter expression.
             txtPesq = funcoes.TrocaValor(txtPesquisa.Text, "'", "''");
+            string txtLike = funcoes.EscaparLike(txtPesq);
 
             //Concatenando para o filtro
-            texto = "produto Like '%" + txtPesq + "%'";
-            texto += " OR descricao Like '%" + txtPesq + "%'";
-            texto += " OR Sigla_Cor Like '%" + txtPesq + "%'";
+            texto = "produto Like '%" + txtLike + "%'";
+            texto += " OR descricao Like '%" + txtLike + "%'";
+            texto += " OR Sigla_Cor Like '%" + txtLike + "%'";
 
             // Price and length terms are added only when the text parses as a number, since
             // comparing those columns to arbitrary text would make the filter expression invalid.
             if (funcoes.ValidaDecimal(txtPesq))
                 texto += " OR Preco ='" + txtPesq + "'";
 
-            texto += " OR unidade Like '%" + txtPesq + "%'";
-            texto += " OR situacao Like '%" + txtPesq + "%'";
+            texto += " OR unidade Like '%" + txtLike + "%'";
+            texto += " OR situacao Like '%" + txtLike + "%'";
 
             if (funcoes.ValidaInteiro(txtPesq))
                 texto += " OR comprimento=" + txtPesq + "";
