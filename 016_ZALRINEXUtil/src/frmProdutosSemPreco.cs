@@ -112,7 +112,7 @@ namespace ZALRINEXUtil
             // Single quotes are doubled because the search text is placed inside quoted literals
             // of a RowFilter expression; typing O'Neil becomes 'O''Neil', which keeps the
             // expression valid.
-            pesquisa = funcoes.TrocaValor(txtPesquisa.Text, "'", "''");
+            pesquisa = funcoes.EscaparLike(funcoes.TrocaValor(txtPesquisa.Text, "'", "''"));
 
             filtro = "codigo Like '%" + pesquisa + "%'";
             filtro = filtro + " OR orcmat_descricao Like '%" + pesquisa + "%'";
