@@ -158,9 +158,6 @@ namespace ZALRINEXUtil
                 sCorte = ds.Tables[0].Rows[k]["orcdet_corte"].ToString();
                 sGrupo = ds.Tables[0].Rows[k]["orcdet_grupo"].ToString();
                 sSubGrupo = ds.Tables[0].Rows[k]["orcdet_subgrupo"].ToString();
-                // A cut already summed by an earlier row of the same key is not added again.
-                if (dt.Select("corte = '" + sCorte.Replace("'", "''") + "' AND grupo = '" + (sGrupo + "." + sSubGrupo).Replace("'", "''") + "'").Length > 0)
-                    continue;
 
                 for (i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
@@ -172,6 +169,10 @@ namespace ZALRINEXUtil
                         bDev = true;
                     if (sSubGrupo != ds.Tables[0].Rows[i]["orcdet_subgrupo"].ToString())
                         bDev = true;
+
+                    // A key already met in an earlier row was summarised there, so it is skipped.
+                    if (!bDev && i < k)
+                        break;
 
                     // A matching row with an empty total counts as 0. It still adds to the count
                     // and can become the minimum. Example: totals 10, 20 and 30 give medio 20,
@@ -192,8 +193,8 @@ namespace ZALRINEXUtil
                             nMaior = nAux;
                     }
                 }
-                // nQtdeCorte is at least 1 here, because row k always matches its own key, so the
-                // division cannot hit zero.
+                // nQtdeCorte is 0 here only when an earlier row has the same key. Otherwise row k
+                // matches its own key, so the division cannot hit zero.
                 if (nQtdeCorte > 0)
                 {
                     // The grand total shown under the grid is the sum of every total written to
