@@ -117,7 +117,7 @@ namespace ZALNONO.Orcamentos
         {
             if (ValidaCamposObrigatorios())
                 throw (new Exception("Há campos obrigatórios não preenchidos."));
-            bd = new AcessoDados(caminho, senha);
+            bd = new AcessoDados(caminho);
             String sqlExpr;
 			// Texto returns null for null, and string concatenation turns null into nothing, so a
 			// null Formula is stored as ''. Grupo and Fator are written between quotes as well.
