@@ -113,6 +113,9 @@ namespace Tests
                 Assert.Equal(new[] { "P200", "P300" }, grade.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["codigo"].Value.ToString()).OrderBy(c => c));
                 Digitar(Campo<TextBox>(tela, "txtPesquisa"), "P3");
                 Assert.Equal("P300", grade.Rows.Cast<DataGridViewRow>().Single().Cells["codigo"].Value);
+                // A wildcard inside the text is searched for as itself.
+                Digitar(Campo<TextBox>(tela, "txtPesquisa"), "P*0");
+                Assert.Empty(grade.Rows.Cast<DataGridViewRow>());
             }
         }
 
@@ -126,6 +129,9 @@ namespace Tests
             Passos(falhas, () =>
             {
                 var grade = Campo<C1.Win.C1TrueDBGrid.C1TrueDBGrid>(Aberto<frmMaterialExtra>(), "dbgDados");
+                Digitar(Campo<TextBox>(tela, "txtPesquisa"), "Vit%ne");
+                Assert.Empty(grade.Rows.Cast<DataGridViewRow>());
+                Digitar(Campo<TextBox>(tela, "txtPesquisa"), "");
                 int linha = grade.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["produto"].Value.Equals("ESP2")).Index;
                 Assert.Equal(900.0, Convert.ToDouble(grade.Rows[linha].Cells["Preco"].Value));
                 grade.Row = linha;
@@ -234,6 +240,8 @@ namespace Tests
                     Assert.True(grade.Splits[0].DisplayColumns["descricao"].Width > TextRenderer.MeasureText("P100 -> P900", grade.Font).Width);
                     Digitar(Campo<TextBox>(tela, "txtPesquisa"), "P200");
                     Assert.Single(grade.Rows.Cast<DataGridViewRow>());
+                    Digitar(Campo<TextBox>(tela, "txtPesquisa"), "P2*0");
+                    Assert.Empty(grade.Rows.Cast<DataGridViewRow>());
                     Digitar(Campo<TextBox>(tela, "txtPesquisa"), "");
                     grade.ClearSelection();
                     grade.Rows[0].Selected = grade.Rows[1].Selected = true;
