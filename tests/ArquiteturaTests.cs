@@ -15,7 +15,7 @@ using static Tests.ComponentesTests;
 
 namespace Tests
 {
-    /// <summary>002 Arquitetura3D: walls, openings, ceilings and floors, as the main window calls them.</summary>
+    /// <summary>Arquitetura3D: walls, openings, ceilings and floors, as the main window calls them.</summary>
     public class ArquiteturaTests
     {
         private readonly vdDocument doc = new vdDocument();

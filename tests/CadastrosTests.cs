@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>005 outside Orcamentos: people, products, common tables and settings.</summary>
+    /// <summary>ZALNONO outside Orcamentos: people, products, common tables and settings.</summary>
     public class CadastrosTests
     {
         private readonly string dados;

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>006, 007 and 011: the error box, the texts by language and the grid utilities.</summary>
+    /// <summary>ComponentesWorkBench, ConfigIdioma and FuncoesUteis: the error box, the texts by language and the grid utilities.</summary>
     public class ComponentesTests
     {
         private static T Campo<T>(object o, string nome)

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>003: column settings of the tables, kept in ConfiguracoesTabelas, and schema changes.</summary>
+    /// <summary>BLLConfiguradorSistema: column settings of the tables, kept in ConfiguracoesTabelas, and schema changes.</summary>
     public class ConfiguracoesBancoTests
     {
         private readonly string dados;

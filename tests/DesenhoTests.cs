@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>012: the CAD helpers on a document set as the program sets it.</summary>
+    /// <summary>GenericoAlterar: the CAD helpers on a document set as the program sets it.</summary>
     public class DesenhoTests
     {
         private readonly vdDocument doc = new vdDocument();

@@ -20,7 +20,7 @@ using static Tests.TelasOrcamentoTests;
 
 namespace Tests
 {
-    /// <summary>008 and 014: the drawing filters, the command shortcuts and the project catalogues, opened as the Tools menu opens them.</summary>
+    /// <summary>CriarFiltros and MELBEVIK: the drawing filters, the command shortcuts and the project catalogues, opened as the Tools menu opens them.</summary>
     public class FerramentasTests
     {
         private readonly vdDocument doc = new vdDocument();

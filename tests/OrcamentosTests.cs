@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>005 Orcamentos: the budget register in mob_usuario.mdb and the file of one budget.</summary>
+    /// <summary>ZALNONO.Orcamentos: the budget register in mob_usuario.mdb and the file of one budget.</summary>
     public class OrcamentosTests
     {
         private readonly string dados;

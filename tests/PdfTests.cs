@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>010: the drawing exported to PDF as the File menu exports it.</summary>
+    /// <summary>RenderFormats: the drawing exported to PDF as the File menu exports it.</summary>
     public class PdfTests
     {
         private static string Executar(string programa, string argumentos)

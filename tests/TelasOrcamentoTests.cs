@@ -14,7 +14,7 @@ using static Tests.ComponentesTests;
 
 namespace Tests
 {
-    /// <summary>016: the budget screens, driven as a user would on budget and product databases made from the schema.</summary>
+    /// <summary>ZALRINEXUtil: the budget screens, driven as a user would on budget and product databases made from the schema.</summary>
     public class TelasOrcamentoTests
     {
         private readonly string dados;

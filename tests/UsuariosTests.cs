@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>004: users, permissions, actions tree, on usuarios.mdb and comum.mdb made from the schema.</summary>
+    /// <summary>BLLControleUsuarioAplicacao: users, permissions, actions tree, on usuarios.mdb and comum.mdb made from the schema.</summary>
     public class UsuariosTests
     {
         private string dados;
