@@ -1,8 +1,8 @@
 // Stand-in for the VectorDraw CAD engine: the render side. RenderFormat is the base of the
-// project's render formats (RenderFormats' PdfRender), with the page state, the matrix stack, the pen and the
-// clip; Exportar walks a layout's figures and drives a format through its scan and write passes.
-// Text styles, number formatting and the zlib packing of PDF streams come with it. Only the members
-// the project calls.
+// project's render formats (RenderFormats' PdfRender), with the page state, the matrix stack, the
+// pen and the clip; Exportar walks a layout's figures and drives a format through its scan and
+// write passes. Text styles, number formatting and the zlib packing of PDF streams come with it.
+// Only the members the project calls.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
