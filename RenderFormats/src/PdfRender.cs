@@ -1121,12 +1121,7 @@ namespace RenderFormats
                     return;
             }
 
-            mStream.WriteLine(SystemColorToString(this.SystemPenColor, false));
-            mStream.WriteLine(Serializer.DoubleToString(newpixelwidth, DoublePrecisionFormat) + " w");
-            if (highLightFilter == HighLightFilter.On)
-                mStream.WriteLine("[3] 0 d");
-            else
-                mStream.WriteLine("[] 0 d");
+            WritePenState();
         }
 
         public override void Clear(System.Drawing.Color color, bool applyGradient)
