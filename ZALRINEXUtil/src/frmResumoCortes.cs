@@ -273,17 +273,9 @@ namespace ZALRINEXUtil
             // RowFilter expression.
             sCampo = funcoes.TrocaValor(txtPesquisa.Text, "'", "''");
 
-            StringBuilder sbLike = new StringBuilder();
             // Brackets, '*' and '%' are wrapped in brackets so LIKE matches them literally instead
             // of treating them as wildcards or as syntax.
-            foreach (char c in sCampo)
-            {
-                if (c == '[' || c == ']' || c == '*' || c == '%')
-                    sbLike.Append('[').Append(c).Append(']');
-                else
-                    sbLike.Append(c);
-            }
-            string sLike = sbLike.ToString();
+            string sLike = funcoes.EscaparLike(sCampo);
 
             sFiltro = "corte Like '%" + sLike + "%'";
 
