@@ -188,19 +188,9 @@ namespace ZALRINEXUtil
 			/// </summary>
 			private static string EscaparLike(string valor)
 			{
-				StringBuilder sb = new StringBuilder();
-				foreach (char c in valor)
-				{
-					// Wildcards and brackets become a one-character bracket class, e.g. "50%"
-					// becomes "50[%]".
-					if (c == '*' || c == '%' || c == '[' || c == ']')
-						sb.Append('[').Append(c).Append(']');
-					else if (c == '\'')
-						sb.Append("''");
-					else
-						sb.Append(c);
-				}
-				return sb.ToString();
+				// Wildcards and brackets become a one-character bracket class, e.g. "50%"
+				// becomes "50[%]", and a quote is doubled.
+				return new FuncoesUteis.Funcoes().EscaparLike(valor.Replace("'", "''"));
 			}
 
 			/// <summary>
