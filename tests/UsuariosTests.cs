@@ -258,12 +258,16 @@ namespace Tests
             int abrir = NovaAcao(3, "mnuAbrir", menu);
             int editar = NovaAcao(1, "mnuEditar");
             int copiar = NovaAcao(3, "mnuCopiar", editar);
-            string arquivo = dados.TrimEnd('\\') + "/acoes.xml", todas = dados.TrimEnd('\\') + "/todas.xml";
+            string arquivo = dados.TrimEnd('\\') + "/acoes.xml", todas = dados.TrimEnd('\\') + "/todas.xml", orfa = dados.TrimEnd('\\') + "/orfa.xml";
             new BusAcoes().DadosExportar(menu + "," + abrir).WriteXml(arquivo);
             new BusAcoes().DadosExportar(menu + "," + abrir + "," + editar + "," + copiar).WriteXml(todas);
+            new BusAcoes().DadosExportar(abrir.ToString()).WriteXml(orfa);
 
             BusPermissoes.DiretorioDados = dados = Bancos.Pasta();
             Aplicacao();
+            // A child whose parent is neither stored nor earlier in the file ends the import, and nothing is saved.
+            Assert.Contains("Ação Pai não cadastrada", Assert.Throws<System.Exception>(() => new BusAcoes().ImportarAcoes(orfa)).Message);
+            Assert.False(Achar("mnuAbrir").ObteveRetorno);
             Assert.Equal("2|2", new BusAcoes().ImportarAcoes(arquivo));
             BusAcoes importada = Achar("mnuAbrir"), pai = Achar("mnuArquivo");
             Assert.Equal(pai.IdAcao, importada.IdAcaoPai);

@@ -1241,6 +1241,8 @@ namespace BLLControleUsuarioAplicacao
 						
 						catch
 						{
+							// A parent missing from both places ends the import, as a missing application does.
+							throw;
 						}
 
 						newItem["idTipoAcao"] = myDSArquivo.Tables[0].Rows[k]["idTipoAcao"].ToString();
