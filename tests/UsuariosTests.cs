@@ -212,6 +212,9 @@ namespace Tests
             DataTable menuUsuario = new BusAcoes { IdAplicacao = 1 }.DadosArvoreNavegador(2, "'1'").Tables[0];
             Assert.Equal(new object[] { menu }, menuUsuario.Rows.Cast<DataRow>().Select(r => (object)System.Convert.ToInt32(r["idAcao"])));
             Assert.Equal("Arquitetura3D.exe", menuUsuario.Rows[0]["Executavel"]);
+            // An action the user has through a group and also by a grant of its own is listed once.
+            new BusAcoesUsuarios { IdAcao = menu, IdUsuario = usuario, Permitir = true }.Inserir();
+            Assert.Single(new BusAcoes { IdAplicacao = 1 }.DadosArvoreNavegador(2, "'1'").Tables[0].Rows);
 
             new BusAcoes { IdAcao = form }.Excluir();
             var excluida = new BusAcoes { IdAcao = form };

@@ -901,7 +901,10 @@ namespace BLLControleUsuarioAplicacao
 							nNewItem["Acoes.Parametros"] = ds1.Tables[0].Rows[i]["Acoes.Parametros"];
 							nNewItem["Ordem"] = ds1.Tables[0].Rows[i]["Ordem"];
 
-							itemAplicacao.Rows.Add (nNewItem);
+							// A user-granted action is appended only when the group query did not
+							// already return it.
+							if (ds.Tables[0].Select("idAcao=" + nNewItem["idAcao"]).Length == 0)
+								itemAplicacao.Rows.Add (nNewItem);
 
 							i++;
 						}
