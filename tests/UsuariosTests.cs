@@ -97,6 +97,8 @@ namespace Tests
             int outroForm = NovaAcao(2, "frmCliente.Salvar");
             int direito = NovaAcao(7, "ARQ.Administrar");
             new BusAcoesGrupos { IdGrupo = grupo }.InserirGruposAcoes(new List<int> { salvar, excluir, outroForm });
+            // A list holding an id of 0 is refused before the group loses the actions it has.
+            Assert.Throws<System.Exception>(() => new BusAcoesGrupos { IdGrupo = grupo }.InserirGruposAcoes(new List<int> { salvar, 0 }));
             new BusAcoesUsuarios { IdAcao = direito, IdUsuario = usuario, Permitir = true }.Inserir();
             new BusAcoesUsuarios { IdAcao = excluir, IdUsuario = usuario, Permitir = false }.Inserir();
 

@@ -110,27 +110,25 @@ namespace BLLControleUsuarioAplicacao
 		/// <param name="listaAcoes">chaves das ações</param>
 		public void InserirGruposAcoes(List<int> listaAcoes)
 		{
-			// Every existing row of the group is deleted first, in its own call, so the list
-			// replaces the group's actions. An empty list leaves the group with none. If a later
-			// step throws, the group stays emptied. IdGrupo must be positive, or ExcluirPorGrupo
-			// throws before anything is loaded.
-			ExcluirPorGrupo();
-
+			// Every existing row of the group is deleted, in its own call, just before the save, so
+			// the list replaces the group's actions. An empty list leaves the group with none. An id
+			// that fails the check throws before the delete, and the group keeps its actions.
+			// IdGrupo must be positive, or the check or ExcluirPorGrupo throws.
 			OleDbDataAdapter da=new OleDbDataAdapter();
 			DataSet ds=new DataSet();
 
 			bd=new AcessoDados(caminho);
 			da=bd.RetornaDataAdapter("AcoesGrupos");
-			// The whole table is loaded after the delete. Rows from Fill are Unchanged, so only
-			// the rows added below carry the Added state.
+			// The whole table is loaded. Rows from Fill are Unchanged, so only the rows added below
+			// carry the Added state.
 			da.Fill(ds,"AcoesGrupos");
 
 			foreach (int idAcao_ in listaAcoes)
 			{
 				IdAcao	= idAcao_;
 
-				// A zero id in the list throws in the middle of the loop. No new rows are saved,
-				// but the deletion above has already happened.
+				// A zero id in the list throws in the middle of the loop, before anything is
+				// deleted or saved.
 				if (ValidaCamposObrigatorios()) throw new Exception("Há campos obrigatórios não preenchidos.");
 				DataTable dt=ds.Tables["AcoesGrupos"];
 				DataRow dr=dt.NewRow();
@@ -149,6 +147,7 @@ namespace BLLControleUsuarioAplicacao
 			bd=new AcessoDados(caminho);
 			try
 			{
+				ExcluirPorGrupo();
 				bd.SalvaDataSet(da,ds, "AcoesGrupos");
 			}
 			catch(Exception ex)
@@ -165,8 +164,6 @@ namespace BLLControleUsuarioAplicacao
 		/// <param name="listaAcoes">ArrayList com as chaves das ações em texto</param>
 		public void InserirGruposAcoes(System.Collections.ArrayList listaAcoes)
 		{
-			ExcluirPorGrupo();
-
 			OleDbDataAdapter da=new OleDbDataAdapter();
 			DataSet ds=new DataSet();
 
@@ -175,8 +172,7 @@ namespace BLLControleUsuarioAplicacao
 			da.Fill(ds,"AcoesGrupos");
 
 			// Each item must be a string: any other type fails the cast. Text such as "12" becomes
-			// 12. Non-numeric text throws a FormatException, after the group's rows were already
-			// deleted.
+			// 12. Non-numeric text throws a FormatException, before the group's rows are deleted.
 			foreach (String id_Acao in listaAcoes)
 			{
 				IdAcao=Convert.ToInt32(id_Acao);
@@ -194,6 +190,7 @@ namespace BLLControleUsuarioAplicacao
 			bd=new AcessoDados(caminho);
 			try
 			{
+				ExcluirPorGrupo();
 				bd.SalvaDataSet(da,ds, "AcoesGrupos");
 			}
 			catch(Exception ex)
