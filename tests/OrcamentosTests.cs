@@ -126,6 +126,10 @@ namespace Tests
                 .Select(r => r["orcdet_nr_seq_crt"] + ":" + Convert.ToDecimal(r["OrcDetPrecoLista"]).ToString(CultureInfo.InvariantCulture)).OrderBy(x => x));
             Assert.Equal(new[] { "7:12.5", "8:0", "90:12.5", "91:0" }, new BusOrcGrid(orcamento).Dados().Tables[0].Rows.Cast<DataRow>()
                 .Select(r => r["id_cad"] + ":" + Convert.ToDecimal(r["OrcGridPrecoLista"]).ToString(CultureInfo.InvariantCulture)).OrderBy(x => x));
+
+            // The material extra lookup finds a line by its cut id, text as the special product screen writes it.
+            NovaLinha(orcamento, "P300", 1, 4, "ESPECIAL", 0m);
+            Assert.Equal(4, new BusOrcdet(orcamento).DadosMaterialExtra("ESPECIAL"));
         }
             [Fact]
         public void VisoesEEdicoesDasLinhasMantemOrcdetEOrcgridJuntos()

@@ -1281,9 +1281,8 @@ namespace ZALNONO.Orcamentos
             int retorno = 0;
 
             bd = new AcessoDados(caminho);
-            // item goes through NumeroSql, so non-numeric text becomes NULL, matches nothing and
-            // the method returns 0.
-            string strSql = @"SELECT orcdet.orcdet_grupo, orcdet.orcdet_subgrupo, orcdet.orcdet_item, orcdet.orcdet_corte, orcdet.orcdet_codigo, orcdet.orcdet_cor, orcdet.orcdet_nr_seq_crt AS IDCAD, Sum(orcdet.orcdet_qtde) AS qtde From orcdet GROUP BY orcdet.orcdet_grupo, orcdet.orcdet_subgrupo, orcdet.orcdet_item, orcdet.orcdet_corte, orcdet.orcdet_codigo, orcdet.orcdet_cor, orcdet.orcdet_nr_seq_crt HAVING (((orcdet.orcdet_nr_seq_crt) = " + NumeroSql(item) + "));";
+            // item is the cut's id, a text column compared as text like the other lookups by id.
+            string strSql = @"SELECT orcdet.orcdet_grupo, orcdet.orcdet_subgrupo, orcdet.orcdet_item, orcdet.orcdet_corte, orcdet.orcdet_codigo, orcdet.orcdet_cor, orcdet.orcdet_nr_seq_crt AS IDCAD, Sum(orcdet.orcdet_qtde) AS qtde From orcdet GROUP BY orcdet.orcdet_grupo, orcdet.orcdet_subgrupo, orcdet.orcdet_item, orcdet.orcdet_corte, orcdet.orcdet_codigo, orcdet.orcdet_cor, orcdet.orcdet_nr_seq_crt HAVING (((orcdet.orcdet_nr_seq_crt) = '" + TextoSql(item) + "'));";
 
             bd.AbreConexao();
 
