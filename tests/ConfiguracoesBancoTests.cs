@@ -92,7 +92,10 @@ namespace Tests
             alteracoes.Rows.Add("Clientes", "Incluir", "Nome", "", "", "");
             alteracoes.Rows.Add("Usuarios", "Incluir", "Codigo", "Autonumeracao", "Sim", "");
             alteracoes.Rows.Add("Usuarios", "Incluir", "Email", "", "", "");
-            Assert.Equal(3, config.ImportarAlteracoes(alteracoes));
+            alteracoes.Rows.Add("Usuarios", "Incluir", "Nascimento", "DATETIME", "", "");
+            Assert.Equal(4, config.ImportarAlteracoes(alteracoes));
+            // A column added with another type than autonumber takes the type the row gives.
+            Assert.Equal("7", config.NomeColunasTabela("Usuarios").Select("COLUMN_NAME = 'Nascimento'")[0]["DATA_TYPE"].ToString());
             Assert.True(config.VerificarTabela("Clientes"));
             Assert.Contains("Email", Colunas(config.NomeColunasTabela("Usuarios"), "COLUMN_NAME"));
         }

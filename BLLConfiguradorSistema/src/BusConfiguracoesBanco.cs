@@ -220,6 +220,9 @@ namespace BLLConfiguradorSistema
                             case "Autonumeracao":
                                 instrucaoCriaColuna += " COUNTER";
                                 break;
+                            default:
+                                instrucaoCriaColuna += " " + tipoColuna;
+                                break;
                         }
                         
                         if (chavePrimaria == "Sim")
