@@ -117,11 +117,10 @@ namespace ZALNONO {
             if (ValidaCamposObrigatorios())
                 throw new Exception("Há campos obrigatórios não preenchidos.");
             bd = new AcessoDados(caminho, senha);
-            // Pessup_codigo is not sent, so the database assigns the key. The booleans become
-            // True/False through ToString. The percentage is formatted with the current culture
-            // and quoted: 2.5 becomes '2,5' under a comma-decimal culture.
+            // The booleans become True/False through ToString. The percentage is a number in the
+            // invariant culture, so 2.5 stays 2.5 under a comma-decimal culture.
             string sql = "insert into Pessup(pessup_codigo, pessup_comis_flag, pessup_comis_tipo, pessup_comis_percentual, pessup_desabilitado, PESSUP_CARGO) values("+
-                Pessup_codigo+","+Pessup_comis_flag+",'"+EscapaTexto(Pessup_comis_tipo)+ "','" + Pessup_comis_percentual.ToString() + "'," + Pessup_desabilitado + ",'"+ EscapaTexto(PESSUP_CARGO) + "')";
+                Pessup_codigo+","+Pessup_comis_flag+",'"+EscapaTexto(Pessup_comis_tipo)+ "'," + Pessup_comis_percentual.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + Pessup_desabilitado + ",'"+ EscapaTexto(PESSUP_CARGO) + "')";
             try{
                 bd.ExecutarSQL(sql);
             }
@@ -143,8 +142,8 @@ namespace ZALNONO {
             if (ValidaCamposObrigatorios())
                 throw new Exception("Há campos obrigatórios não preenchidos.");
             bd = new AcessoDados(caminho, senha);
-            string sql = "update Pessup set pessup_comis_flag=" + Pessup_comis_flag + ",pessup_comis_tipo='" + EscapaTexto(Pessup_comis_tipo) + "',pessup_comis_percentual='" +
-                Pessup_comis_percentual.ToString() + "',pessup_desabilitado=" + Pessup_desabilitado + ",PESSUP_CARGO='" + EscapaTexto(PESSUP_CARGO) + "' where Pessup_codigo=" + this.Pessup_codigo;
+            string sql = "update Pessup set pessup_comis_flag=" + Pessup_comis_flag + ",pessup_comis_tipo='" + EscapaTexto(Pessup_comis_tipo) + "',pessup_comis_percentual=" +
+                Pessup_comis_percentual.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",pessup_desabilitado=" + Pessup_desabilitado + ",PESSUP_CARGO='" + EscapaTexto(PESSUP_CARGO) + "' where Pessup_codigo=" + this.Pessup_codigo;
             try {
                 bd.ExecutarSQL(sql);
             }

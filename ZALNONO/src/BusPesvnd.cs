@@ -226,19 +226,16 @@ namespace ZALNONO
 			if (ValidaCamposObrigatorios())
 				throw new Exception("Há campos obrigatórios não preenchidos.");
 
-			// pesvnd_codigo is not in the column list, so the key property is never written by an
-			// insert.
 			bd = new AcessoDados(caminho,senha);
 			//Comando a ser executado
             String cmdSQL = "insert into Pesvnd" +
                             "(pesvnd_codigo, pesvnd_comis_flag, pesvnd_comis_tipo, pesvnd_comis_percentual, pesvnd_tipo, pesvnd_desabilitado, PESVND_CARGO, PESVND_IMAGEM) " +
                             "values(" +
-                            Pesvnd_codigo + "," + Pesvnd_comis_flag + ",'" + EscapaTexto(Pesvnd_comis_tipo) + "','" + Pesvnd_comis_percentual.ToString() + "','" + EscapaTexto(Pesvnd_tipo) + "'," + Pesvnd_desabilitado + ",'" + EscapaTexto(PESVND_CARGO) + "','" + EscapaTexto(PESVND_IMAGEM) + "')";
+                            Pesvnd_codigo + "," + Pesvnd_comis_flag + ",'" + EscapaTexto(Pesvnd_comis_tipo) + "'," + Pesvnd_comis_percentual.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",'" + EscapaTexto(Pesvnd_tipo) + "'," + Pesvnd_desabilitado + ",'" + EscapaTexto(PESVND_CARGO) + "','" + EscapaTexto(PESVND_IMAGEM) + "')";
 			try
 			{
-				// The booleans are concatenated as bool.ToString() text, and the percentage is
-				// formatted with the current culture. For example, 2.5 becomes 2,5 under a
-				// comma-decimal culture.
+				// The booleans are concatenated as bool.ToString() text, and the percentage is a
+				// number in the invariant culture, so 2.5 stays 2.5 under a comma-decimal culture.
 				bd.ExecutarSQL(cmdSQL);
 			}
 			catch (Exception ex)
@@ -263,7 +260,7 @@ namespace ZALNONO
 			// invalid input throws without touching the file.
 			bd = new AcessoDados (caminho,senha);
 			//Comando a ser executado
-            String 	cmdSQL = "update Pesvnd set pesvnd_comis_flag=" + Pesvnd_comis_flag + ",pesvnd_comis_tipo='" + EscapaTexto(Pesvnd_comis_tipo) + "',pesvnd_comis_percentual='" + Pesvnd_comis_percentual.ToString() + "',pesvnd_tipo='" + EscapaTexto(Pesvnd_tipo) + "',pesvnd_desabilitado=" + Pesvnd_desabilitado + ",PESVND_CARGO='" + EscapaTexto(PESVND_CARGO) + "',PESVND_IMAGEM='" + EscapaTexto(PESVND_IMAGEM) + "' where Pesvnd_codigo=" + Pesvnd_codigo + "";
+            String 	cmdSQL = "update Pesvnd set pesvnd_comis_flag=" + Pesvnd_comis_flag + ",pesvnd_comis_tipo='" + EscapaTexto(Pesvnd_comis_tipo) + "',pesvnd_comis_percentual=" + Pesvnd_comis_percentual.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",pesvnd_tipo='" + EscapaTexto(Pesvnd_tipo) + "',pesvnd_desabilitado=" + Pesvnd_desabilitado + ",PESVND_CARGO='" + EscapaTexto(PESVND_CARGO) + "',PESVND_IMAGEM='" + EscapaTexto(PESVND_IMAGEM) + "' where Pesvnd_codigo=" + Pesvnd_codigo + "";
 			try
 			{
 				bd.ExecutarSQL(cmdSQL);
