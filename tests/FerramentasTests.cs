@@ -99,6 +99,11 @@ namespace Tests
                 // A condition that is not a number is reported and leaves the figure in the set.
                 Condicao(tela, 0, ">", "10,5");
                 Assert.Equal("2", Contar(tela));
+
+                // A pick cancelled in the drawing gives the form back.
+                doc.ActionUtility = new ArquiteturaTests.Cliques();
+                Campo<Button>(tela, "btBuscar").PerformClick();
+                Assert.True(tela.Visible);
             }
         }
 
@@ -141,6 +146,9 @@ namespace Tests
                 Marcar(Campo<DataGridView>(tela, "dgCamada"), "cotas");
                 Condicao(tela, 3, "<=", "7");
                 Campo<ComboBox>(tela, "cbGravados").Text = "circulos pequenos";
+                // Excluir before any preset was saved finds no file, and nothing to delete.
+                Campo<CheckBox>(tela, "chkApagar").Checked = true;
+                Assert.False(Campo<CheckBox>(tela, "chkApagar").Checked);
                 Campo<Button>(tela, "chkSalvar").PerformClick();
             }
             using (var tela = AbrirFiltros())

@@ -897,7 +897,9 @@ namespace CriarFiltros
             vdDocument mDoc = VariaveisGlobais.DesenhoAtivo;
             mDoc.Prompt("selecione itens para filtro ");
             vdSelection gripset = VariaveisGlobais.DesenhoAtivo.ActionUtility.getUserSelection();
-            this.lbFiltrados.Text = "itens Selecionados = " + gripset.Count.ToString();
+            // A cancelled pick gives no selection, and the form comes back all the same.
+            if (gripset != null)
+                this.lbFiltrados.Text = "itens Selecionados = " + gripset.Count.ToString();
             this.Show();
         }
 
@@ -921,6 +923,12 @@ namespace CriarFiltros
                 return;
             }
             string CaminhoGravarFiltrariginal = VariaveisGlobais.Wcaminho + "filtro.zalrinex";
+            // With no preset ever saved there is no file, and nothing to delete.
+            if (!File.Exists(CaminhoGravarFiltrariginal))
+            {
+                chkApagar.Checked = false;
+                return;
+            }
             StreamReader SRF = new StreamReader(CaminhoGravarFiltrariginal, false);
             ArrayList ListaOriginais = new ArrayList();
             string reader;
