@@ -171,8 +171,9 @@ namespace Tests
             arq.Converter3dArquitetura(parede, arq.Retorna_Registro_arq_janela().Tables[0].DefaultView, arq.Retorna_Registro_arq_porta().Tables[0].DefaultView);
             using (var janela = new Form())
             {
-                Passos(falhas, () => TelasOrcamentoTests.Responder(DialogResult.Yes), () => janela.Close());
-                janela.Shown += (o, e) => janela.BeginInvoke((Action)arq.Apagar3dArq);
+                // No, then a pick cancelled in the drawing, erases nothing; Yes erases the 3D.
+                Passos(falhas, () => TelasOrcamentoTests.Responder(DialogResult.No), () => TelasOrcamentoTests.Responder(DialogResult.Yes), () => janela.Close());
+                janela.Shown += (o, e) => janela.BeginInvoke((Action)(() => { arq.Apagar3dArq(); arq.Apagar3dArq(); }));
                 janela.ShowDialog();
             }
             Assert.Empty(falhas);

@@ -238,6 +238,10 @@ namespace Tests
             doc.ActionUtility = new ArquiteturaTests.Cliques { Escolha = escolha };
             VariaveisGlobais.BuscarAcabamentos("mobil", grade, tabela.DefaultView);
             Assert.Equal(new object[] { "Preto", "PR", "Azul", "AZ" }, grade.Rows.Cast<DataGridViewRow>().SelectMany(r => new[] { r.Cells[1].Value, r.Cells[2].Value }));
+            // A pick cancelled in the drawing leaves the grid as it is.
+            doc.ActionUtility = new ArquiteturaTests.Cliques();
+            VariaveisGlobais.BuscarAcabamentos("mobil", grade, tabela.DefaultView);
+            Assert.Equal("PR", grade.Rows[0].Cells[2].Value);
         }
 
         [Fact]

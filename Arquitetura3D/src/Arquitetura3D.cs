@@ -287,6 +287,11 @@ namespace Arquitetura3D
             {
                 doc.Prompt("Selecione no Projeto");
                 filts = doc.ActionUtility.getUserSelection();
+                // A cancelled pick gives no selection, and nothing is erased.
+                if (filts == null)
+                {
+                    return;
+                }
             }
             vdFilterObject filterObj = new vdFilterObject();
             filterObj.Layers.AddItem("mobil_3d");

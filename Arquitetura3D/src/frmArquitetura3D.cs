@@ -170,7 +170,7 @@ namespace Arquitetura3d
             vdDocument doc = VariaveisGlobais.DesenhoAtivo;
             doc.Prompt("Selecione a porta ou janela");
             vdSelection escolha = doc.ActionUtility.getUserSelection();
-            if (escolha.Count == 0 || !(escolha[0] is vdInsert))
+            if (escolha == null || escolha.Count == 0 || !(escolha[0] is vdInsert))
                 return;
             vdInsert modelo = (vdInsert)escolha[0];
             string comprimento = cbTipo.Text == "JANELA" ? txtComprimentoJanela.Text : txtComprimentoPorta.Text;

@@ -562,8 +562,8 @@ namespace GenericoAlterar
         /// <summary>
         /// Prompts for a selection and copies the finish string of the first selected insert into
         /// the grid. Grid rows are matched by the group sigla in column 0's Tag. Nothing changes
-        /// when the selection is empty, when the string is empty, or when the finish table has no
-        /// rows.
+        /// when the pick is cancelled, when the selection is empty, when the string is empty, or
+        /// when the finish table has no rows.
         /// </summary>
         public static void BuscarAcabamentos(string camada, DataGridView dgAcabamentos, DataView dtAcabamentos)
         {
@@ -582,6 +582,10 @@ namespace GenericoAlterar
             }
             wDoc.Prompt("Selecione Equipamentos");
             wSelecao = wDoc.ActionUtility.getUserSelection();
+            if (wSelecao == null)
+            {
+                return;
+            }
             wSelecao.ApplyFilter(pFilter);
             if ((wSelecao.Count > 0) && (wSelecao[0].XProperties[wSelecao[0].XProperties.Count - 4].PropValue.ToString() != ""))
             {
