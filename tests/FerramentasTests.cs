@@ -89,6 +89,11 @@ namespace Tests
             VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(5, 0), "paredes", null);
             VariaveisGlobais.InserirLinha(doc, new gPoint(0, 0), new gPoint(80, 0), "cotas", null);
             VariaveisGlobais.InserirCirculo(doc, new gPoint(0, 0), 4, "paredes", null);
+            foreach (string nome in new[] { "pia", "mesa" })
+            {
+                doc.Blocks.AddItem(new vdBlock { Name = nome });
+                doc.ActiveLayOut.Entities.AddItem(new vdInsert { Block = doc.Blocks.FindName(nome), Layer = doc.Layers.FindName("paredes") });
+            }
             using (var tela = AbrirFiltros())
             {
                 Marcar(Campo<DataGridView>(tela, "dgCamada"), "paredes");
@@ -99,6 +104,13 @@ namespace Tests
                 // A condition that is not a number is reported and leaves the figure in the set.
                 Condicao(tela, 0, ">", "10,5");
                 Assert.Equal("2", Contar(tela));
+
+                // A block ticked on its list still filters after another object row was clicked.
+                var objetos = Campo<DataGridView>(tela, "dgObjeto");
+                objetos.Rows[0].Cells[0].Value = false;
+                Marcar(objetos, "Blocos");
+                Marcar(Campo<DataGridView>(tela, "dgBlocos"), "pia");
+                Assert.Equal("1", Contar(tela));
 
                 // A pick cancelled in the drawing gives the form back.
                 doc.ActionUtility = new ArquiteturaTests.Cliques();

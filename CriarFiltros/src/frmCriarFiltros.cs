@@ -396,10 +396,9 @@ namespace CriarFiltros
                     if ((bool)dgBlocos.Rows[col].Cells[0].Value == true)
                     {
                         Blocos[AcrescBlc] = dgBlocos.Rows[col].Cells[1].Value.ToString();
-                        // Checked blocks reach the filter only while dgBlocos is visible, which
-                        // happens only after the last click in dgObjeto was on the Blocos row.
-                        // Otherwise the block check boxes are ignored.
-                        if (dgBlocos.Visible == true)
+                        // Checked blocks reach the filter while the Blocos object row is
+                        // ticked, as the text options do with the Textos row.
+                        if ((bool)dgObjeto.Rows[4].Cells[0].Value == true)
                             vdObjtemp.Blocks.AddItem(dgBlocos.Rows[col].Cells[1].Value.ToString());
                         AcrescBlc++;
                     }
