@@ -215,9 +215,9 @@ namespace Tests
             var varusr = new ZALNONO.Configuracoes.BusVarusr { Varusrcodigo = "1" };
             varusr.Pesquisar();
             Assert.Equal(2000m, varusr.VARUSRVALOR);
-            var semVarusr = new ZALNONO.Configuracoes.BusVarusr { Varusrcodigo = "9" };
-            semVarusr.Pesquisar();
-            Assert.False(semVarusr.ObteveRetorno);
+            varusr.Varusrcodigo = "9";
+            varusr.Pesquisar();
+            Assert.False(varusr.ObteveRetorno);
 
             Preencher(new BusCfocfgcab { Perfil = "PADRAO", Idioma = "pt-BR" }).Inserir();
             var cab = new BusCfocfgcab { Perfil = "padrao" };
@@ -251,6 +251,11 @@ namespace Tests
             new BusCfoCfgVariavel(dados, "cfocfg.mdb") { Grupo = "PROPOSTA", Secao = "CAPA", Item = "2", Variavel = "carta", Tipo = "T", Opcao = "-", VALOR = "carta.rtf" }.Inserir();
             var variavel = new BusCfoCfgVariavel(dados, "cfocfg.mdb") { Grupo = "PROPOSTA", Secao = "CAPA", Item = "1", Variavel = "logo", Tipo = "T", Opcao = "-", VALOR = "logo2.png" };
             variavel.Alterar();
+            variavel.Pesquisar();
+            Assert.True(variavel.ObteveRetorno);
+            variavel.Grupo = "NENHUM";
+            variavel.Pesquisar();
+            Assert.False(variavel.ObteveRetorno);
             Assert.Equal(new[] { "logo2.png", "carta.rtf" }, new BusCfoCfgVariavel(dados, "cfocfg.mdb").DadosImpressao().Tables[0].Rows.Cast<DataRow>().Select(r => r["VALOR"].ToString()));
             Assert.Equal("carta.rtf", new BusCfoCfgVariavel(dados, "cfocfg.mdb").DadosImpressaoRTF().Tables[0].Rows.Cast<DataRow>().Single()["VALOR"]);
         }

@@ -202,6 +202,9 @@ namespace Tests
             Assert.Equal("Mercado Central", lido["orccab_cliente_Nome"]);
             Assert.Equal(99m, Convert.ToDecimal(lido["orccab_total"]));
             Assert.Single(new ZALNONO.BusPescli(dados).Dados().Tables[0].Rows);
+            Sql("delete from ORCCAB");
+            cab.Pesquisar();
+            Assert.False(cab.ObteveRetorno);
         }
 
         [Fact]
